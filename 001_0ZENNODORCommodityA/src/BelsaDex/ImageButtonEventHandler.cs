@@ -1,0 +1,9 @@
+using System;
+
+namespace BelsaDex
+{
+	/// <summary>
+	/// Summary description for ImageButtonEventHandler.
+	/// </summary>
+	public delegate void ImageButtonEventHandler(object sender, EventArgs e);
+}

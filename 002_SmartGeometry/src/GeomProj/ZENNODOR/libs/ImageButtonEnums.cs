@@ -1,0 +1,8 @@
+namespace BelsaDex {
+  using System;
+
+  //----------------------
+  //      Delegates
+  //----------------------
+  public delegate void ImageButtonEventHandler(object sender, EventArgs e);
+}

@@ -1,0 +1,277 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EldeLix
+{
+    public class CirclePanel : System.Windows.Forms.Panel
+    {
+        private System.Windows.Forms.Button butOk;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Label lCircum;
+        private System.Windows.Forms.Label lSurf;
+        private System.Windows.Forms.TextBox tbR;
+        private System.Windows.Forms.TextBox tbD;
+        private Circle myCircle;
+        private System.Windows.Forms.Panel panel1;
+        private string surf = "Surface";
+        private string circum = "Circumference";
+        private bool bOkFlag = true;
+        private Bitmap MyImage;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private bool selected = false;
+
+        private Element[] graphicElement = new Element[2];
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.Container components = null;
+
+        public CirclePanel(Button butOk, Label lSurf, Label lPerim, string surf, string circum)
+        {
+            InitializeComponent();
+            GraphicElementInit();
+            this.surf = surf;
+            this.circum = circum;
+            this.butOk = butOk;
+            this.lSurf = lSurf;
+            this.lCircum = lPerim;
+            lCircum.Text = "Circumference =";
+            myCircle = new Circle(tbR, tbD, lSurf, lCircum);
+            string SkinPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            SkinPath = SkinPath.Replace(@"file:\", "");
+
+            SetImage(SkinPath + @"\GeomRes.dll", "GeomRes", @"Circle.gif");
+            pictureBox1 = new PictureBox();
+            pictureBox1.Location = new System.Drawing.Point(0, 0);
+            pictureBox1.Width = 241;
+            pictureBox1.Height = 199;
+            this.Controls.Add(pictureBox1);
+            pictureBox1.Image = MyImage;
+
+            pictureBox1.BringToFront();
+            tbD.BringToFront();
+            tbR.BringToFront();
+        }
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lCircum = new System.Windows.Forms.Label();
+            this.lSurf = new System.Windows.Forms.Label();
+            this.tbR = new System.Windows.Forms.TextBox();
+            this.tbD = new System.Windows.Forms.TextBox();
+            this.butOk = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
+            this.label1 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.SuspendLayout();
+            // lCircum
+            this.lCircum.BackColor = System.Drawing.Color.Gray;
+            this.lCircum.Location = new System.Drawing.Point(304, 296);
+            this.lCircum.Name = "lCircum";
+            this.lCircum.Size = new System.Drawing.Size(100, 32);
+            this.lCircum.TabIndex = 0;
+            this.lCircum.Text = "Circumference";
+            this.lCircum.Visible = false;
+            // lSurf
+            this.lSurf.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
+            this.lSurf.Location = new System.Drawing.Point(304, 256);
+            this.lSurf.Name = "lSurf";
+            this.lSurf.TabIndex = 1;
+            this.lSurf.Text = "Surface";
+            this.lSurf.Visible = false;
+            // tbR
+            this.tbR.BackColor = System.Drawing.Color.Black;
+            this.tbR.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tbR.ForeColor = System.Drawing.Color.White;
+            this.tbR.Location = new System.Drawing.Point(173, 48);
+            this.tbR.Name = "tbR";
+            this.tbR.Size = new System.Drawing.Size(59, 16);
+            this.tbR.TabIndex = 2;
+            this.tbR.Text = "";
+            this.tbR.TextChanged += new System.EventHandler(this.OnTextChanged);
+            this.tbR.Enter += new System.EventHandler(this.GotFocus);
+            // tbD
+            this.tbD.BackColor = System.Drawing.Color.Black;
+            this.tbD.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.tbD.ForeColor = System.Drawing.Color.White;
+            this.tbD.Location = new System.Drawing.Point(173, 70);
+            this.tbD.Name = "tbD";
+            this.tbD.Size = new System.Drawing.Size(59, 16);
+            this.tbD.TabIndex = 3;
+            this.tbD.Text = "";
+            this.tbD.TextChanged += new System.EventHandler(this.OnTextChanged);
+            this.tbD.Enter += new System.EventHandler(this.GotFocus);
+            // butOk
+            this.butOk.Location = new System.Drawing.Point(449, 72);
+            this.butOk.Name = "butOk";
+            this.butOk.TabIndex = 5;
+            this.butOk.Text = "Calculate";
+            this.butOk.Visible = false;
+            this.butOk.Click += new System.EventHandler(this.butOk_Click);
+            // button1
+            this.button1.Location = new System.Drawing.Point(17, 17);
+            this.button1.Name = "button1";
+            this.button1.TabIndex = 6;
+            this.button1.Text = "button1";
+            this.button1.Visible = false;
+            this.button1.TextChanged += new System.EventHandler(this.button1_Click);
+            // label1
+            this.label1.Location = new System.Drawing.Point(368, 72);
+            this.label1.Name = "label1";
+            this.label1.TabIndex = 7;
+            this.label1.Text = "label1";
+            this.label1.Visible = false;
+            // label2
+            this.label2.Location = new System.Drawing.Point(368, 120);
+            this.label2.Name = "label2";
+            this.label2.TabIndex = 8;
+            this.label2.Text = "label2";
+            this.label2.Visible = false;
+            // pictureBox1
+            this.pictureBox1.Location = new System.Drawing.Point(449, 120);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.TabIndex = 0;
+            this.pictureBox1.TabStop = false;
+            // CirclePanel
+            this.BackColor = System.Drawing.Color.Gray;
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.butOk);
+            this.Controls.Add(this.tbD);
+            this.Controls.Add(this.tbR);
+            this.Controls.Add(this.lSurf);
+            this.Controls.Add(this.lCircum);
+            this.Size = new System.Drawing.Size(496, 366);
+            this.Text = "Form1";
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+        private void GraphicElementInit()
+        {
+            graphicElement[0] = new Element(61, 114, 58, 62);
+            graphicElement[1] = new Element(57, 60, 9, 115);
+        }
+
+        public void ResetAll()
+        {
+            tbR.Text = "";
+            tbD.Text = "";
+            lSurf.Text = surf;
+            lCircum.Text = circum;
+            this.butOk.Enabled = false;
+        }
+        public int AccuracyGrad
+        {
+            get
+            {
+                return myCircle.AccuracyGrad;
+            }
+            set
+            {
+                myCircle.AccuracyGrad = value;
+            }
+        }
+
+        public int AccuracySide
+        {
+            get
+            {
+                return myCircle.AccuracySide;
+            }
+            set
+            {
+                myCircle.AccuracySide = value;
+            }
+        }
+
+        #region Logic functions
+        #region -=handlers=-
+        public void OnTextChanged(object sender, EventArgs e)
+        {
+            myCircle.EnoughElements(tbR, tbD, lSurf, lCircum, bOkFlag);
+            if (myCircle.ButAktivate()) this.butOk.Enabled = true;
+            else this.butOk.Enabled = false;
+        }
+
+        public void butOk_Click(object sender, EventArgs e)
+        {
+            bOkFlag = false;
+            myCircle.CircleCalculate();
+            bOkFlag = true;
+        }
+
+        public void button1_Click(object sender, EventArgs e)
+        {
+            this.ResetAll();
+        }
+        #endregion
+        #endregion
+
+        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        {
+            label1.Text = e.X.ToString();
+            label2.Text = e.Y.ToString();
+
+            if (graphicElement[0].IsOverElement(e.X, e.Y))
+            {
+                tbR.Focus();
+                tbR.BackColor = Color.Thistle;
+            }
+            else tbR.BackColor = Color.White;
+
+            if (graphicElement[1].IsOverElement(e.X, e.Y))
+            {
+                tbD.Focus();
+                tbD.BackColor = Color.Thistle;
+            }
+            else tbD.BackColor = Color.White;
+        }
+        private void GotFocus(object sender, EventArgs e)
+        {
+            ((Geometry)Parent).keyB.txtBoxRef = (TextBox)sender;
+        }
+
+        private void SetImage(string asm, string namespc, string path)
+        {
+            if (path != "" && asm != "" && namespc != "")
+            {
+                try
+                {
+                    MyImage = new Bitmap(System.Reflection.Assembly.LoadFrom(asm).GetManifestResourceStream(namespc + "." + path));
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("The application file " + asm + " is missing. Please reinstall the skin", "System Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                }
+            }
+        }
+    }
+}
