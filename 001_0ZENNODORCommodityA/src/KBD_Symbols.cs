@@ -8,7 +8,6 @@ namespace CalcFormula
 	
 	using System.Windows.Forms;
 	using BelsaDex;
-    using ZENNODOR_Languages;
 	
 	public class KBD_SYMBOLS : System.Windows.Forms.Control
 	{
@@ -475,7 +474,7 @@ namespace CalcFormula
 
         private void ChangeLanguage()
         {
-            string currPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string currPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             currPath = System.IO.Path.GetDirectoryName(currPath);
             string strFilePath = currPath + "\\Languages\\";
 

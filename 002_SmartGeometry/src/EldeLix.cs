@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using SmartGeometry;
 using System.Drawing.Imaging; 
 using System.Reflection;
 
@@ -52,7 +53,7 @@ namespace EldeLix
 			myParallelogram = new Parallelogram(tbA, tbHa, tbB, tbHb, tbAlfa, tbBeta, tbD1, tbD2, tbTita, lSurface, lPerimeter);
 			
 
-			string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			path =  path.Replace("file:\\","");
 			
 			SetImage (path + "\\GeomRes.dll","GeomRes", "Parallel.gif");

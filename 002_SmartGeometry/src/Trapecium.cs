@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CalcFormula;
 using System.Drawing;
 
 namespace EldeLix
@@ -1351,7 +1352,7 @@ namespace EldeLix
         {
             string currentLanguage = "GY-4-";
             string appPath = System.IO.Path.GetDirectoryName(System.Reflection.
-                                Assembly.GetExecutingAssembly().GetName().CodeBase);
+                                Assembly.GetExecutingAssembly().Location);
             appPath = System.IO.Path.GetDirectoryName(appPath);
 
             Languages getString = new Languages(appPath+"\\Languages\\");

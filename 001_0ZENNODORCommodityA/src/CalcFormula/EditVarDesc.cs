@@ -83,7 +83,7 @@ namespace CalcFormula
 		private void Init()
 		{
 			
-			string sFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string sFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 			DBCE = new DBCal("Data Source ="+ sFilePath + "\\formula.sdf");
             
@@ -155,7 +155,7 @@ namespace CalcFormula
 		#endregion
 		private void ChangeLanguage()
 		{
-			string sFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string sFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			sFilePath = Path.GetDirectoryName(sFilePath);
 			string sStringTablePath = sFilePath + "\\Languages\\";
 			string sResID = "F-3-";

@@ -221,7 +221,7 @@ namespace CalcFormula
 		
 		private void ChangeLanguage()
 		{
-			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			strExePath = System.IO.Path.GetDirectoryName(strExePath);
 			string filePath = strExePath+"\\Languages\\";
 			string formKey = "F-1-1-";

@@ -651,7 +651,7 @@ namespace CalcFormula
 
         private void ChangeLanguage()
         {
-            string pathDLL = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string pathDLL = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             pathDLL = Path.GetDirectoryName(pathDLL);
             Languages curLang = new Languages(pathDLL + "\\Languages\\");
             string prefix = "expl_";

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CalcFormula;
 using System.Drawing;
 using System.Reflection;
 using System.IO;
@@ -450,7 +451,7 @@ namespace EldeLix{
 		#region Language
 		private void ChangeLanguage(){
 			string lab = "GY-2-" ;
-			string Prog_path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase );
+			string Prog_path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location );
 			Prog_path = Path.GetDirectoryName(Prog_path);
 			Languages languages = new Languages (Prog_path + "\\Languages\\");
 			mMessage = languages.GetFromStringTable(lab+"mMessage");

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using SmartGeometry;
 
 namespace EldeLix
 {
@@ -54,7 +55,7 @@ namespace EldeLix
 			this.surf=surf;
 			this.perim=perim;
 
-			string bufDir=System.IO.Path.GetDirectoryName( System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string bufDir=System.IO.Path.GetDirectoryName( System.Reflection.Assembly.GetExecutingAssembly().Location);
 			bufDir=bufDir.Replace(@"file:\","");
 
 			SetImage(bufDir+@"\GeomRes.dll","GeomRes","Triangle.gif");

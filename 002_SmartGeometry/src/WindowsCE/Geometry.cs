@@ -7,6 +7,8 @@ namespace SmartGeometry
 	using System.Windows.Forms;
 	using System.IO;
 	using BelsaDex;
+	using circlePanel = EldeLix.CirclePanel;
+	using ellipsePanel = EldeLix.EllipsePanel;
 
 	public class Geometry : System.Windows.Forms.Form
 	{

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CalcFormula;
 using System.Drawing;
 using System.Reflection;
 
@@ -534,7 +535,7 @@ namespace EldeLix
         private void ChangeLanguage()
         {
             string ss = @"GY-3-";
-            string myString = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string myString = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             myString = System.IO.Path.GetDirectoryName(myString);
             Languages lang = new Languages(myString + @"\Languages\");
 

@@ -223,7 +223,7 @@ namespace CalcFormula
 		private void menuAbout_Click(object sender, System.EventArgs e)
 		{
 			string strLocation;
-			strLocation=Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			strLocation=Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
 			string strBaseDir=Path.GetDirectoryName(strLocation);
 			Languages objLanguage=new Languages(strBaseDir+"\\Languages\\");
@@ -257,7 +257,7 @@ namespace CalcFormula
 		private void menuHowTo_Click(object sender, System.EventArgs e)
 		{
 			string strLocation;
-			strLocation=Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			strLocation=Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
 			string strBaseDir=Path.GetDirectoryName(strLocation);
 			Languages objLanguage=new Languages(strBaseDir+"\\Languages\\");

@@ -246,7 +246,7 @@ namespace reg_test
 		private void ChangeLanguage()
 		{
 			string str;
-			str=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			str=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			str=System.IO.Path.GetDirectoryName(str);
 
 			string LocationLangDLL=str+"\\Languages\\";

@@ -169,7 +169,7 @@ namespace CalcFormula
 		private void Init()
 		{
 			string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().
-				GetName().CodeBase);
+				Location);
 
 			DBCE = new DBCal("Data Source=" + strPath + "\\formula.sdf");
 			
@@ -1034,7 +1034,7 @@ namespace CalcFormula
 
 		private void mHelp_Click(object sender, System.EventArgs e)
 		{
-			string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 
 			string path;
@@ -1075,7 +1075,7 @@ namespace CalcFormula
         {
              
 
-            string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			strPath = Path.GetDirectoryName(strPath);
 			string frmFormulaName;
 			frmFormulaName = "F-2-"; 

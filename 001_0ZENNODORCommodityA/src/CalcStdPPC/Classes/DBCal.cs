@@ -692,7 +692,7 @@ namespace Calc
 
 		public void cbPopulate(ListBox lbFunctions)
 		{
-			string filePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string filePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			dbceconn = new SqlCeConnection("Data Source=" + filePath + @"\formula.sdf");
 			SqlCeCommand dbcecommand = new SqlCeCommand("SELECT funcToShow FROM functionsTbl", dbceconn);
 
@@ -725,7 +725,7 @@ namespace Calc
 			int i = lbFunctions.SelectedIndex;
 			int j = 0;
 
-			string filePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string filePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			dbceconn = new SqlCeConnection("Data Source=" + filePath + @"\formula.sdf");
 			SqlCeCommand dbcecommand = new SqlCeCommand("SELECT funcToWrite FROM functionsTbl", dbceconn);
 
@@ -762,7 +762,7 @@ namespace Calc
 
 		public void ChangeLanguage()
 		{
-			string AppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string AppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			AppPath = System.IO.Path.GetDirectoryName(AppPath);
 			string LangFolder = AppPath + @"\Languages\";
 

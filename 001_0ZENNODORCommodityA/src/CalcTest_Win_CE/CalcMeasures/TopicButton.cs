@@ -107,7 +107,7 @@ namespace CalcMeasures
 		private void ChangeLanguage()
 		{
 			string str;
-			str=Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			str=Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			str=Path.GetDirectoryName(str);
 
 			string LocationLangDLL=str+"\\Languages\\";

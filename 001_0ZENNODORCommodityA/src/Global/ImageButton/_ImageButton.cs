@@ -46,7 +46,7 @@ namespace ImageButton
 			{
 				try
 				{ 
-					this.Image = new System.Drawing.Bitmap("" + Value);
+					this.Image = new System.Drawing.Bitmap(System.IO.File.OpenRead("" + Value));
 				}
 				catch (Exception)
 				{
@@ -67,7 +67,7 @@ namespace ImageButton
 		
 		private void ChangeLanguage()
 		{
-			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			strExePath = System.IO.Path.GetDirectoryName(strExePath);
 			string filePath = strExePath+"\\Languages\\";
 			string formKey = "custTreeV-";

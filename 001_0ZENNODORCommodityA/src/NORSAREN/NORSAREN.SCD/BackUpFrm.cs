@@ -51,7 +51,7 @@ namespace CalcFormula
 			progName = ProgName;
 			this.dbName = dbName;
 
-			string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			path = Path.GetDirectoryName(path);
 
 			languge = new Languages(path + "\\Languages\\");
@@ -181,7 +181,7 @@ namespace CalcFormula
 
 		private void BackUpFrm_Load(object sender, System.EventArgs e)
 		{
-			Location = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			Location = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			Location = Path.GetDirectoryName(Location);
 
 			this.txtDestPat.Text = @"\Storage Card\ZENNODOR" + @"\Backup\" + progName + @"\" + dbName;

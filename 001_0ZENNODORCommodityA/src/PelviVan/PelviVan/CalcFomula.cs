@@ -6,6 +6,7 @@ namespace CalcFormula
 	using System.Data;
 	using System.Windows.Forms;
 	using Microsoft.WindowsCE.Forms;
+	using CalcMeasures;
 	
 	/// <summary>
 	/// Summary description for CalcFomula.
@@ -85,7 +86,7 @@ namespace CalcFormula
 
 		public CalcFomula()
 		{
-			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
     		LocationLangDLL = System.IO.Path.GetDirectoryName(ss)+ "\\Languages\\";
 			stConnection = @"Data Source=" + ss + @"\formula.sdf";
 			InitializeComponent();
@@ -453,7 +454,7 @@ namespace CalcFormula
 			try
 			{
 				string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().
-					GetName().CodeBase);
+					Location);
 				String stConnection = @"Data Source=" + ss + @"\formula.sdf";
 				this.DBCE = new Calc.DBCal(stConnection);
 
@@ -880,7 +881,7 @@ namespace CalcFormula
 		private void CheckXML()
 		{
 			string xsd = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
-				GetExecutingAssembly().GetName().CodeBase);
+				GetExecutingAssembly().Location);
 			xsd = System.IO.Path.GetDirectoryName(xsd);
 			string filename = xsd + "\\status.xml";
 			try
@@ -910,7 +911,7 @@ namespace CalcFormula
 		{
 			
 			string xsd = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
-				GetExecutingAssembly().GetName().CodeBase);
+				GetExecutingAssembly().Location);
 			xsd = System.IO.Path.GetDirectoryName(xsd);
 			string filename = xsd + "\\status.xml";
 
@@ -962,7 +963,7 @@ namespace CalcFormula
 		private void miHelp_Click(object sender, System.EventArgs e)
 		{
 			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
-				GetExecutingAssembly().GetName().CodeBase);
+				GetExecutingAssembly().Location);
 			string locale = System.IO.Path.GetDirectoryName(ss);
 
 			Languages l = new Languages(locale + "\\Languages\\");
@@ -994,7 +995,7 @@ namespace CalcFormula
 		private void miAbout_Click(object sender, System.EventArgs e)
 		{
 			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
-				GetExecutingAssembly().GetName().CodeBase);
+				GetExecutingAssembly().Location);
 			string locale = System.IO.Path.GetDirectoryName(ss);
 
 			Languages l = new Languages(locale + "\\Languages\\");
@@ -1034,7 +1035,7 @@ namespace CalcFormula
 		private void ChangeLanguage()
 		{
 			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
-				GetExecutingAssembly().GetName().CodeBase);
+				GetExecutingAssembly().Location);
 			string locale = System.IO.Path.GetDirectoryName(ss);
 			string preurl = "F-1-";
 

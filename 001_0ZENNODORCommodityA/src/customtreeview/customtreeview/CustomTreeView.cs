@@ -79,9 +79,9 @@ namespace CustomTreeView
             {
                 try
                 {
-                    string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                    string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                     // Loading the image on runtime
-                    b = new Bitmap(x + "\\PPCORGPics\\nodestatus_" + c + ".gif");
+                    b = new Bitmap(File.OpenRead(x + "\\PPCORGPics\\nodestatus_" + c + ".gif"));
                 }
                 catch (Exception)
                 {
@@ -530,7 +530,7 @@ namespace CustomTreeView
 
         private void ChangeLanguage()
         {
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             x = Path.GetDirectoryName(x);
 
             string filename = x + "\\Languages\\";

@@ -129,7 +129,7 @@ namespace CustomTreeViewFilter
 			btnFilter.Location = new Point(103, 0);
 			btnFilter.Size = new Size(20, 20);
 
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
             btnFilter.ImagePath = x + "\\PPCORGPics\\filter.bmp";
 			btnFilter.Click += new EventHandler(btnFilter_Click);
@@ -151,7 +151,7 @@ namespace CustomTreeViewFilter
 			btnFirst = new ImageButton.ImageButton();
 			btnLast	= new ImageButton.ImageButton();
 
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             btnNext.ImagePath = x + "\\PPCORGPics\\next.bmp";
             btnPrev.ImagePath = x + "\\PPCORGPics\\prev.bmp";
             btnFirst.ImagePath = x + "\\PPCORGPics\\first.bmp";
@@ -175,7 +175,7 @@ namespace CustomTreeViewFilter
 
 		private void btnSortOrder_Click(object sender, EventArgs e)
 		{
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string stOrder = CTV.stCurrSortOrder;
 
             if (stOrder == " ASC ")

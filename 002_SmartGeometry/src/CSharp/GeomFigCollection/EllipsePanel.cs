@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.ComponentModel;
 using System.Windows.Forms;
+using SmartGeometry;
 namespace EldeLix
 {
 	public class EllipsePanel : System.Windows.Forms.Panel
@@ -50,7 +51,7 @@ namespace EldeLix
 			myEllipse				= new Ellipse(tbA,tbB,lSurf,lCircum);
 
 			//getting the picture near textboxes
-			string myPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string myPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			myPath = myPath.Replace(@"file:\","");
 
 			SetImage(myPath+@"\GeomRes.dll","GeomRes","Ellipse.gif");
@@ -226,7 +227,7 @@ namespace EldeLix
 				this.butOk.Enabled = false;
 		}
 
-		public void ResetAll()
+		public void resetAll()
 		{
 			tbA.Text	= "";
 			tbB.Text	= "";
@@ -248,7 +249,7 @@ namespace EldeLix
 
 		private void button1_Click(object sender, System.EventArgs e)
 		{	
-			ResetAll();
+			resetAll();
 					
 		}
 

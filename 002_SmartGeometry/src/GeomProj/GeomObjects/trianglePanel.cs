@@ -60,7 +60,7 @@ namespace SmartGeometry {
       this.surf = surf;
       this.perim = perim;
       // pentru imagine
-      string codebase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+      string codebase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
       SetImage("GeomRes.dll", Config.localPath, "Triangle.gif");
       // picture box
       picTriangle = new PictureBox();

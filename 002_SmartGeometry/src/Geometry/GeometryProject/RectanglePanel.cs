@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using SmartGeometry;
 using System.IO;
 
 namespace EldeLix{
@@ -48,7 +49,7 @@ namespace EldeLix{
 			this.surf=surf;
 			this.perim=perim;
 
-			string skinPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string skinPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			skinPath=skinPath.Replace(@"file:\","");
 			SetImage(skinPath+@"\GeomRes.dll","GeomRes","rectangle.gif");
 			pictureBox1=new PictureBox();

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using SmartGeometry;
 
 namespace EldeLix
 {
@@ -41,7 +42,7 @@ namespace EldeLix
             this.lCircum = lPerim;
             lCircum.Text = "Circumference =";
             myCircle = new Circle(tbR, tbD, lSurf, lCircum);
-            string SkinPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string SkinPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             SkinPath = SkinPath.Replace(@"file:\", "");
 
             SetImage(SkinPath + @"\GeomRes.dll", "GeomRes", @"Circle.gif");
@@ -180,7 +181,7 @@ namespace EldeLix
             graphicElement[1] = new Element(57, 60, 9, 115);
         }
 
-        public void ResetAll()
+        public void resetAll()
         {
             tbR.Text = "";
             tbD.Text = "";
@@ -230,7 +231,7 @@ namespace EldeLix
 
         public void button1_Click(object sender, EventArgs e)
         {
-            this.ResetAll();
+            this.resetAll();
         }
         #endregion
         #endregion

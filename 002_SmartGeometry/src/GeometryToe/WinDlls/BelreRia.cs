@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using SmartGeometry;
 using System.Reflection;
 
 using System.IO;
@@ -86,7 +87,7 @@ namespace EldeLix
 			                            bOkFlag);
 			
 			//bitmap
-			string executePath =System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string executePath =System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			executePath = executePath.Replace("file:\\", "");
 
 			SetImage(executePath + "\\GeomRes.dll", "GeomRes", "Trapec.gif");

@@ -199,7 +199,7 @@ namespace reg_test
 		
 		public static bool isBundleInst()
 		{
-			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			strExePath = System.IO.Path.GetDirectoryName(strExePath);
 			
 			System.IO.FileInfo fiGraph = new System.IO.FileInfo(strExePath+"\\ZENNODORGraph\\ZENNODORGraph.exe");
@@ -232,7 +232,7 @@ namespace reg_test
     	
 		private void ChangeLanguage()
 		{
-			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strExePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			strExePath = System.IO.Path.GetDirectoryName(strExePath);
 			string filePath = strExePath+"\\Languages\\";
 			string formKey = "REG-1-";

@@ -84,7 +84,7 @@ namespace SmartGeometry
 
 			MyPyramid = new Pyramid(angles);
 			
-			string m_currDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string m_currDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			if(angles==4)
 				SetImage("GeomRes.dll", Config.localPath, "Pyramid4.gif");
 			else

@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace CalcMeasures
+{
+	/// <summary>
+	/// Numeric keypad: each key appends its text to txtBoxRef.
+	/// </summary>
+	public class KBD : System.Windows.Forms.Control
+	{
+		public TextBox txtBoxRef = null;
+
+		private string[] keys = {"7","8","9","4","5","6","1","2","3","0",".","-","pi()"};
+		private Button[] buttons;
+
+		public KBD()
+		{
+			this.buttons = new Button[this.keys.Length];
+			for(int i = 0; i < this.keys.Length; i++)
+			{
+				this.buttons[i] = new Button();
+				this.buttons[i].Text = this.keys[i];
+				this.buttons[i].TabStop = false;
+				this.buttons[i].Click += new EventHandler(this.key_Click);
+				this.Controls.Add(this.buttons[i]);
+			}
+			this.Size = new Size(90, 96);
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			// a block 90 px wide at the right edge: 3 columns, 5 rows
+			int h = this.Height / 5;
+			for(int i = 0; i < this.buttons.Length; i++)
+			{
+				this.buttons[i].Location = new Point(this.Width - 90 + (i % 3) * 30, (i / 3) * h);
+				this.buttons[i].Size = new Size(i == this.buttons.Length - 1 ? 90 : 30, h);
+			}
+		}
+
+		private void key_Click(object sender, EventArgs e)
+		{
+			if(this.txtBoxRef == null)
+				return;
+			this.txtBoxRef.Text += ((Button)sender).Text;
+			this.txtBoxRef.Focus();
+		}
+	}
+}
