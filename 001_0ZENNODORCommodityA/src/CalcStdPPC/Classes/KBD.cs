@@ -21,6 +21,7 @@ namespace CalcMeasures
 			{
 				this.buttons[i] = new Button();
 				this.buttons[i].Text = this.keys[i];
+				this.buttons[i].Font = new Font("Tahoma", 8F, FontStyle.Regular);
 				this.buttons[i].TabStop = false;
 				this.buttons[i].Click += new EventHandler(this.key_Click);
 				this.Controls.Add(this.buttons[i]);

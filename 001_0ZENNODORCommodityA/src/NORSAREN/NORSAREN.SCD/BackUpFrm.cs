@@ -50,6 +50,8 @@ namespace CalcFormula
 			InitializeComponent();
 			progName = ProgName;
 			this.dbName = dbName;
+			this.colStr = colStr;
+			this.tableStr = tableStr;
 
 			string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			path = Path.GetDirectoryName(path);
