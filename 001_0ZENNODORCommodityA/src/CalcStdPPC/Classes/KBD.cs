@@ -32,12 +32,12 @@ namespace CalcMeasures
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			// a block 90 px wide at the right edge: 3 columns, 5 rows
-			int h = this.Height / 5;
+			// a block 90 px wide at the right edge: 3 columns, 5 rows of 17 px;
+			// pi() leaves the last 30 px of its row to the window's Clear button
 			for(int i = 0; i < this.buttons.Length; i++)
 			{
-				this.buttons[i].Location = new Point(this.Width - 90 + (i % 3) * 30, (i / 3) * h);
-				this.buttons[i].Size = new Size(i == this.buttons.Length - 1 ? 90 : 30, h);
+				this.buttons[i].Location = new Point(this.Width - 90 + (i % 3) * 30, (i / 3) * 17);
+				this.buttons[i].Size = new Size(i == this.buttons.Length - 1 ? 60 : 30, 17);
 			}
 		}
 
