@@ -1,5 +1,5 @@
 // Stand-in for OpenNETCF.Diagnostics.Process (OpenNETCF Smart Device Framework):
-// opens a file or program through System.Diagnostics.Process with the shell.
+// opens a file the way the desktop's shell does, through xdg-open (Debian's xdg-utils).
 namespace OpenNETCF.Diagnostics
 {
 	public class Process
@@ -16,8 +16,9 @@ namespace OpenNETCF.Diagnostics
 
 		public bool Start()
 		{
-			StartInfo.UseShellExecute = true;
-			return System.Diagnostics.Process.Start(StartInfo) != null;
+			// the programs give Windows paths; xdg-open takes this machine's
+			string file = StartInfo.FileName.Replace('\\', '/');
+			return System.Diagnostics.Process.Start("xdg-open", "\"" + file + "\"") != null;
 		}
 	}
 }

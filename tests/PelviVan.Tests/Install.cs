@@ -14,7 +14,9 @@ namespace PelviVan.Tests
 
 		static Install()
 		{
-			string reg = Path.Combine(Path.GetTempPath(), "pelvivan-tests-registry-" + Process.GetCurrentProcess().Id);
+			string reg = Path.Combine(ExeFolder, "registry");
+			if (Directory.Exists(reg))
+				Directory.Delete(reg, true);
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", reg);
 			Directory.SetCurrentDirectory(ExeFolder);
 		}

@@ -297,7 +297,7 @@ namespace CalcFormula
                 DirectoryInfo dirs = new DirectoryInfo(Path);
                 node.Nodes.Clear();
                 foreach (DirectoryInfo dir in dirs.GetDirectories())
-                    node.Nodes.Add(dir.ToString());
+                    node.Nodes.Add(dir.Name);
 
             }
             catch (Exception e)
@@ -318,7 +318,7 @@ namespace CalcFormula
                 DirectoryInfo dirs = new DirectoryInfo(str);
                 node.Nodes.Clear();
                 foreach (DirectoryInfo dir in dirs.GetDirectories())
-                    node.Nodes.Add((string)dir.ToString());
+                    node.Nodes.Add((string)dir.Name);
             }
             catch (Exception e)
             {
@@ -342,12 +342,12 @@ namespace CalcFormula
                     foreach (FileInfo file in dirs.GetFiles())
                         if (file.ToString().Length > 4)
                             if (file.ToString().Substring(file.ToString().Length - 4, 4) == Filter)
-                                lbFiles.Items.Add(file);
+                                lbFiles.Items.Add(file.Name);
                 }
                 else
                 {
                     foreach (FileInfo file in dirs.GetFiles())
-                        lbFiles.Items.Add(file);
+                        lbFiles.Items.Add(file.Name);
                 }
             }
             catch (Exception e)
@@ -633,12 +633,12 @@ namespace CalcFormula
                     foreach (FileInfo file in dirs.GetFiles())
                         if (file.ToString().Length > 4)
                             if (file.ToString().Substring(file.ToString().Length - 4, 4) == Filter)
-                                lbFiles.Items.Add(file);
+                                lbFiles.Items.Add(file.Name);
                 }
                 else
                 {
                     foreach (FileInfo file in dirs.GetFiles())
-                        lbFiles.Items.Add(file);
+                        lbFiles.Items.Add(file.Name);
                 }
 
             }

@@ -406,6 +406,7 @@ namespace CalcFormula
 			// button1
 			// 
 			this.button1.Location = new System.Drawing.Point(158, 4);
+			this.button1.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.button1.Size = new System.Drawing.Size(74, 20);
 			this.button1.Text = "Save";
 			this.button1.Visible = false;
@@ -963,7 +964,7 @@ namespace CalcFormula
 
 		private void txtCategory_TextChanged(object sender, System.EventArgs e)
 		{
-			if(this.txtCategory.Text.Length > 0) this.cbCategory.SelectedIndex = 0;
+			if(this.txtCategory.Text.Length > 0 && this.cbCategory.Items.Count > 0) this.cbCategory.SelectedIndex = 0;
 			if (bLoadFinished) {bMustSave = true; checkedExistation = false;}
 		}
 

@@ -50,8 +50,6 @@ namespace CalcFormula
 			InitializeComponent();
 			progName = ProgName;
 			this.dbName = dbName;
-			this.colStr = colStr;
-			this.tableStr = tableStr;
 
 			string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			path = Path.GetDirectoryName(path);
@@ -99,6 +97,7 @@ namespace CalcFormula
 			// butBackUp
 			//
 			this.butBackUp.Location = new System.Drawing.Point(0, 160);
+			this.butBackUp.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.butBackUp.Size = new System.Drawing.Size(105, 20);
 			this.butBackUp.Text = "OK";
 			this.butBackUp.Click += new System.EventHandler(this.butBackUp_Click);
@@ -166,6 +165,7 @@ namespace CalcFormula
 			// butDefaultDir
 			//
 			this.butDefaultDir.Location = new System.Drawing.Point(125, 160);
+			this.butDefaultDir.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.butDefaultDir.Size = new System.Drawing.Size(100, 20);
 			this.butDefaultDir.Text = "Default Folder";
 			this.butDefaultDir.Click += new System.EventHandler(this.butDefaultDir_Click);
