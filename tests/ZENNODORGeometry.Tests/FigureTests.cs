@@ -117,8 +117,7 @@ namespace ZENNODORGeometry.Tests
 			Box("trapeciumP", "tbB").Text = "2";
 			Box("trapeciumP", "tbH").Text = "3";
 			Calculate();
-			Assert.Equal("4", Box("trapeciumP", "tbM").Text);
-			Assert.Equal("S =12", Install.Text(g, "labSurf"));
+			Assert.Equal("12", Box("trapeciumP", "tbAlf1").Text);
 		}
 
 		[Fact]

@@ -26,17 +26,23 @@ namespace CalcMeasures
 				this.buttons[i].Click += new EventHandler(this.key_Click);
 				this.Controls.Add(this.buttons[i]);
 			}
-			this.Size = new Size(90, 96);
+			this.Size = new Size(90, 85);
+		}
+
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			// the keys take a block 90 x 85 px at the right edge of the bounds given,
+			// the window's own controls lie over the rest
+			base.SetBoundsCore(x + width - 90, y, 90, 85, specified);
 		}
 
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			// a block 90 px wide at the right edge: 3 columns, 5 rows of 17 px;
-			// pi() leaves the last 30 px of its row to the window's Clear button
+			// 3 columns, 5 rows of 17 px; pi() leaves the last 30 px of its row to the window's Clear button
 			for(int i = 0; i < this.buttons.Length; i++)
 			{
-				this.buttons[i].Location = new Point(this.Width - 90 + (i % 3) * 30, (i / 3) * 17);
+				this.buttons[i].Location = new Point((i % 3) * 30, (i / 3) * 17);
 				this.buttons[i].Size = new Size(i == this.buttons.Length - 1 ? 60 : 30, 17);
 			}
 		}

@@ -114,7 +114,7 @@ namespace SmartGeometry {
 			this.tbLr.BackColor=System.Drawing.Color.Black;
 			this.tbLr.ForeColor=System.Drawing.Color.White;
 			this.tbLr.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbLr.Text="lr";
+			this.tbLr.Text="";
 			this.tbLr.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbLr.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbLr.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -127,7 +127,7 @@ namespace SmartGeometry {
 			this.tbTita.BackColor=System.Drawing.Color.Black;
 			this.tbTita.ForeColor=System.Drawing.Color.White;
 			this.tbTita.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbTita.Text="tbTita";
+			this.tbTita.Text="";
 			this.tbTita.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbTita.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbTita.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -140,7 +140,7 @@ namespace SmartGeometry {
 			this.tbB.BackColor=System.Drawing.Color.Black;
 			this.tbB.ForeColor=System.Drawing.Color.White;
 			this.tbB.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbB.Text="b";
+			this.tbB.Text="";
 			this.tbB.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbB.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbB.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -153,7 +153,7 @@ namespace SmartGeometry {
 			this.tbBet1.BackColor=System.Drawing.Color.Black;
 			this.tbBet1.ForeColor=System.Drawing.Color.White;
 			this.tbBet1.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbBet1.Text="tbBet1";
+			this.tbBet1.Text="";
 			this.tbBet1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbBet1.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbBet1.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -166,7 +166,7 @@ namespace SmartGeometry {
 			this.tbM.BackColor=System.Drawing.Color.Black;
 			this.tbM.ForeColor=System.Drawing.Color.White;
 			this.tbM.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbM.Text="m";
+			this.tbM.Text="";
 			this.tbM.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbM.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbM.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -179,7 +179,7 @@ namespace SmartGeometry {
 			this.tbAlf1.BackColor=System.Drawing.Color.Black;
 			this.tbAlf1.ForeColor=System.Drawing.Color.White;
 			this.tbAlf1.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbAlf1.Text="tbAlf1";
+			this.tbAlf1.Text="";
 			this.tbAlf1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbAlf1.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbAlf1.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -192,7 +192,7 @@ namespace SmartGeometry {
 			this.tbRr.BackColor=System.Drawing.Color.Black;
 			this.tbRr.ForeColor=System.Drawing.Color.White;
 			this.tbRr.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbRr.Text="rr";
+			this.tbRr.Text="";
 			this.tbRr.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbRr.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbRr.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -205,7 +205,7 @@ namespace SmartGeometry {
 			this.tbH.BackColor=System.Drawing.Color.Black;
 			this.tbH.ForeColor=System.Drawing.Color.White;
 			this.tbH.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbH.Text="h";
+			this.tbH.Text="";
 			this.tbH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbH.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbH.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -218,7 +218,7 @@ namespace SmartGeometry {
 			this.tbA.BackColor=System.Drawing.Color.Black;
 			this.tbA.ForeColor=System.Drawing.Color.White;
 			this.tbA.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbA.Text="a";
+			this.tbA.Text="";
 			this.tbA.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbA.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbA.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -231,7 +231,7 @@ namespace SmartGeometry {
 			this.tbD1.BackColor=System.Drawing.Color.Black;
 			this.tbD1.ForeColor=System.Drawing.Color.White;
 			this.tbD1.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbD1.Text="tbD1";
+			this.tbD1.Text="";
 			this.tbD1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbD1.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbD1.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -244,7 +244,7 @@ namespace SmartGeometry {
 			this.tbD2.BackColor=System.Drawing.Color.Black;
 			this.tbD2.ForeColor=System.Drawing.Color.White;
 			this.tbD2.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbD2.Text="tbD2";
+			this.tbD2.Text="";
 			this.tbD2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbD2.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbD2.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -257,7 +257,7 @@ namespace SmartGeometry {
 			this.tbAlfa.BackColor=System.Drawing.Color.Black;
 			this.tbAlfa.ForeColor=System.Drawing.Color.White;
 			this.tbAlfa.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbAlfa.Text="alfa";
+			this.tbAlfa.Text="";
 			this.tbAlfa.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbAlfa.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbAlfa.TextChanged += new System.EventHandler(this.onTextBoxChanged);
@@ -273,7 +273,7 @@ namespace SmartGeometry {
 			this.tbBeta.BackColor=System.Drawing.Color.Black;
 			this.tbBeta.ForeColor=System.Drawing.Color.White;
 			this.tbBeta.Font=new Font("Tahoma", 8, System.Drawing.FontStyle.Regular);
-			this.tbBeta.Text="beta";
+			this.tbBeta.Text="";
 			this.tbBeta.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.tbBeta.GotFocus += new System.EventHandler(this.GotFocus);
 			this.tbBeta.TextChanged += new System.EventHandler(this.onTextBoxChanged);
