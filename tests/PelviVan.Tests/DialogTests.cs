@@ -19,41 +19,6 @@ namespace PelviVan.Tests
 			watcher.Dispose();
 		}
 
-		static CalcFomula Start()
-		{
-			CalcFomula main = null;
-			Install.Answering(DialogResult.No, delegate
-			{
-				main = new CalcFomula();
-				main.Show();
-			});
-			return main;
-		}
-
-		static CustomTreeView.CustomTreeView Tree(CalcFomula main)
-		{
-			return ((CustomTreeViewFilter.CustomTreeViewFilter)Install.Get(main, "CTVF")).CTV;
-		}
-
-		static TreeNode Node(CalcFomula main, string name)
-		{
-			foreach (TreeNode category in Tree(main).Nodes)
-			{
-				if (category.Text == name)
-					return category;
-				foreach (TreeNode node in category.Nodes)
-					if (node.Text == name)
-						return node;
-			}
-			return null;
-		}
-
-		static void Select(CalcFomula main, string name)
-		{
-			Tree(main).SelectedNode = Node(main, name);
-			Install.Call(Tree(main), "OnAfterSelect", new TreeViewEventArgs(Node(main, name), TreeViewAction.ByMouse));
-		}
-
 		static Add_New_Formula NewFormula(string category, string description, string formula)
 		{
 			Add_New_Formula dialog = new Add_New_Formula();
@@ -101,8 +66,8 @@ namespace PelviVan.Tests
 			Assert.Equal("4*sqrt(#a)", Scalar("SELECT cformula_text FROM formula WHERE id = 1"));
 			Assert.Equal("a", Scalar("SELECT group_concat(ccode, '') FROM formula_values WHERE id = 1"));
 
-			CalcFomula main = Start();
-			Select(main, "Square side");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Square side");
 			DetailFormula[] inputs = (DetailFormula[])Install.Get(main, "arrDetails");
 			inputs[0].txtBox.Text = "9";
 			Install.Call(main, "btnCalculate_Click", main, EventArgs.Empty);
@@ -218,8 +183,8 @@ namespace PelviVan.Tests
 			((DetailFormula[])Install.Get(descriptions, "arrDetails"))[0].txtBox.Text = "radius";
 			Install.Call(descriptions, "miExit_Click", descriptions, EventArgs.Empty);
 
-			CalcFomula main = Start();
-			Select(main, "Circle area");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Circle area");
 			Assert.Equal("r - radius", ((DetailFormula[])Install.Get(main, "arrDetails"))[0].lab.Text);
 			main.Close();
 		}
@@ -229,12 +194,12 @@ namespace PelviVan.Tests
 		{
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Area", "#a*#b", "a", "b");
-			CalcFomula main = Start();
-			Select(main, "Area");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Area");
 			Assert.Equal(new[] { "Are you sure you want to delete formula: Area?" }, Click(DialogResult.Yes, main, "miDel_Click"));
 			Assert.Equal(0, Count("formula"));
 			Assert.Equal(0, Count("formula_values"));
-			Assert.Empty(Tree(main).Nodes);
+			Assert.Empty(Install.Tree(main).Nodes);
 			main.Close();
 		}
 
@@ -243,8 +208,8 @@ namespace PelviVan.Tests
 		{
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Area", "#a*#b", "a", "b");
-			CalcFomula main = Start();
-			Select(main, "Geometry");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Geometry");
 			Install.Call(main, "miRename_Click", main, EventArgs.Empty);
 			TextBox name = Text(main, "txtRename");
 			Install.Call(main, "btnRename_Click", main, EventArgs.Empty);
@@ -256,7 +221,7 @@ namespace PelviVan.Tests
 			Install.Call(main, "btnRename_Click", main, EventArgs.Empty);
 			Assert.Equal("Shapes", Scalar("SELECT ctopic FROM formula WHERE id = 1"));
 
-			Select(main, "Shapes");
+			Install.Select(main, "Shapes");
 			Assert.Equal(new[] { "Are you sure you want to delete: Shapes?" }, Click(DialogResult.Yes, main, "miDelete_Click"));
 			Assert.Equal(0, Count("formula"));
 			Assert.Equal(0, Count("formula_values"));
@@ -294,7 +259,7 @@ namespace PelviVan.Tests
 			string xml = Path.Combine(folder, "language.xml");
 			string shipped = File.ReadAllText(xml);
 			string english = Path.Combine(Install.ExeFolder, "Help_English");
-			CalcFomula main = Start();
+			CalcFomula main = Install.Start();
 			try
 			{
 				// no English pages either, so no page is opened through the shell
@@ -335,8 +300,8 @@ namespace PelviVan.Tests
 				Assert.StartsWith("Restoring database from file: \\Storage Card\\ZENNODOR\\Backup\\PelviVan\\formula.sdf", shown[0]);
 				Assert.Equal(1, Count("formula"));
 
-				CalcFomula main = Start();
-				Assert.NotNull(Node(main, "Geometry"));
+				CalcFomula main = Install.Start();
+				Assert.NotNull(Install.Node(main, "Geometry"));
 				main.Close();
 			}
 			finally
@@ -406,7 +371,7 @@ namespace PelviVan.Tests
 		{
 			Install.NewDatabase();
 			Install.ClearRegistry();
-			Start().Close();
+			Install.Start().Close();
 			List<string> seen = new List<string>();
 			Timer registration = new Timer();
 			registration.Interval = 100;
@@ -449,8 +414,8 @@ namespace PelviVan.Tests
 				File.WriteAllText(status, "<NewDataSet><XML><Status>FromCalculator</Status><Result /></XML></NewDataSet>");
 				Install.NewDatabase();
 				Install.AddFormula(1, "Geometry", "Area", "#a*#b", "a", "b");
-				CalcFomula main = Start();
-				Select(main, "Area");
+				CalcFomula main = Install.Start();
+				Install.Select(main, "Area");
 				DetailFormula[] inputs = (DetailFormula[])Install.Get(main, "arrDetails");
 				inputs[0].txtBox.Text = "3";
 				inputs[1].txtBox.Text = "4";

@@ -46,6 +46,42 @@ namespace PelviVan.Tests
 			Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree("HKEY_LOCAL_MACHINE\\SOFTWARE\\ZENNODOR", false);
 		}
 
+		/// <summary>Starts the main window as Main does, its start-up questions answered No.</summary>
+		public static CalcFormula.CalcFomula Start()
+		{
+			CalcFormula.CalcFomula main = null;
+			Install.Answering(DialogResult.No, delegate
+			{
+				main = new CalcFormula.CalcFomula();
+				main.Show();
+			});
+			return main;
+		}
+
+		public static CustomTreeView.CustomTreeView Tree(CalcFormula.CalcFomula main)
+		{
+			return ((CustomTreeViewFilter.CustomTreeViewFilter)Install.Get(main, "CTVF")).CTV;
+		}
+
+		public static TreeNode Node(CalcFormula.CalcFomula main, string name)
+		{
+			foreach (TreeNode category in Tree(main).Nodes)
+			{
+				if (category.Text == name)
+					return category;
+				foreach (TreeNode node in category.Nodes)
+					if (node.Text == name)
+						return node;
+			}
+			return null;
+		}
+
+		public static void Select(CalcFormula.CalcFomula main, string name)
+		{
+			Tree(main).SelectedNode = Node(main, name);
+			Install.Call(Tree(main), "OnAfterSelect", new TreeViewEventArgs(Node(main, name), TreeViewAction.ByMouse));
+		}
+
 		public static object Get(object o, string field)
 		{
 			return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);

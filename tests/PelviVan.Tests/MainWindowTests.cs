@@ -17,26 +17,6 @@ namespace PelviVan.Tests
 			watcher.Dispose();
 		}
 
-		static CalcFomula Start()
-		{
-			CalcFomula main = null;
-			Install.Answering(DialogResult.No, delegate
-			{
-				main = new CalcFomula();
-				main.Show();
-			});
-			return main;
-		}
-
-		static void Select(CalcFomula main, string name)
-		{
-			CustomTreeView.CustomTreeView tree = ((CustomTreeViewFilter.CustomTreeViewFilter)Install.Get(main, "CTVF")).CTV;
-			foreach (TreeNode category in tree.Nodes)
-				foreach (TreeNode node in category.Nodes)
-					if (node.Text == name)
-						Install.Call(tree, "OnAfterSelect", new TreeViewEventArgs(node, TreeViewAction.ByMouse));
-		}
-
 		static DetailFormula[] Inputs(CalcFomula main)
 		{
 			return (DetailFormula[])Install.Get(main, "arrDetails");
@@ -63,7 +43,7 @@ namespace PelviVan.Tests
 		{
 			Install.NewDatabase();
 			Install.ClearRegistry();
-			List<string> asked = Install.Answering(DialogResult.No, delegate { Start().Close(); });
+			List<string> asked = Install.Answering(DialogResult.No, delegate { Install.Start().Close(); });
 			Assert.Empty(asked);
 			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\ZENNODOR\\PelviVan");
 			DateTime expires = DateTime.Now.AddDays(15);
@@ -88,8 +68,8 @@ namespace PelviVan.Tests
 		{
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Rectangle area", "#a*#b", "a", "b");
-			CalcFomula main = Start();
-			Select(main, "Rectangle area");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Rectangle area");
 			Assert.Equal("a*b", ((TextBox)Install.Get(main, "tbFormula")).Text);
 			Assert.Equal(2, Inputs(main).Length);
 			main.Close();
@@ -101,12 +81,12 @@ namespace PelviVan.Tests
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Rectangle area", "#a*#b", "a", "b");
 			Install.AddFormula(2, "Trigonometry", "Sine", "sin(#x)", "x");
-			CalcFomula main = Start();
-			Select(main, "Rectangle area");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Rectangle area");
 			Assert.Equal("1'250'000", Calculate(main, "1000", "1250"));
 			Assert.Equal("-2.5", Calculate(main, "-5", ".5"));
 
-			Select(main, "Sine");
+			Install.Select(main, "Sine");
 			Assert.Equal("0.5", Calculate(main, "30"));
 			Install.Call(main, "butRad_Click", main, EventArgs.Empty);
 			Assert.StartsWith("-0.98803", Calculate(main, "30"));
@@ -118,8 +98,8 @@ namespace PelviVan.Tests
 		{
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Rectangle area", "#a*#b", "a", "b");
-			CalcFomula main = Start();
-			Select(main, "Rectangle area");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Rectangle area");
 			Assert.Equal("", Calculate(main, "3", ""));
 			Assert.Equal(Color.Cyan, Inputs(main)[1].txtBox.BackColor);
 			main.Close();
@@ -130,8 +110,8 @@ namespace PelviVan.Tests
 		{
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Rectangle area", "#a*#b", "a", "b");
-			CalcFomula main = Start();
-			Select(main, "Rectangle area");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Rectangle area");
 			Calculate(main, "3", "4");
 			Install.Call(main, "butClear_Click", main, EventArgs.Empty);
 			Assert.All(Inputs(main), d => Assert.Equal("", d.txtBox.Text));
@@ -144,7 +124,7 @@ namespace PelviVan.Tests
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Rectangle area", "#a*#b", "a", "b");
 			Install.AddFormula(2, "Trigonometry", "Sine", "sin(#x)", "x");
-			CalcFomula main = Start();
+			CalcFomula main = Install.Start();
 			CustomTreeViewFilter.CustomTreeViewFilter filter = (CustomTreeViewFilter.CustomTreeViewFilter)Install.Get(main, "CTVF");
 			TextBox box = (TextBox)Install.Get(filter, "txtFilter");
 			Install.Call(filter, "txtFilter_GotFocus", box, EventArgs.Empty);
