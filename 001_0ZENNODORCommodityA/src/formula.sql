@@ -13,6 +13,7 @@ INSERT INTO functionsTbl VALUES ('tan(#x)', 'tan(');
 INSERT INTO functionsTbl VALUES ('asin(#x)', 'asin(');
 INSERT INTO functionsTbl VALUES ('acos(#x)', 'acos(');
 INSERT INTO functionsTbl VALUES ('atan(#x)', 'atan(');
+INSERT INTO functionsTbl VALUES ('pi()', 'pi()');
 INSERT INTO functionsTbl VALUES ('power(#x^#y)', 'power(');
 INSERT INTO functionsTbl VALUES ('sqrt(#x)', 'sqrt(');
 INSERT INTO functionsTbl VALUES ('exp(#x)', 'exp(');

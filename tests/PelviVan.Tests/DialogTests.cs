@@ -98,6 +98,9 @@ namespace PelviVan.Tests
 			Install.NewDatabase();
 			Add_New_Formula dialog = NewFormula("Geometry", "Area", "a*(b+1)");
 			Assert.Equal(new[] { "Correct" }, Click(DialogResult.OK, dialog, "miCheckSyntax_Click"));
+			// brackets and operators between operators are no variables
+			Text(dialog, "txtFormula").Text = "a*(-b)+pi()";
+			Assert.Equal(new[] { "Correct" }, Click(DialogResult.OK, dialog, "miCheckSyntax_Click"));
 			Text(dialog, "txtFormula").Text = "a*(b+";
 			Assert.Equal(new[] { "Incorrect" }, Click(DialogResult.OK, dialog, "miCheckSyntax_Click"));
 			dialog.Close();

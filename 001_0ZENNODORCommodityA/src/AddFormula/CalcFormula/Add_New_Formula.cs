@@ -143,7 +143,7 @@ namespace CalcFormula
 			string ops = "^()*/+-.,";
 			string numbers = "1234567890";
 
-			if(numbers.IndexOf(str[index]) >= 0)
+			if(numbers.IndexOf(str[index]) >= 0 || ops.IndexOf(str[index]) >= 0)
 				return false;
 			else if(index > 0 && index < str.Length-1 && ops.IndexOf(str[index+1]) >= 0 && ops.IndexOf(str[index-1]) >= 0)
 				return true;
