@@ -44,6 +44,25 @@ namespace ZENNODORGeometry.Tests
 			return Install.Answering(DialogResult.Yes, delegate { Install.Click(g, "butOK_Click"); });
 		}
 
+		/// <summary>Clicks whatever the window shows at the Calculate button's place.</summary>
+		List<string> ClickAtCalculate()
+		{
+			Control at = g.GetChildAtPoint(new Point(10, 30), GetChildAtPointSkip.Invisible);
+			return Install.Answering(DialogResult.Yes, delegate { Install.Call(at, "OnClick", EventArgs.Empty); });
+		}
+
+		/// <summary>Puts the focus in box and presses keys on the keypad.</summary>
+		void Type(TextBox box, string keys)
+		{
+			box.Focus();
+			Application.DoEvents();
+			Assert.Same(box, g.keyB.txtBoxRef);
+			foreach (char k in keys)
+				foreach (Control key in g.keyB.Controls)
+					if (key.Text == k.ToString())
+						((Button)key).PerformClick();
+		}
+
 		[Fact]
 		public void StartShowsTriangleKeypadAndButtonsInsideTheTrial()
 		{
@@ -178,13 +197,7 @@ namespace ZENNODORGeometry.Tests
 		public void KeypadTypesIntoTheFocusedBoxAndClearEmptiesAll()
 		{
 			TextBox a = Box("triangleP", "aTB");
-			a.Focus();
-			Application.DoEvents();
-			Assert.Same(a, g.keyB.txtBoxRef);
-			foreach (string k in new[] { "3", ".", "5" })
-				foreach (Control key in g.keyB.Controls)
-					if (key.Text == k)
-						((Button)key).PerformClick();
+			Type(a, "3.5");
 			Assert.Equal("3.5", a.Text);
 
 			Box("triangleP", "bTB").Text = "4";
@@ -194,6 +207,39 @@ namespace ZENNODORGeometry.Tests
 			Assert.Equal("", a.Text);
 			Assert.Equal("", Box("triangleP", "sTB").Text);
 			Assert.False(((Label)Install.Get(g, "frm1")).Visible);
+		}
+
+		[Fact]
+		public void CalculateAnswersOnlyWhenTheFigureHasEnoughValues()
+		{
+			Type(Box("triangleP", "aTB"), "3");
+			Type(Box("triangleP", "bTB"), "4");
+			Type(Box("triangleP", "cTB"), "5");
+			Assert.Empty(ClickAtCalculate());
+			Assert.Equal("90", Box("triangleP", "gamaTB").Text);
+			Assert.Equal("6", Box("triangleP", "sTB").Text);
+			Install.Click(g, "butSolCancel_Click");
+			Install.Click(g, "butClear_Click");
+
+			Type(Box("triangleP", "aTB"), "4");
+			Assert.Empty(ClickAtCalculate());
+			Assert.Equal("4", Box("triangleP", "aTB").Text);
+			Assert.Equal("", Box("triangleP", "bTB").Text);
+			Assert.Equal("", Box("triangleP", "rTB").Text);
+		}
+
+		[Fact]
+		public void AFigureChosenWhileTheRingHasTheFocusTakesTheKeypad()
+		{
+			((MenuItem)Install.Get(g, "miRing")).PerformClick();
+			Type(Box("RingP", "tbR1"), "5");
+			Type(Box("RingP", "tbR2"), "3");
+			((MenuItem)Install.Get(g, "miPyr4")).PerformClick();
+			Type(Box("pyramidP", "aTB"), "6");
+			Type(Box("pyramidP", "hTB"), "4");
+			Assert.Empty(ClickAtCalculate());
+			Assert.Equal("V =48", Install.Text(g, "labVol"));
+			Assert.True(g.Visible);
 		}
 
 		[Fact]

@@ -197,6 +197,7 @@ namespace SmartGeometry
 
 			this.Controls.Add(imageClear);
 			this.Controls.Add(imageCalc);
+			this.Controls.Add(this.picButCalcDisabled);
 			this.Controls.Add(this.Close_pan);
 			this.Controls.Add(this.panSol);
 		}
@@ -741,6 +742,7 @@ namespace SmartGeometry
 
 		private void removeControl()
 		{
+			combo.Focus();
 			butOK.Enabled = false;
 			picButCalcDisabled.Visible = true;
 
