@@ -134,8 +134,23 @@ namespace PelviVan.Tests
 			Install.NewDatabase();
 			Add_New_Formula dialog = NewFormula("Geometry", "Area", "a*b");
 			List<string> asked = Install.Answering(DialogResult.No, delegate { dialog.Close(); });
-			Assert.Contains("Save Changes?", asked);
+			Assert.Equal(new[] { "Save Changes?" }, asked);
+			Assert.True(dialog.IsDisposed);
 			Assert.Equal(0, Count("formula"));
+		}
+
+		[Fact]
+		public void AnsweringYesOnCloseKeepsTheDialogOpenWhenTheSaveIsRefused()
+		{
+			Install.NewDatabase();
+			Add_New_Formula dialog = NewFormula("Geometry", "", "a*b");
+			List<string> asked = Install.Answering(DialogResult.Yes, delegate { dialog.Close(); });
+			Assert.Equal(new[] { "Save Changes?", "Description can't be empty" }, asked);
+			Assert.False(dialog.IsDisposed);
+			Text(dialog, "txtDescription").Text = "Area";
+			Assert.Equal(new[] { "Save Changes?", "Successful Saved!" }, Install.Answering(DialogResult.Yes, delegate { dialog.Close(); }));
+			Assert.True(dialog.IsDisposed);
+			Assert.Equal(1, Count("formula"));
 		}
 
 		[Fact]
@@ -157,6 +172,11 @@ namespace PelviVan.Tests
 			Install.Call(dialog, "miCut_Click", dialog, EventArgs.Empty);
 			Assert.Equal("Area", formula.Text);
 			Assert.Equal("a*b", Clipboard.GetText());
+			// only the selected range goes, not the same text elsewhere
+			formula.Text = "a*b*a";
+			formula.Select(4, 1);
+			Install.Call(dialog, "miCut_Click", dialog, EventArgs.Empty);
+			Assert.Equal("a*b*", formula.Text);
 			Install.Answering(DialogResult.No, delegate { dialog.Close(); });
 		}
 
@@ -171,7 +191,10 @@ namespace PelviVan.Tests
 			Assert.Equal("a*a", Text(dialog, "txtFormula").Text);
 			Text(dialog, "txtFormula").Text = "b*c";
 			Assert.Equal(new[] { "Successful Updated!" }, Click(DialogResult.OK, dialog, "miSave_Click"));
-			dialog.Close();
+			// a wrong syntax changes neither the formula nor its variables
+			Text(dialog, "txtFormula").Text = "d*(e+";
+			Assert.Equal(new[] { "Incorect fomula syntax" }, Click(DialogResult.OK, dialog, "miSave_Click"));
+			Install.Answering(DialogResult.No, delegate { dialog.Close(); });
 			Assert.Equal("#b*#c", Scalar("SELECT cformula_text FROM formula WHERE id = 1"));
 			Assert.Equal("bc", Scalar("SELECT group_concat(ccode, '') FROM (SELECT ccode FROM formula_values WHERE id = 1 ORDER BY ccode)"));
 		}
@@ -243,8 +266,11 @@ namespace PelviVan.Tests
 				File.WriteAllText(xml, shipped.Replace("lngEnglish", "lngNone"));
 				ListBox list = (ListBox)Install.Get(dialog, "lbLang");
 				Assert.Contains("English", list.Items.Cast<object>());
-				list.SelectedItem = "English";
 				dialog.Show();
+				// Load with no language chosen keeps the one there is
+				Install.Call(dialog, "butLoad_Click", dialog, EventArgs.Empty);
+				Assert.Contains("<Lang>lngNone</Lang>", File.ReadAllText(xml));
+				list.SelectedItem = "English";
 				Install.Call(dialog, "butLoad_Click", dialog, EventArgs.Empty);
 				Assert.Contains("<Lang>lngEnglish</Lang>", File.ReadAllText(xml));
 				Assert.True(dialog.IsDisposed);
@@ -362,6 +388,14 @@ namespace PelviVan.Tests
 				Click(DialogResult.Yes, explorer, "butFileName_Click");
 				Assert.Equal(root.Replace('/', '\\') + "\\", BackUpFrm.DirPath);
 				Assert.Equal("formula.sdf", BackUpFrm.bckFile);
+
+				// a name of four letters is a name
+				explorer = new FileExplorer("formula", ".sdf", false);
+				explorer.Show();
+				Text(explorer, "txtFile").Text = "back";
+				Assert.Empty(Click(DialogResult.Yes, explorer, "butFileName_Click"));
+				Assert.Equal("back.sdf", BackUpFrm.bckFile);
+				Assert.True(explorer.IsDisposed);
 			}
 			finally
 			{

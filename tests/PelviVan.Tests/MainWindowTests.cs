@@ -94,6 +94,17 @@ namespace PelviVan.Tests
 		}
 
 		[Fact]
+		public void AnArcFunctionWithASpaceBeforeItsBracketAnswersInDegrees()
+		{
+			Install.NewDatabase();
+			Install.AddFormula(1, "Trigonometry", "Arc sine", "asin (#x)", "x");
+			CalcFomula main = Install.Start();
+			Install.Select(main, "Arc sine");
+			Assert.Equal("30", Calculate(main, ".5"));
+			main.Close();
+		}
+
+		[Fact]
 		public void AnEmptyInputRowTurnsCyanAndNoResultShows()
 		{
 			Install.NewDatabase();
@@ -136,6 +147,7 @@ namespace PelviVan.Tests
 			Install.Call(filter, "btnFilter_Click", filter, EventArgs.Empty);
 			Assert.Single(filter.CTV.Nodes);
 			Assert.Equal("Trigonometry", filter.CTV.Nodes[0].Text);
+			Assert.Equal(2, filter.CTV.iID);
 
 			box.Text = "";
 			Install.Call(filter, "btnFilter_Click", filter, EventArgs.Empty);

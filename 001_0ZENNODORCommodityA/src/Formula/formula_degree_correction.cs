@@ -49,7 +49,7 @@ namespace CalcFormula
 									i = i + j + 15; 									
 									break;
 								}
-								else if(strReal.Substring(i + 3 + j, 1) == " ")
+								else if(strReal.Substring(i + 4 + j, 1) == " ")
 									continue;
 								else
 									break;

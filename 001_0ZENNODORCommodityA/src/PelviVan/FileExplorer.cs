@@ -537,7 +537,7 @@ namespace CalcFormula
                 txtFile.Focus();
                 return false;
             }
-            else if (txtFile.Text.Replace(" ", "").Length == 4)
+            else if (txtFile.Text.Replace(" ", "").Length == 4 && txtFile.Text.Substring(txtFile.Text.Length - 4, 4) == Filter)
             {
                 if (txtFile.Text.Substring(txtFile.Text.Length - 4, 4) == Filter)
                     MessageBox.Show(Msg3, "Info", MessageBoxButtons.OK,
@@ -599,6 +599,8 @@ namespace CalcFormula
         {
             try
             {
+                if (lbFiles.SelectedIndex < 0)
+                    return;
                 if (lbFiles.Items[lbFiles.SelectedIndex].ToString().Length > 4 &&
                     lbFiles.Items[lbFiles.SelectedIndex].ToString().Substring(
                         lbFiles.Items[lbFiles.SelectedIndex].ToString().Length - 4, 4) == Filter)

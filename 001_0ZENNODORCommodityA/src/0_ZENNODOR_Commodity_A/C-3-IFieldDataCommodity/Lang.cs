@@ -179,6 +179,8 @@ namespace CalcFormula
 			ds.Tables.Add(tblName);
 			ds.Tables[tblName].Columns.Add("Lang",System.Type.GetType("System.String"));
 			DataRow newCustomerRow= ds.Tables[tblName].NewRow();
+			if (txtSelectedLng.Text == string.Empty)
+				return;
 			try
 			{
 			objItem[0]="lng"+ txtSelectedLng.Text.ToString();

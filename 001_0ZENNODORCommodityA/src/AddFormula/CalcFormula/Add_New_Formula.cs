@@ -77,6 +77,7 @@ namespace CalcFormula
 		private bool bShowEditVariables = false;
 		public int iid = 0;
 		private bool bMustSave = false;
+		private bool bSaved = false;
 		private bool bLoadFinished = false;
 		private bool checkedExistation = false;
 		private bool toBeEdited = false;
@@ -637,6 +638,7 @@ namespace CalcFormula
 				MessageBox.Show(mBoxText8, mBoxMessage);
 				return false;
 			}
+			bSaved = true;
 			return true;
 
 		}
@@ -681,10 +683,12 @@ namespace CalcFormula
 					MessageBoxIcon.None,MessageBoxDefaultButton.
 					Button1) == DialogResult.Yes )
 				{
+					bSaved = false;
 					MenuItemSave();
-					this.Close();
+					if (bSaved) this.Close();
+					else e.Cancel = true;
 				}
-				else this.Close();
+				else { this.bMustSave = false; this.Close(); }
 			}
 		}
 
@@ -738,6 +742,7 @@ namespace CalcFormula
 			if (UpdateFormula(iid))
 			{
 					UpdateFormulaValues(iid, sFORMULA);
+					bSaved = true;
 					MessageBox.Show(mBoxText13, mBoxMessage);
 			}
 			else
@@ -860,7 +865,7 @@ namespace CalcFormula
 				if  (strBufer !=  string.Empty)
 				{
 					OpenNETCF.Windows.Forms.Clipboard.SetClipboardText(strBufer);
-					((TextBox)GetFocusedControl()).Text = ((TextBox)GetFocusedControl()).Text.Replace(((TextBox)GetFocusedControl()).SelectedText,string.Empty);
+					((TextBox)GetFocusedControl()).Text = ((TextBox)GetFocusedControl()).Text.Remove(((TextBox)GetFocusedControl()).SelectionStart, strBufer.Length);
 				}
 			}
 			catch(InvalidCastException) {}

@@ -267,8 +267,8 @@ namespace CustomTreeView
             }
 
             if (DV.Count != 0)
-                if (this.Nodes[0].Tag != null)  //To avoid System error with empty database
-                    iID = (int)Nodes[0].Tag;
+                if (this.Nodes[0].FirstNode != null)  //To avoid System error with empty database
+                    iID = (int)Nodes[0].FirstNode.Tag;
         }
 
         public void RefreshList(bool Extended)
@@ -294,8 +294,8 @@ namespace CustomTreeView
             }
             
             if (DV.Count != 0)
-                if (this.Nodes[0].Tag != null)
-                    iID = (int)Nodes[0].Tag;
+                if (this.Nodes[0].FirstNode != null)
+                    iID = (int)Nodes[0].FirstNode.Tag;
         }
 
         // Additional overloaded AddNode function for CustomTreeView.Fill();
