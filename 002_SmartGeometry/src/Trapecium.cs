@@ -403,12 +403,12 @@ namespace EldeLix
                                     beta = (float)Math.Round((Math.Asin(h / f) * 360) / (2 * Math.PI), accuracySide);
                                     arrElements[5].Text = beta.ToString();
 
-                                    bet1 = (float)Math.Round((180 - beta));
+                                    bet1 = (float)Math.Round((180 - beta), AccuracyGrad);
                                     arrElements[10].Text = bet1.ToString();
-                                    alf1 = (float)Math.Round((180 - alfa));
+                                    alf1 = (float)Math.Round((180 - alfa), AccuracyGrad);
                                     arrElements[9].Text = alf1.ToString();
 
-                                    DiagonalCal(b, bet1, alf1, rr, lr);
+                                    DiagonalCal(b, bet1, alf1, f, d);
 
                                     surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
@@ -465,8 +465,8 @@ namespace EldeLix
                                     alfa = (float)Math.Round(Math.Asin(h / lr) * 57.29577951308232, AccuracyGrad);
                                     arrElements[4].Text = alfa.ToString();
 
-                                    bet1 = (float)Math.Round((180 - beta)); arrElements[10].Text = bet1.ToString();
-                                    alf1 = (float)Math.Round((180 - alfa)); arrElements[9].Text = alf1.ToString();
+                                    bet1 = (float)Math.Round((180 - beta), AccuracyGrad); arrElements[10].Text = bet1.ToString();
+                                    alf1 = (float)Math.Round((180 - alfa), AccuracyGrad); arrElements[9].Text = alf1.ToString();
 
                                     DiagonalCal(b, bet1, alf1, rr, lr);
 
@@ -1282,10 +1282,10 @@ namespace EldeLix
 
                     float gamma = 180 - (alfa + beta);
 
-                    float Surface1 = Surface3A1S(beta, gamma, alfa, b);
+                    float Surface1 = Surface3A1S(beta, alfa, gamma, b);
                     float s1 = (Surface1 * 2) / b;
 
-                    float Surface2 = Surface3A1S(beta, gamma, alfa, a);
+                    float Surface2 = Surface3A1S(beta, alfa, gamma, a);
                     float s2 = (Surface2 * 2) / a;
                     
                     h = s2 - s1;

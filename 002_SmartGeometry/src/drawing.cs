@@ -167,6 +167,7 @@ namespace SmartGeometry
 			CustomTextBox tbD2, Label surf, Label perimL, bool bOkFlag)
 		{
 			bool tmpIsBlue = false;
+			butAktiv = false;
 
 			//initialization of elements
 			initElemnets(a, b, h, m, tbAlfa, tbBeta,
@@ -558,12 +559,12 @@ namespace SmartGeometry
 			{
 				case 20:
 					a=(float)System.Math.Round((2*m-b), this.accuracySide);
-					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b))), this.accuracySide);
+					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b))), this.accuracySide);
 					beta=(float)System.Math.Round(sinToGrad(h/rr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					lr=(float)System.Math.Round(Math.Sqrt(rr*rr+((a-b)*(a-b))-(2*rr*(a-b)*gradToCos(beta))), this.accuracySide);
 					alfa=(float)System.Math.Round(cosToGrad(((a-b)*(a-b)+(lr*lr)-(rr*rr))/(2*(a-b)*lr)), this.accuracyGrad);
-					d2=(float)System.Math.Round(Math.Sqrt(a*a+lr*lr-2*a*lr*gradToCos(alfa)), this.accuracySide);
+					d1=(float)System.Math.Round(Math.Sqrt(a*a+rr*rr-2*a*rr*gradToCos(beta)), this.accuracySide);
 					P=(float)System.Math.Round((a+b+lr+rr), this.accuracySide);
 					tita=(float)System.Math.Round(sinToGrad((2*S)/(d1*d2)), this.accuracyGrad);
 
@@ -635,7 +636,7 @@ namespace SmartGeometry
 					break;
 				case 25:
 					b=(float)System.Math.Round((2*S/h-a), this.accuracySide);
-					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b))), this.accuracySide);
+					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b))), this.accuracySide);
 					alfa=(float)System.Math.Round(sinToGrad(h/lr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
@@ -649,7 +650,7 @@ namespace SmartGeometry
 					break;
 				case 26:
 					b=(float)System.Math.Round((2*S/h-a), this.accuracySide);
-					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b))), this.accuracySide);
+					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b))), this.accuracySide);
 					beta=(float)System.Math.Round(sinToGrad(h/rr), this.accuracyGrad);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
 					d1=(float)System.Math.Round(Math.Sqrt(a*a+rr*rr-2*a*rr*gradToCos(beta)), this.accuracySide);
@@ -720,7 +721,7 @@ namespace SmartGeometry
 					break;
 				case 31:
 					a=(float)System.Math.Round((2*S/h-b), this.accuracySide);
-					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b))), this.accuracySide);
+					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b))), this.accuracySide);
 					alfa=(float)System.Math.Round(sinToGrad(h/lr), this.accuracyGrad);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
 					d2=(float)System.Math.Round(Math.Sqrt(a*a+lr*lr-2*a*lr*gradToCos(alfa)), this.accuracySide);
@@ -733,7 +734,7 @@ namespace SmartGeometry
 					break;
 				case 32:
 					a=(float)System.Math.Round((2*S/h-b), this.accuracySide);
-					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b))), this.accuracySide);
+					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b))), this.accuracySide);
 					beta=(float)System.Math.Round(sinToGrad(h/rr), this.accuracyGrad);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
 					d1=(float)System.Math.Round(Math.Sqrt(a*a+rr*rr-2*a*rr*gradToCos(beta)), this.accuracySide);
@@ -870,7 +871,7 @@ namespace SmartGeometry
 					textBoxUpload(a, b, h, m, alfa, beta, lr, rr, tita, S, P, d1, d2);
 					break;
 				case 6:
-					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b))), this.accuracySide);
+					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b))), this.accuracySide);
 					alfa=(float)System.Math.Round(sinToGrad(h/lr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
@@ -883,7 +884,7 @@ namespace SmartGeometry
 					textBoxUpload(a, b, h, m, alfa, beta, lr, rr, tita, S, P, d1, d2);
 					break;
 				case 7:
-					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b))), this.accuracySide);
+					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b))), this.accuracySide);
 					beta=(float)System.Math.Round(sinToGrad(h/rr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
@@ -966,7 +967,7 @@ namespace SmartGeometry
 					break;
 				case 13:
 					b=(float)System.Math.Round((2*m-a), this.accuracySide);
-					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b))), this.accuracySide);
+					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b))), this.accuracySide);
 					alfa=(float)System.Math.Round(sinToGrad(h/lr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					d2=(float)System.Math.Round(Math.Sqrt(a*a+lr*lr-2*a*lr*gradToCos(alfa)), this.accuracySide);
@@ -979,7 +980,7 @@ namespace SmartGeometry
 					break;
 				case 14:
 					b=(float)System.Math.Round((2*m-a), this.accuracySide);
-					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b*b))), this.accuracySide);
+					rr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d2*d2-h*h)-b)*Math.Abs(Math.Sqrt(d2*d2-h*h)-b))), this.accuracySide);
 					beta=(float)System.Math.Round(sinToGrad(h/rr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					d1=(float)System.Math.Round(Math.Sqrt(a*a+rr*rr-2*a*rr*gradToCos(beta)), this.accuracySide);
@@ -1056,7 +1057,7 @@ namespace SmartGeometry
 					break;
 				case 19:
 					a=(float)System.Math.Round((2*m-b), this.accuracySide);
-					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b*b))), this.accuracySide);
+					lr=(float)System.Math.Round(Math.Sqrt(h*h+(Math.Abs(Math.Sqrt(d1*d1-h*h)-b)*Math.Abs(Math.Sqrt(d1*d1-h*h)-b))), this.accuracySide);
 					alfa=(float)System.Math.Round(sinToGrad(h/lr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					d2=(float)System.Math.Round(Math.Sqrt(a*a+lr*lr-2*a*lr*gradToCos(alfa)), this.accuracySide);
@@ -1142,7 +1143,7 @@ namespace SmartGeometry
 				return (float)(180.0 - (Math.Acos(number)*180)/Math.PI); 
 			}
 			else
-				return 1;
+				return 90;
 		}
 
 		// Загружает значения в текст бокс

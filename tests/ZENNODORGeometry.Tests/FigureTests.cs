@@ -34,6 +34,13 @@ namespace ZENNODORGeometry.Tests
 			return (TextBox)Install.Get(Install.Get(g, panel), box);
 		}
 
+		/// <summary>Moves the mouse over a panel's picture at x, y.</summary>
+		void Hover(string panel, string picture, int x, int y)
+		{
+			Install.Call(Install.Get(Install.Get(g, panel), picture), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+			Application.DoEvents();
+		}
+
 		bool CalculateEnabled()
 		{
 			return ((Button)Install.Get(g, "butOK")).Enabled;
@@ -129,6 +136,29 @@ namespace ZENNODORGeometry.Tests
 		}
 
 		[Fact]
+		public void ParallelogramAreaAt45Degrees()
+		{
+			Choose(2);
+			Box("parallelogramP", "tbA").Text = "10";
+			Box("parallelogramP", "tbB").Text = "10";
+			Box("parallelogramP", "tbAlfa").Text = "45";
+			Calculate();
+			Assert.Equal("S =70.7107", Install.Text(g, "labSurf"));
+		}
+
+		[Fact]
+		public void ParallelogramFromSidesAndAHeightGetsItsAngles()
+		{
+			Choose(2);
+			Box("parallelogramP", "tbA").Text = "5";
+			Box("parallelogramP", "tbHa").Text = "3";
+			Box("parallelogramP", "tbB").Text = "6";
+			Calculate();
+			Assert.Equal("30", Box("parallelogramP", "tbAlfa").Text);
+			Assert.Equal("150", Box("parallelogramP", "tbBeta").Text);
+		}
+
+		[Fact]
 		public void Trapecium()
 		{
 			Choose(3);
@@ -137,6 +167,42 @@ namespace ZENNODORGeometry.Tests
 			Box("trapeciumP", "tbH").Text = "3";
 			Calculate();
 			Assert.Equal("12", Box("trapeciumP", "tbAlf1").Text);
+		}
+
+		[Fact]
+		public void TrapeciumWithADiagonalGetsItsSidesTheOtherDiagonalAndTheirAngle()
+		{
+			Choose(3);
+			Box("trapeciumP", "tbA").Text = "6";
+			Box("trapeciumP", "tbB").Text = "2";
+			Box("trapeciumP", "tbH").Text = "3";
+			Box("trapeciumP", "tbD1").Text = "5";
+			Calculate();
+			Assert.Equal("3.6056", Box("trapeciumP", "tbLr").Text);
+			Assert.Equal("5", Box("trapeciumP", "tbD2").Text);
+			Install.Click(g, "butClear_Click");
+
+			Box("trapeciumP", "tbM").Text = "4";
+			Box("trapeciumP", "tbH").Text = "3";
+			Box("trapeciumP", "tbB").Text = "2";
+			Box("trapeciumP", "tbD2").Text = "5";
+			Calculate();
+			Assert.Equal("3.6056", Box("trapeciumP", "tbRr").Text);
+			Assert.Equal("5", Box("trapeciumP", "tbD1").Text);
+			Assert.Equal("73.74", Box("trapeciumP", "tbTita").Text);
+		}
+
+		[Fact]
+		public void RightAngledTrapeciumGetsItsRightAngle()
+		{
+			Choose(3);
+			Box("trapeciumP", "tbA").Text = "5";
+			Box("trapeciumP", "tbB").Text = "2";
+			Box("trapeciumP", "tbH").Text = "4";
+			Box("trapeciumP", "tbLr").Text = "5";
+			Calculate();
+			Assert.Equal("4", Box("trapeciumP", "tbRr").Text);
+			Assert.Equal("90", Box("trapeciumP", "tbBeta").Text);
 		}
 
 		[Fact]
@@ -158,7 +224,24 @@ namespace ZENNODORGeometry.Tests
 			Box("ellipseP", "tbB").Text = "2";
 			Calculate();
 			Assert.Equal("S =18.8496", Install.Text(g, "labSurf"));
-			Assert.Equal("C =15.708", Install.Text(g, "labPerim"));
+			Assert.Equal("C =15.8654", Install.Text(g, "labPerim"));
+		}
+
+		[Fact]
+		public void MovingOverTheCircleOrEllipsePictureFocusesTheBoxUnderThePointer()
+		{
+			Choose(4);
+			Hover("circleP", "pictureBox1", 80, 60);
+			Assert.Same(Box("circleP", "tbR"), g.keyB.txtBoxRef);
+			Hover("circleP", "pictureBox1", 58, 30);
+			Assert.Same(Box("circleP", "tbD"), g.keyB.txtBoxRef);
+			Assert.Equal(Color.Black, Box("circleP", "tbR").BackColor);
+
+			Choose(5);
+			Hover("ellipseP", "picEllipse", 20, 48);
+			Assert.Same(Box("ellipseP", "tbA"), g.keyB.txtBoxRef);
+			Hover("ellipseP", "picEllipse", 60, 30);
+			Assert.Same(Box("ellipseP", "tbB"), g.keyB.txtBoxRef);
 		}
 
 		[Fact]
@@ -240,6 +323,28 @@ namespace ZENNODORGeometry.Tests
 			Assert.Empty(ClickAtCalculate());
 			Assert.Equal("V =48", Install.Text(g, "labVol"));
 			Assert.True(g.Visible);
+		}
+
+		[Fact]
+		public void CalculateGoesOffWhenAClearedValueLeavesTooFew()
+		{
+			Box("triangleP", "aTB").Text = "3";
+			Box("triangleP", "bTB").Text = "4";
+			Box("triangleP", "cTB").Text = "5";
+			Box("triangleP", "RTB").Text = "2.5";
+			Assert.True(CalculateEnabled());
+			Box("triangleP", "cTB").Text = "";
+			Assert.False(CalculateEnabled());
+			Box("triangleP", "sTB").Text = "6";
+			Assert.True(CalculateEnabled());
+
+			Choose(3);
+			Box("trapeciumP", "tbA").Text = "6";
+			Box("trapeciumP", "tbB").Text = "2";
+			Box("trapeciumP", "tbH").Text = "3";
+			Assert.True(CalculateEnabled());
+			Box("trapeciumP", "tbH").Text = "";
+			Assert.False(CalculateEnabled());
 		}
 
 		[Fact]

@@ -66,6 +66,7 @@ namespace EldeLix
 			pictureBox1.Height=199;
 			this.Controls.Add(pictureBox1);
 			pictureBox1.Image=MyImage;
+			pictureBox1.MouseMove+=new MouseEventHandler(pictureBox1_MouseMove);
 			pictureBox1.BringToFront();
 			alfaTB.BringToFront();
 			betaTB.BringToFront();
@@ -328,42 +329,42 @@ namespace EldeLix
 				this.alfaTB.BackColor=Color.Thistle;
 			}
 			else
-				this.alfaTB.BackColor=Color.White;
+				this.alfaTB.BackColor=Color.Black;
 			if(graphicElement[1].IsOverElement(e.X,e.Y))
 			{
 				this.betaTB.Focus();
 				this.betaTB.BackColor=Color.Thistle;
 			}
 			else
-			this.betaTB.BackColor=Color.White;
+			this.betaTB.BackColor=Color.Black;
 			if(graphicElement[2].IsOverElement(e.X,e.Y))
 			{
 				this.gamaTB.Focus();
 				this.gamaTB.BackColor=Color.Thistle;
 			}
 			else
-			this.gamaTB.BackColor=Color.White;
+			this.gamaTB.BackColor=Color.Black;
 			if(graphicElement[3].IsOverElement(e.X,e.Y))
 			{
 				this.bTB.Focus();
                 this.bTB.BackColor=Color.Thistle;
 			}
 			else
-			this.bTB.BackColor=Color.White;
+			this.bTB.BackColor=Color.Black;
 			if(graphicElement[4].IsOverElement(e.X,e.Y))
 			{
 				this.cTB.Focus();
 				this.cTB.BackColor=Color.Thistle;
 			}
 			else
-			this.cTB.BackColor=Color.White;
+			this.cTB.BackColor=Color.Black;
 			if(graphicElement[5].IsOverElement(e.X,e.Y))
 			{
 				this.aTB.Focus();
 				this.aTB.BackColor=Color.Thistle;
 			}
 			else
-			this.aTB.BackColor=Color.White;
+			this.aTB.BackColor=Color.Black;
 		}
 
 		private void GotFocus(object sender, System.EventArgs e)

@@ -503,7 +503,7 @@ namespace EldeLix
         {
 
             double alfaInRad = (Math.PI * alfa) / 180;
-            return (float)Math.Round((Math.Sin(alfaInRad)), 2);
+            return (float)Math.Sin(alfaInRad);
         }
 
         public static float SideCos(float b, float c, float alfa)
@@ -520,8 +520,7 @@ namespace EldeLix
 
         public static float CosToGrad(float cosU)
         {
-            double cosus = Math.Cos(cosU * (Math.PI / 180));
-            return (float)Math.Round((Math.Acos(cosus) * 565.4866776461628), 2);
+            return (float)Math.Round((Math.Acos(cosU) * 57.29577951308232), 2);
         }
 
         public bool ButAktivate()

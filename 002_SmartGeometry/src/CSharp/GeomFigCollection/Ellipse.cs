@@ -162,7 +162,8 @@ namespace EldeLix
 		{
 		
 			surf  = (float)(a*b*Math.PI);
-			perim = (float)((a+b)*Math.PI);
+			float h = (a-b)*(a-b)/((a+b)*(a+b));
+			perim = (float)((a+b)*Math.PI*(1+3*h/(10+Math.Sqrt(4-3*h))));
 			this.surfaceL.Text			= "S = "+Math.Round(surf,accuracySide).ToString();	
 			this.perimeterL.Text		= "C = "+Math.Round(perim,accuracySide).ToString();	
 		}

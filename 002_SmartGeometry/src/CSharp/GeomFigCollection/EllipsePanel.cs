@@ -61,6 +61,7 @@ namespace EldeLix
 			picEllipse.Height	= 199;
 			this.Controls.Add(picEllipse); 
 			picEllipse.Image = MyImage;
+			picEllipse.MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
 			picEllipse.BringToFront();
 			tbB.BringToFront();
 			tbA.BringToFront();
@@ -270,7 +271,7 @@ namespace EldeLix
 
 			}
 			else
-				tbA.BackColor			= Color.White;
+				tbA.BackColor			= Color.Black;
 
 
 			if(graphicElement[1].IsOverElement(e.X,e.Y))
@@ -280,7 +281,7 @@ namespace EldeLix
 				tbB.BackColor			= Color.Thistle;
 			}
 			else
-				tbB.BackColor			= Color.White;
+				tbB.BackColor			= Color.Black;
 
 		}
 		#endregion

@@ -143,7 +143,7 @@ namespace SmartGeometry
 
 			}
 				// cases with R
-			else if(R!=0&&(a!=0||b!=0||c!=0))
+			else if(R!=0&&(a!=0&&(beta!=0||gama!=0)||b!=0&&(alfa!=0||gama!=0)||c!=0&&(alfa!=0||beta!=0)))
 			{
 				flagR=true;
 				arrTB[1]=sideR;

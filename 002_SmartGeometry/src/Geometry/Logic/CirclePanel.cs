@@ -52,6 +52,7 @@ namespace EldeLix
             pictureBox1.Height = 199;
             this.Controls.Add(pictureBox1);
             pictureBox1.Image = MyImage;
+            pictureBox1.MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
 
             pictureBox1.BringToFront();
             tbD.BringToFront();
@@ -246,14 +247,14 @@ namespace EldeLix
                 tbR.Focus();
                 tbR.BackColor = Color.Thistle;
             }
-            else tbR.BackColor = Color.White;
+            else tbR.BackColor = Color.Black;
 
             if (graphicElement[1].IsOverElement(e.X, e.Y))
             {
                 tbD.Focus();
                 tbD.BackColor = Color.Thistle;
             }
-            else tbD.BackColor = Color.White;
+            else tbD.BackColor = Color.Black;
         }
         private void GotFocus(object sender, EventArgs e)
         {

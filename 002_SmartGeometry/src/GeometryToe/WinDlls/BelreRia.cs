@@ -97,6 +97,7 @@ namespace EldeLix
 			pictureBox1.Height=199;
 			this.Controls.Add(pictureBox1);
 			pictureBox1.Image = MyImage;
+			pictureBox1.MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
 			pictureBox1.BringToFront();
 
 			//set txtbox forground on top
@@ -544,7 +545,7 @@ namespace EldeLix
 				this.tbA.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbA.BackColor = System.Drawing.Color.White;
+				this.tbA.BackColor = System.Drawing.Color.Black;
  
 			if(graphicElement[1].IsOverElement(e.X,e.Y)==true)
 			{
@@ -552,7 +553,7 @@ namespace EldeLix
 				this.tbB.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbB.BackColor = System.Drawing.Color.White;
+				this.tbB.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[2].IsOverElement(e.X,e.Y)==true)
 			{
@@ -560,7 +561,7 @@ namespace EldeLix
 				this.tbRr.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbRr.BackColor = System.Drawing.Color.White;
+				this.tbRr.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[3].IsOverElement(e.X,e.Y)==true)
 			{
@@ -568,7 +569,7 @@ namespace EldeLix
 				this.tbLr.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbLr.BackColor = System.Drawing.Color.White;
+				this.tbLr.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[4].IsOverElement(e.X,e.Y)==true)
 			{
@@ -576,7 +577,7 @@ namespace EldeLix
 				this.tbAlfa.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbAlfa.BackColor = System.Drawing.Color.White;
+				this.tbAlfa.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[5].IsOverElement(e.X,e.Y)==true)
 			{
@@ -584,7 +585,7 @@ namespace EldeLix
 				this.tbBeta.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbBeta.BackColor = System.Drawing.Color.White;
+				this.tbBeta.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[6].IsOverElement(e.X,e.Y)==true)
 			{
@@ -592,7 +593,7 @@ namespace EldeLix
 				this.tbAlf1.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbAlf1.BackColor = System.Drawing.Color.White;
+				this.tbAlf1.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[7].IsOverElement(e.X,e.Y)==true)
 			{
@@ -600,7 +601,7 @@ namespace EldeLix
 				this.tbBet1.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbBet1.BackColor = System.Drawing.Color.White;
+				this.tbBet1.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[8].IsOverElement(e.X,e.Y)==true)
 			{
@@ -608,7 +609,7 @@ namespace EldeLix
 				this.tbTita.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbTita.BackColor = System.Drawing.Color.White;
+				this.tbTita.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[9].IsOverElement(e.X,e.Y)==true)
 			{
@@ -616,7 +617,7 @@ namespace EldeLix
 				this.tbD1.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbD1.BackColor = System.Drawing.Color.White;
+				this.tbD1.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[10].IsOverElement(e.X,e.Y)==true)
 			{
@@ -624,7 +625,7 @@ namespace EldeLix
 				this.tbD2.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbD2.BackColor = System.Drawing.Color.White;
+				this.tbD2.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[11].IsOverElement(e.X,e.Y)==true)
 			{
@@ -632,7 +633,7 @@ namespace EldeLix
 				this.tbH.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbH.BackColor = System.Drawing.Color.White;
+				this.tbH.BackColor = System.Drawing.Color.Black;
 
 			if(graphicElement[12].IsOverElement(e.X,e.Y)==true)
 			{
@@ -640,7 +641,7 @@ namespace EldeLix
 				this.tbM.BackColor = System.Drawing.Color.Thistle;
 			}
 			else
-				this.tbM.BackColor = System.Drawing.Color.White;
+				this.tbM.BackColor = System.Drawing.Color.Black;
 		}
 
 		private void SetImage(string asm, string namespc, string path)

@@ -544,7 +544,7 @@ namespace SmartGeometry
             double PI = Math.PI;
             double radian = (PI * alfa / 180.0);
 
-            return (float)Math.Round(Math.Sin(radian), 2); ;
+            return (float)Math.Sin(radian); ;
 
         }
 
@@ -570,9 +570,8 @@ namespace SmartGeometry
 
         public static float cosToGrad(float cosU)
         {
-            double cos = Math.Cos(cosU * 0.017453292519943295);
-            double gradovi = Math.Acos(cos);
-            return (float)Math.Round(gradovi * 565.4866776461628, 2);
+            double gradovi = Math.Acos(cosU);
+            return (float)Math.Round(gradovi * 57.29577951308232, 2);
         }
         #endregion
 
