@@ -515,12 +515,12 @@ namespace EldeLix
         public static float AngleCos(float a, float b, float c)
         {
             double cosus = ((double)((b * b) + (c * c) - (a * a)) / (double)(2 * b * c));
-            return (float)Math.Round((Math.Acos(cosus) * 57.29577951308232), 2);
+            return (float)Math.Round((Math.Acos(cosus) * (180 / Math.PI)), 2);
         }
 
         public static float CosToGrad(float cosU)
         {
-            return (float)Math.Round((Math.Acos(cosU) * 57.29577951308232), 2);
+            return (float)Math.Round((Math.Acos(cosU) * (180 / Math.PI)), 2);
         }
 
         public bool ButAktivate()

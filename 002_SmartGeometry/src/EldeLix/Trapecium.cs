@@ -383,7 +383,7 @@ namespace EldeLix
                                     arrElements[4].Text = alfa.ToString();
                                     arrElements[9].BackColor = ready;
                                 }
-                                float d = (float)Math.Round((h / Math.Sin(alfa * 0.017453292519943295)), AccuracySide);
+                                float d = (float)Math.Round((h / Math.Sin(alfa * (Math.PI / 180))), AccuracySide);
                                 arrElements[6].Text = d.ToString();
 
                                 float e = (float)Math.Round(Math.Sqrt(d * d - h * h), accuracySide);
@@ -451,7 +451,7 @@ namespace EldeLix
                                     beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                 }
 
-                                rr = (float)Math.Round(h / Math.Sin(beta * 0.017453292519943295), AccuracySide); arrElements[7].Text = rr.ToString();
+                                rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide); arrElements[7].Text = rr.ToString();
                                 float j = (float)Math.Round(Math.Sqrt(rr * rr - h * h), AccuracySide);
                                 float k = a - (b + j);
                                 if (k < 0) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
@@ -462,7 +462,7 @@ namespace EldeLix
 
                                     m = (a + b) / 2; arrElements[3].Text = m.ToString();
 
-                                    alfa = (float)Math.Round(Math.Asin(h / lr) * 57.29577951308232, AccuracyGrad);
+                                    alfa = (float)Math.Round(Math.Asin(h / lr) * (180 / Math.PI), AccuracyGrad);
                                     arrElements[4].Text = alfa.ToString();
 
                                     bet1 = (float)Math.Round((180 - beta), AccuracyGrad); arrElements[10].Text = bet1.ToString();
@@ -508,7 +508,7 @@ namespace EldeLix
                                     beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                 }
 
-                                h = (float)Math.Round(rr * Math.Sin(beta * 0.017453292519943295), accuracySide);
+                                h = (float)Math.Round(rr * Math.Sin(beta * (Math.PI / 180)), accuracySide);
                                 arrElements[2].Text = h.ToString();
 
                                 float n = (float)Math.Round(Math.Sqrt(rr * rr - h * h), AccuracySide);
@@ -526,7 +526,7 @@ namespace EldeLix
                                     m = (a + b) / 2;
                                     arrElements[3].Text = m.ToString();
 
-                                    alfa = (float)Math.Round(Math.Asin(h / lr) * 57.29577951308232, AccuracyGrad);
+                                    alfa = (float)Math.Round(Math.Asin(h / lr) * (180 / Math.PI), AccuracyGrad);
                                     arrElements[4].Text = alfa.ToString();
 
                                     alf1 = 180 - alfa;
@@ -574,7 +574,7 @@ namespace EldeLix
                                     arrElements[9].BackColor = ready;
                                 }
 
-                                h = (float)Math.Round(lr * Math.Sin(alfa * 0.017453292519943295), AccuracySide);
+                                h = (float)Math.Round(lr * Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                 arrElements[2].Text = h.ToString();
 
                                 float q = (float)Math.Round((Math.Sqrt(lr * lr - h * h)), AccuracySide);
@@ -592,7 +592,7 @@ namespace EldeLix
                                     m = (a + b) / 2;
                                     arrElements[3].Text = m.ToString();
 
-                                    beta = (float)Math.Round((Math.Asin(h / rr) * 57.29577951308232), AccuracyGrad);
+                                    beta = (float)Math.Round((Math.Asin(h / rr) * (180 / Math.PI)), AccuracyGrad);
                                     arrElements[5].Text = beta.ToString();
 
                                     bet1 = 180 - beta; arrElements[10].Text = bet1.ToString();
@@ -642,7 +642,7 @@ namespace EldeLix
                                         m = (a + b) / 2;
                                         arrElements[3].Text = m.ToString();
 
-                                        beta = (float)Math.Round((Math.Asin(h / rr) * 57.29577951308232), AccuracyGrad);
+                                        beta = (float)Math.Round((Math.Asin(h / rr) * (180 / Math.PI)), AccuracyGrad);
                                         if (beta.ToString() == "NaN" || (beta >= 180 || beta <= 0))
                                         {
                                             MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK,
@@ -651,7 +651,7 @@ namespace EldeLix
                                         }
                                         else arrElements[5].Text = beta.ToString();
 
-                                        alfa = (float)Math.Round(Math.Asin(h / lr) * 57.29577951308232, AccuracyGrad);
+                                        alfa = (float)Math.Round(Math.Asin(h / lr) * (180 / Math.PI), AccuracyGrad);
                                         if (alfa.ToString() == "NaN" || (alfa >= 180 || alfa <= 0))
                                         {
                                             MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK,
@@ -731,10 +731,10 @@ namespace EldeLix
                                         beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                     }
 
-                                    rr = (float)Math.Round(h / Math.Sin(beta * 0.017453292519943295), AccuracySide);
+                                    rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide);
                                     arrElements[7].Text = rr.ToString();
 
-                                    lr = (float)Math.Round(h / Math.Sin(alfa * 0.017453292519943295), AccuracySide);
+                                    lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
                                     float w = (float)Math.Round(Math.Sqrt((lr * lr) - (h * h)), AccuracySide);//Cathetus2
@@ -820,11 +820,11 @@ namespace EldeLix
                                         beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                     }
 
-                                    rr = (float)Math.Round(h / Math.Sin(beta * 0.017453292519943295), AccuracySide); arrElements[7].Text = rr.ToString();
-                                    lr = (float)Math.Round(h / Math.Sin(alfa * 0.017453292519943295), AccuracySide); arrElements[6].Text = lr.ToString();
+                                    rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide); arrElements[7].Text = rr.ToString();
+                                    lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide); arrElements[6].Text = lr.ToString();
 
-                                    float z = (float)Math.Round(lr * Math.Cos(alfa * 0.017453292519943295), AccuracySide); //Cathetus2
-                                    float aa = (float)Math.Round(rr * Math.Cos(beta * 0.017453292519943295), AccuracySide); //Cathetus1
+                                    float z = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide); //Cathetus2
+                                    float aa = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide); //Cathetus1
 
                                     a = (float)Math.Round((b + z + aa), AccuracySide);
 
@@ -903,14 +903,14 @@ namespace EldeLix
                                         beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                     }
 
-                                    h = (float)Math.Round(rr * Math.Sin(beta * 0.017453292519943295), AccuracySide);
+                                    h = (float)Math.Round(rr * Math.Sin(beta * (Math.PI / 180)), AccuracySide);
                                     arrElements[2].Text = h.ToString();
 
-                                    lr = (float)Math.Round(h / Math.Sin(alfa * 0.017453292519943295), AccuracySide);
+                                    lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
-                                    float ac = (float)Math.Round(lr * Math.Cos(alfa * 0.017453292519943295), AccuracySide);
-                                    float ad = (float)Math.Round(rr * Math.Cos(beta * 0.017453292519943295), AccuracySide);
+                                    float ac = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float ad = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
                                     a = (float)Math.Round((b + ac + ad), AccuracySide);
 
@@ -989,14 +989,14 @@ namespace EldeLix
                                         beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                     }
 
-                                    h = (float)Math.Round(rr * Math.Sin(beta * 0.017453292519943295), AccuracySide);
+                                    h = (float)Math.Round(rr * Math.Sin(beta * (Math.PI / 180)), AccuracySide);
                                     arrElements[2].Text = h.ToString();
 
-                                    lr = (float)Math.Round(h / Math.Sin(alfa * 0.017453292519943295), AccuracySide);
+                                    lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
-                                    float af = (float)Math.Round(lr * Math.Cos(alfa * 0.017453292519943295), AccuracySide);
-                                    float ag = (float)Math.Round(rr * Math.Cos(beta * 0.017453292519943295), AccuracySide);
+                                    float af = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float ag = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
                                     a = (float)Math.Round((b + af + ag), AccuracySide);
 
@@ -1075,14 +1075,14 @@ namespace EldeLix
                                         beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                     }
 
-                                    h = (float)Math.Round(lr * Math.Sin(alfa * 0.017453292519943295), AccuracySide);
+                                    h = (float)Math.Round(lr * Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[2].Text = h.ToString();
 
-                                    rr = (float)Math.Round(h / Math.Sin(beta * 0.017453292519943295), AccuracySide);
+                                    rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide);
                                     arrElements[7].Text = rr.ToString();
 
-                                    float ai = (float)Math.Round(lr * Math.Cos(alfa * 0.017453292519943295), AccuracySide);
-                                    float aj = (float)Math.Round(rr * Math.Cos(beta * 0.017453292519943295), AccuracySide);
+                                    float ai = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float aj = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
                                     b = (float)Math.Round(a - (ai + aj), AccuracySide);
 
@@ -1161,14 +1161,14 @@ namespace EldeLix
                                         beta = 180 - bet1; arrElements[5].Text = beta.ToString();
                                     }
 
-                                    h = (float)Math.Round(lr * Math.Sin(alfa * 0.017453292519943295), AccuracySide);
+                                    h = (float)Math.Round(lr * Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[2].Text = h.ToString();
 
-                                    rr = (float)Math.Round(h / Math.Sin(beta * 0.017453292519943295), AccuracySide);
+                                    rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide);
                                     arrElements[7].Text = rr.ToString();
 
-                                    float al = (float)Math.Round(lr * Math.Cos(alfa * 0.017453292519943295), AccuracySide);
-                                    float am = (float)Math.Round(rr * Math.Cos(beta * 0.017453292519943295), AccuracySide);
+                                    float al = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float am = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
                                     a = (float)Math.Round((b + al + am), AccuracySide);
 
@@ -1201,7 +1201,7 @@ namespace EldeLix
                             }
                             else
                             {
-                                surf = (float)Math.Round(d1 * d2 * Math.Sin(tita * 0.017453292519943295) / 2, AccuracySide);
+                                surf = (float)Math.Round(d1 * d2 * Math.Sin(tita * (Math.PI / 180)) / 2, AccuracySide);
                                 surfaceL.Text = "S = " + surf.ToString();
                                 perimL.Text = "";
                             }
@@ -1292,11 +1292,11 @@ namespace EldeLix
                     if (h <= 0) MessageBox.Show(mBox8, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     arrElements[2].Text = h.ToString();
                     
-                    rr = (float)Math.Round(h / Math.Sin(beta * 0.017453292519943295), AccuracySide); arrElements[7].Text = rr.ToString();//rr
-                    lr = (float)Math.Round(h / Math.Sin(alfa * 0.017453292519943295), AccuracySide); arrElements[6].Text = lr.ToString();//lr
+                    rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide); arrElements[7].Text = rr.ToString();//rr
+                    lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide); arrElements[6].Text = lr.ToString();//lr
 
-                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * 0.017453292519943295), AccuracySide);
-                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * 0.017453292519943295), AccuracySide);
+                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
                     if (a < b) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     else
@@ -1329,13 +1329,13 @@ namespace EldeLix
 
             double s;
             s = Math.Round((2 * surf / (d1 * d2)), AccuracyGrad);
-            s = Math.Asin(s) * 57.29577951308232;
+            s = Math.Asin(s) * (180 / Math.PI);
             tita = (float)s;
             arrElements[8].Text = tita.ToString();
         }
         public float SideCos(float b, float c, float alfa)
         { 
-            double d = Math.Cos(alfa * 0.017453292519943295); 
+            double d = Math.Cos(alfa * (Math.PI / 180)); 
             return (float)Math.Sqrt(b * b + c * c - 2 * b * c * d); 
         }
         public static float Surface3A1S(float bet, float gam, float alf, float a)
