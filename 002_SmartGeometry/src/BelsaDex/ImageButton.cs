@@ -124,7 +124,7 @@ namespace BelsaDex
                     assembly = System.Reflection.Assembly.LoadFrom(namespc + "\\" + asm);
                     System.IO.Stream stream = assembly.GetManifestResourceStream("GeomRes" + "." + path);
                     bmp = new Bitmap(stream);
-                    this.Image = (Image)bmp;
+                    this.Image = bmp;
                 }
                 catch (Exception)
                 {

@@ -381,7 +381,7 @@ namespace EldeLix
                             alfa = 180 - beta;
 
                         surf = ha * a;
-                        b = (float)(ha / GradToSin(alfa));
+                        b = ha / GradToSin(alfa);
                         perim = 2 * a + 2 * b;
                         hb = surf / b;
                         d2 = SideCos(b, a, alfa);
@@ -411,7 +411,7 @@ namespace EldeLix
                             alfa = 180- beta;
 
                         this.surf = this.hb * this.b;
-                        this.a = (float)(this.hb / GradToSin(this.alfa));
+                        this.a = this.hb / GradToSin(this.alfa);
                         this.perim = (2 * this.a + 2 * this.b);
                         this.ha = this.surf / this.a;
                         this.d2 = SideCos(this.b, this.a, this.alfa);
@@ -424,9 +424,9 @@ namespace EldeLix
 
                 case 6:
                     if (this.b != 0)
-                        this.beta = (float)(90 + CosToGrad((float)(this.ha / this.b)));
+                        this.beta = 90 + CosToGrad(this.ha / this.b);
                     if (this.hb != 0)
-                        this.beta = (float)(90 + CosToGrad((float)(this.hb / a)));
+                        this.beta = 90 + CosToGrad(this.hb / a);
                     this.alfa = (180 - beta);
                     this.surf = (this.ha * this.a);
                     if (this.b != 0)
@@ -443,9 +443,9 @@ namespace EldeLix
 
                 case 7:
                     if (this.ha != 0)
-                        this.beta = (float)(90 + CosToGrad((float)(this.ha / this.b)));
+                        this.beta = 90 + CosToGrad(this.ha / this.b);
                     if (this.a != 0)
-                        this.beta = (float)(90 + CosToGrad((float)(this.hb / this.a)));
+                        this.beta = 90 + CosToGrad(this.hb / this.a);
                     this.alfa = (180 - beta);
                     this.surf = (this.hb * this.b);
                     if (this.a == 0)
@@ -514,7 +514,7 @@ namespace EldeLix
 
         public static float AngleCos(float a, float b, float c)
         {
-            double cosus = ((double)((b * b) + (c * c) - (a * a)) / (double)(2 * b * c));
+            double cosus = ((double)((b * b) + (c * c) - (a * a)) / (2 * b * c));
             return (float)Math.Round((Math.Acos(cosus) * (180 / Math.PI)), 2);
         }
 

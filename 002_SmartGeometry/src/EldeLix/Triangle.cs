@@ -224,7 +224,7 @@ namespace EldeLix{
 		}
 		public static float SideCos(float b, float c, float alfa){
 			double cos = alfa * (Math.PI / 180);
-			double a2 = (double)(b*b + c*c - 2f * b * c * Math.Cos(cos));
+			double a2 = b*b + c*c - 2f * b * c * Math.Cos(cos);
 			float a = (float) Math.Sqrt(a2);
 			return a;
 		}
