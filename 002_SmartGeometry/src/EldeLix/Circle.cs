@@ -162,8 +162,7 @@ namespace EldeLix
 
         public bool ButAktivate()
         {
-            if (butAktiv) return true;
-            return false;
+            return butAktiv;
         }
     }
 }

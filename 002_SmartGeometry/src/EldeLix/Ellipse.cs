@@ -170,10 +170,7 @@ namespace EldeLix
 
 		public bool ButAktivate()
 		{
-			if(butAktiv)
-				return true;
-			else
-				return false;
+			return butAktiv;
 		}
 
 		#endregion

@@ -525,10 +525,7 @@ namespace EldeLix
 
         public bool ButAktivate()
         {
-            if (butAktiv)
-                return (true);
-            else
-                return (false);
+            return butAktiv;
         }
 
         private void ChangeLanguage()

@@ -114,8 +114,7 @@ namespace EldeLix
 			}
 			public bool ButAktivate()
 			{
-				if (butAktiv) return true;
-				return false;
+				return butAktiv;
 			}
 	}
 }

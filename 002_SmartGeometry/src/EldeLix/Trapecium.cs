@@ -1220,8 +1220,7 @@ namespace EldeLix
 
         public bool ButAktivate()
         {
-            if (butAktiv) return true;
-            else return false;
+            return butAktiv;
         }
 
         //-------------------------------------------------------

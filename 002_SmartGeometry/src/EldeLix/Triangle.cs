@@ -219,25 +219,21 @@ namespace EldeLix{
 		}
 		public static float AngleCos(float a, float b, float c){
 			double cos = (double)(b * b + c * c - a * a)/(2 * b * c);
-			float cos1 = (float) (Math.Acos(cos) * 180 / Math.PI);
-			return cos1;
+			return (float) (Math.Acos(cos) * 180 / Math.PI);
 		}
 		public static float SideCos(float b, float c, float alfa){
 			double cos = alfa * (Math.PI / 180);
 			double a2 = b*b + c*c - 2f * b * c * Math.Cos(cos);
-			float a = (float) Math.Sqrt(a2);
-			return a;
+			return (float) Math.Sqrt(a2);
 		}
 		public static float SideSurf(float S, float side, float angleS)
 		{
 			float angle = GradToSin(angleS);
-			float a = 2 * S / (side * angle);
-			return a;
+			return 2 * S / (side * angle);
 		}
 		public bool ButAktivate()
 		{
-			if (butAktiv == true) return true;
-			else return false;
+			return butAktiv;
 			}
 		public void TriangleCalculate(){
 			switch (this.sluchai){
