@@ -369,7 +369,7 @@ namespace EldeLix
                             else
                             {
                                 surf = (a + b) * h / 2;
-                                float f = 0;
+                                float rightSide = 0;
 
                                 if (alfa != 0)
                                 {
@@ -383,24 +383,24 @@ namespace EldeLix
                                     arrElements[4].Text = alfa.ToString();
                                     arrElements[9].BackColor = ready;
                                 }
-                                float d = (float)Math.Round((h / Math.Sin(alfa * (Math.PI / 180))), AccuracySide);
-                                arrElements[6].Text = d.ToString();
+                                float leftSide = (float)Math.Round((h / Math.Sin(alfa * (Math.PI / 180))), AccuracySide);
+                                arrElements[6].Text = leftSide.ToString();
 
-                                float e = (float)Math.Round(Math.Sqrt(d * d - h * h), accuracySide);
-                                float g = a - (b + e);
-                                if (g < 0)
+                                float Cathetus2 = (float)Math.Round(Math.Sqrt(leftSide * leftSide - h * h), accuracySide);
+                                float Cathetus1 = a - (b + Cathetus2);
+                                if (Cathetus1 < 0)
                                 {
                                     MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                 }
                                 else
                                 {
-                                    f = (float)Math.Round(Math.Sqrt(g * g + h * h), accuracySide);
-                                    arrElements[7].Text = f.ToString();
+                                    rightSide = (float)Math.Round(Math.Sqrt(Cathetus1 * Cathetus1 + h * h), accuracySide);
+                                    arrElements[7].Text = rightSide.ToString();
 
                                     m = (a + b) / 2;
                                     arrElements[3].Text = m.ToString();
 
-                                    beta = (float)Math.Round((Math.Asin(h / f) * 360) / (2 * Math.PI), accuracySide);
+                                    beta = (float)Math.Round((Math.Asin(h / rightSide) * 360) / (2 * Math.PI), accuracySide);
                                     arrElements[5].Text = beta.ToString();
 
                                     bet1 = (float)Math.Round((180 - beta), AccuracyGrad);
@@ -408,12 +408,12 @@ namespace EldeLix
                                     alf1 = (float)Math.Round((180 - alfa), AccuracyGrad);
                                     arrElements[9].Text = alf1.ToString();
 
-                                    DiagonalCal(b, bet1, alf1, f, d);
+                                    DiagonalCal(b, bet1, alf1, rightSide, leftSide);
 
                                     surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                    float i = (float)Math.Round((a + b + d + f), AccuracySide);
-                                    perimL.Text = "P = " + i.ToString();
+                                    float perimeter = (float)Math.Round((a + b + leftSide + rightSide), AccuracySide);
+                                    perimL.Text = "P = " + perimeter.ToString();
 
                                 }
                             }
@@ -452,12 +452,12 @@ namespace EldeLix
                                 }
 
                                 rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide); arrElements[7].Text = rr.ToString();
-                                float j = (float)Math.Round(Math.Sqrt(rr * rr - h * h), AccuracySide);
-                                float k = a - (b + j);
-                                if (k < 0) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                                float Cathetus1 = (float)Math.Round(Math.Sqrt(rr * rr - h * h), AccuracySide);
+                                float Cathetus2 = a - (b + Cathetus1);
+                                if (Cathetus2 < 0) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                 else
                                 {
-                                    lr = (float)Math.Round(Math.Sqrt(k * k + h * h), AccuracySide);
+                                    lr = (float)Math.Round(Math.Sqrt(Cathetus2 * Cathetus2 + h * h), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
                                     m = (a + b) / 2; arrElements[3].Text = m.ToString();
@@ -472,8 +472,8 @@ namespace EldeLix
 
                                     surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                    float l = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                    perimL.Text = "P = " + l.ToString();
+                                    float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                    perimL.Text = "P = " + perimeter.ToString();
                                 }
                             }
                         }
@@ -511,16 +511,16 @@ namespace EldeLix
                                 h = (float)Math.Round(rr * Math.Sin(beta * (Math.PI / 180)), accuracySide);
                                 arrElements[2].Text = h.ToString();
 
-                                float n = (float)Math.Round(Math.Sqrt(rr * rr - h * h), AccuracySide);
-                                float o = a - (b + n);
+                                float Cathetus1 = (float)Math.Round(Math.Sqrt(rr * rr - h * h), AccuracySide);
+                                float Cathetus2 = a - (b + Cathetus1);
 
-                                if (o < 0)
+                                if (Cathetus2 < 0)
                                 {
                                     MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                 }
                                 else
                                 {
-                                    lr = (float)Math.Round(Math.Sqrt(o * o + h * h), AccuracySide);
+                                    lr = (float)Math.Round(Math.Sqrt(Cathetus2 * Cathetus2 + h * h), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
                                     m = (a + b) / 2;
@@ -538,8 +538,8 @@ namespace EldeLix
 
                                     surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                    float p = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                    perimL.Text = "P = " + p.ToString();
+                                    float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                    perimL.Text = "P = " + perimeter.ToString();
                                 }
                             }
                         }
@@ -577,16 +577,16 @@ namespace EldeLix
                                 h = (float)Math.Round(lr * Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                 arrElements[2].Text = h.ToString();
 
-                                float q = (float)Math.Round((Math.Sqrt(lr * lr - h * h)), AccuracySide);
-                                float r = a - (b + q);
+                                float Cathetus2 = (float)Math.Round((Math.Sqrt(lr * lr - h * h)), AccuracySide);
+                                float Cathetus1 = a - (b + Cathetus2);
 
-                                if (r < 0)
+                                if (Cathetus1 < 0)
                                 {
                                     MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                 }
                                 else
                                 {
-                                    rr = (float)Math.Round(Math.Sqrt(r * r + h * h), AccuracySide);
+                                    rr = (float)Math.Round(Math.Sqrt(Cathetus1 * Cathetus1 + h * h), AccuracySide);
                                     arrElements[7].Text = rr.ToString();
 
                                     m = (a + b) / 2;
@@ -603,27 +603,27 @@ namespace EldeLix
 
                                     surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                    float s = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                    perimL.Text = "P = " + s.ToString();
+                                    float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                    perimL.Text = "P = " + perimeter.ToString();
                                 }
                             }
                         }
                         break;
                     case 7:
                         {
-                            float t;
-                            if (a != b) t = ((float)(Math.Pow(rr,2) - Math.Pow(lr,2) + Math.Pow(a,2) + Math.Pow(b,2) - 2 * a * b)) / (2 * (a - b));
-                            else t = 0;
+                            float Cathetus1;
+                            if (a != b) Cathetus1 = ((float)(Math.Pow(rr,2) - Math.Pow(lr,2) + Math.Pow(a,2) + Math.Pow(b,2) - 2 * a * b)) / (2 * (a - b));
+                            else Cathetus1 = 0;
 
-                            if (t < 0)
+                            if (Cathetus1 < 0)
                             {
                                 MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             }
                             else
                             {
-                                h = (float)Math.Sqrt(Math.Pow(rr,2) - Math.Pow(t,2));
+                                h = (float)Math.Sqrt(Math.Pow(rr,2) - Math.Pow(Cathetus1,2));
 
-                                if(Math.Pow(rr,2) - Math.Pow(t,2) <= 0)
+                                if(Math.Pow(rr,2) - Math.Pow(Cathetus1,2) <= 0)
                                 {
                                     MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                 }
@@ -631,9 +631,9 @@ namespace EldeLix
                                 {
                                     arrElements[2].Text = h.ToString();
 
-                                    float u = a - (b + t);
+                                    float Cathetus2 = a - (b + Cathetus1);
 
-                                    if (u < 0)
+                                    if (Cathetus2 < 0)
                                     {
                                         MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                     }
@@ -669,8 +669,8 @@ namespace EldeLix
 
                                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                        float v = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                        perimL.Text = "P = " + v.ToString();
+                                        float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                        perimL.Text = "P = " + perimeter.ToString();
                                     }
                                 }
                             }
@@ -737,11 +737,11 @@ namespace EldeLix
                                     lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
-                                    float w = (float)Math.Round(Math.Sqrt((lr * lr) - (h * h)), AccuracySide);//Cathetus2
+                                    float Cathetus2 = (float)Math.Round(Math.Sqrt((lr * lr) - (h * h)), AccuracySide);//Cathetus2
 
-                                    float x = (float)Math.Round(Math.Sqrt((rr * rr) - (h * h)), AccuracySide);//Cathetus1
+                                    float Cathetus1 = (float)Math.Round(Math.Sqrt((rr * rr) - (h * h)), AccuracySide);//Cathetus1
                                     
-                                    b = (float)Math.Round(a - (w + x), AccuracySide);
+                                    b = (float)Math.Round(a - (Cathetus2 + Cathetus1), AccuracySide);
                                     if (b < 0)
                                     {
                                         MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
@@ -759,8 +759,8 @@ namespace EldeLix
 
                                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                        float y = a + b + lr + rr;
-                                        perimL.Text = "P = " + y.ToString();
+                                        float perimeter = a + b + lr + rr;
+                                        perimL.Text = "P = " + perimeter.ToString();
                                     }
                                 }
                         }
@@ -823,10 +823,10 @@ namespace EldeLix
                                     rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide); arrElements[7].Text = rr.ToString();
                                     lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide); arrElements[6].Text = lr.ToString();
 
-                                    float z = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide); //Cathetus2
-                                    float aa = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide); //Cathetus1
+                                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide); //Cathetus2
+                                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide); //Cathetus1
 
-                                    a = (float)Math.Round((b + z + aa), AccuracySide);
+                                    a = (float)Math.Round((b + Cathetus2 + Cathetus1), AccuracySide);
 
                                     if (a < b) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                     else
@@ -842,8 +842,8 @@ namespace EldeLix
 
                                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                        float ab = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                        perimL.Text = "P = " + ab.ToString();
+                                        float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                        perimL.Text = "P = " + perimeter.ToString();
                                     }
                                 }
                         }
@@ -909,10 +909,10 @@ namespace EldeLix
                                     lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
-                                    float ac = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
-                                    float ad = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
-                                    a = (float)Math.Round((b + ac + ad), AccuracySide);
+                                    a = (float)Math.Round((b + Cathetus2 + Cathetus1), AccuracySide);
 
                                     if (a < b) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                     else
@@ -928,8 +928,8 @@ namespace EldeLix
 
                                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                        float ae = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                        perimL.Text = "P = " + ae.ToString();
+                                        float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                        perimL.Text = "P = " + perimeter.ToString();
                                     }
                                 }
                         }
@@ -995,10 +995,10 @@ namespace EldeLix
                                     lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
-                                    float af = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
-                                    float ag = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
-                                    a = (float)Math.Round((b + af + ag), AccuracySide);
+                                    a = (float)Math.Round((b + Cathetus2 + Cathetus1), AccuracySide);
 
                                     if (a < b) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                     else
@@ -1014,8 +1014,8 @@ namespace EldeLix
 
                                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                        float ah = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                        perimL.Text = "P = " + ah.ToString();
+                                        float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                        perimL.Text = "P = " + perimeter.ToString();
                                     }
                                 }
                         }
@@ -1081,10 +1081,10 @@ namespace EldeLix
                                     rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide);
                                     arrElements[7].Text = rr.ToString();
 
-                                    float ai = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
-                                    float aj = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
-                                    b = (float)Math.Round(a - (ai + aj), AccuracySide);
+                                    b = (float)Math.Round(a - (Cathetus2 + Cathetus1), AccuracySide);
 
                                     if (b < 0) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                     else
@@ -1100,8 +1100,8 @@ namespace EldeLix
 
                                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                        float ak = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                        perimL.Text = "P = " + ak.ToString();
+                                        float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                        perimL.Text = "P = " + perimeter.ToString();
                                     }
                                 }
                         }
@@ -1167,10 +1167,10 @@ namespace EldeLix
                                     rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide);
                                     arrElements[7].Text = rr.ToString();
 
-                                    float al = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
-                                    float am = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
-                                    a = (float)Math.Round((b + al + am), AccuracySide);
+                                    a = (float)Math.Round((b + Cathetus2 + Cathetus1), AccuracySide);
 
                                     if (a < b) MessageBox.Show(mBox2, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                                     else
@@ -1186,8 +1186,8 @@ namespace EldeLix
 
                                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                                        float an = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                                        perimL.Text = "P = " + an.ToString();
+                                        float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                                        perimL.Text = "P = " + perimeter.ToString();
                                     }
                                 }
                         }
@@ -1311,8 +1311,8 @@ namespace EldeLix
 
                         surfaceL.Text = "S = " + Math.Round(surf, AccuracySide).ToString();
 
-                        float an = (float)Math.Round((a + b + lr + rr), AccuracySide);
-                        perimL.Text = "P = " + an.ToString();
+                        float perimeter = (float)Math.Round((a + b + lr + rr), AccuracySide);
+                        perimL.Text = "P = " + perimeter.ToString();
                     }
 
                 }
