@@ -9,7 +9,7 @@ namespace EldeLix
     public class CirclePanel : System.Windows.Forms.Panel
     {
         private System.Windows.Forms.Button butOk;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button butReset;
         private System.Windows.Forms.Label lCircum;
         private System.Windows.Forms.Label lSurf;
         private System.Windows.Forms.TextBox tbR;
@@ -87,7 +87,7 @@ namespace EldeLix
             this.tbR = new System.Windows.Forms.TextBox();
             this.tbD = new System.Windows.Forms.TextBox();
             this.butOk = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.butReset = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -136,13 +136,13 @@ namespace EldeLix
             this.butOk.Text = "Calculate";
             this.butOk.Visible = false;
             this.butOk.Click += new System.EventHandler(this.butOk_Click);
-            // button1
-            this.button1.Location = new System.Drawing.Point(17, 17);
-            this.button1.Name = "button1";
-            this.button1.TabIndex = 6;
-            this.button1.Text = "button1";
-            this.button1.Visible = false;
-            this.button1.TextChanged += new System.EventHandler(this.button1_Click);
+            // butReset
+            this.butReset.Location = new System.Drawing.Point(17, 17);
+            this.butReset.Name = "butReset";
+            this.butReset.TabIndex = 6;
+            this.butReset.Text = "button1";
+            this.butReset.Visible = false;
+            this.butReset.TextChanged += new System.EventHandler(this.butReset_Click);
             // label1
             this.label1.Location = new System.Drawing.Point(368, 72);
             this.label1.Name = "label1";
@@ -164,7 +164,7 @@ namespace EldeLix
             this.BackColor = System.Drawing.Color.Gray;
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.butReset);
             this.Controls.Add(this.butOk);
             this.Controls.Add(this.tbD);
             this.Controls.Add(this.tbR);
@@ -230,7 +230,7 @@ namespace EldeLix
             bOkFlag = true;
         }
 
-        public void button1_Click(object sender, EventArgs e)
+        public void butReset_Click(object sender, EventArgs e)
         {
             this.resetAll();
         }

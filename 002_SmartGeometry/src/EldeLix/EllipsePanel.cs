@@ -28,7 +28,7 @@ namespace EldeLix
 		private bool bOkFlag = true;
         private Label label1;
         private Label label2;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button butReset;
 		private Bitmap  MyImage;
 		private System.Windows.Forms.PictureBox picEllipse;
 		private	Element[]  graphicElement = new Element[2];
@@ -105,7 +105,7 @@ namespace EldeLix
             this.tbA = new System.Windows.Forms.TextBox();
             this.tbB = new System.Windows.Forms.TextBox();
             this.butOk = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.butReset = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.picEllipse = new System.Windows.Forms.PictureBox();
@@ -164,14 +164,14 @@ namespace EldeLix
             this.butOk.Visible = false;
             this.butOk.Click += new System.EventHandler(this.butOk_Click);
             // 
-            // button1
+            // butReset
             // 
-            this.button1.Location = new System.Drawing.Point(17, 17);
-            this.button1.Name = "button1";
-            this.button1.TabIndex = 6;
-            this.button1.Text = "button1";
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.butReset.Location = new System.Drawing.Point(17, 17);
+            this.butReset.Name = "butReset";
+            this.butReset.TabIndex = 6;
+            this.butReset.Text = "button1";
+            this.butReset.Visible = false;
+            this.butReset.Click += new System.EventHandler(this.butReset_Click);
             // 
             // label1
             // 
@@ -201,7 +201,7 @@ namespace EldeLix
             this.BackColor = System.Drawing.Color.Gray;
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.butReset);
             this.Controls.Add(this.butOk);
             this.Controls.Add(this.tbB);
             this.Controls.Add(this.tbA);
@@ -248,7 +248,7 @@ namespace EldeLix
 			
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void butReset_Click(object sender, System.EventArgs e)
 		{	
 			resetAll();
 					

@@ -21,7 +21,7 @@ namespace EldeLix
 		private System.Windows.Forms.TextBox tbBeta;
 		private System.Windows.Forms.TextBox tbTita;
 		private System.Windows.Forms.Button butOk;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button butReset;
 		private System.ComponentModel.Container components = null;
 		private System.Windows.Forms.Label lPerimeter;
 		private System.Windows.Forms.Label lSurface;
@@ -114,7 +114,7 @@ namespace EldeLix
 			this.tbD1 = new System.Windows.Forms.TextBox();
 			this.tbD2 = new System.Windows.Forms.TextBox();
 			this.butOk = new System.Windows.Forms.Button();
-			this.button1 = new System.Windows.Forms.Button();
+			this.butReset = new System.Windows.Forms.Button();
 			this.lPerimeter = new System.Windows.Forms.Label();
 			this.lSurface = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
@@ -249,14 +249,14 @@ namespace EldeLix
 			this.butOk.Visible = false;
 			this.butOk.Click += new System.EventHandler(this.butOk_Click);
 			// 
-			// button1
+			// butReset
 			// 
-			this.button1.Location = new System.Drawing.Point(280, 56);
-			this.button1.Name = "button1";
-			this.button1.TabIndex = 10;
-			this.button1.Text = "button1";
-			this.button1.Visible = false;
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.butReset.Location = new System.Drawing.Point(280, 56);
+			this.butReset.Name = "butReset";
+			this.butReset.TabIndex = 10;
+			this.butReset.Text = "button1";
+			this.butReset.Visible = false;
+			this.butReset.Click += new System.EventHandler(this.butReset_Click);
 			// 
 			// lPerimeter
 			// 
@@ -304,7 +304,7 @@ namespace EldeLix
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.lSurface);
 			this.Controls.Add(this.lPerimeter);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.butReset);
 			this.Controls.Add(this.butOk);
 			this.Controls.Add(this.tbD2);
 			this.Controls.Add(this.tbD1);
@@ -366,7 +366,7 @@ namespace EldeLix
 			bOkFlag = true;	
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void butReset_Click(object sender, System.EventArgs e)
 		{
 			ResetAll();
 		}

@@ -15,7 +15,7 @@ namespace EldeLix{
 		private TextBox 		tbA;
 		private TextBox 		tbB;
 		private Button 			butOk;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button butReset;
 		private Rectangle		myRectangle;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
@@ -119,7 +119,7 @@ namespace EldeLix{
 			this.tbA = new System.Windows.Forms.TextBox();
 			this.tbB = new System.Windows.Forms.TextBox();
 			this.butOk = new System.Windows.Forms.Button();
-			this.button1 = new System.Windows.Forms.Button();
+			this.butReset = new System.Windows.Forms.Button();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -177,14 +177,14 @@ namespace EldeLix{
 			this.butOk.Visible = false;
 			this.butOk.Click += new System.EventHandler(this.butOk_Click);
 			// 
-			// button1
+			// butReset
 			// 
-			this.button1.Location = new System.Drawing.Point(146, 32);
-			this.button1.Name = "button1";
-			this.button1.TabIndex = 5;
-			this.button1.Text = "button1";
-			this.button1.Visible = false;
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.butReset.Location = new System.Drawing.Point(146, 32);
+			this.butReset.Name = "butReset";
+			this.butReset.TabIndex = 5;
+			this.butReset.Text = "button1";
+			this.butReset.Visible = false;
+			this.butReset.Click += new System.EventHandler(this.butReset_Click);
 			// 
 			// label1
 			// 
@@ -215,7 +215,7 @@ namespace EldeLix{
 			this.BackColor = System.Drawing.Color.Gray;
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.butReset);
 			this.Controls.Add(this.butOk);
 			this.Controls.Add(this.tbB);
 			this.Controls.Add(this.tbA);
@@ -259,8 +259,8 @@ namespace EldeLix{
 		}
 		#endregion
 
-		#region button1_Click()
-		private void button1_Click(object sender, System.EventArgs e){
+		#region butReset_Click()
+		private void butReset_Click(object sender, System.EventArgs e){
 			ResetAll();
 		}
 		#endregion

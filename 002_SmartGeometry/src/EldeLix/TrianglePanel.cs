@@ -218,7 +218,7 @@ namespace EldeLix
             this.butClear.TabIndex = 15;
             this.butClear.Text = "button2";
             this.butClear.Visible = false;
-            this.butClear.TextChanged += new System.EventHandler(this.button1_Click);
+            this.butClear.TextChanged += new System.EventHandler(this.butClear_Click);
             // 
             // perimL
             // 
@@ -314,7 +314,7 @@ namespace EldeLix
 			bOkFlag=true;
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void butClear_Click(object sender, System.EventArgs e)
 		{
 			this.ResetAll();
 		}
