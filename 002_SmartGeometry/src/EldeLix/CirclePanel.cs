@@ -20,8 +20,8 @@ namespace EldeLix
         private string circum = "Circumference";
         private bool bOkFlag = true;
         private Bitmap MyImage;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lMouseX;
+        private System.Windows.Forms.Label lMouseY;
         private System.Windows.Forms.PictureBox pictureBox1;
         private bool selected = false;
 
@@ -88,8 +88,8 @@ namespace EldeLix
             this.tbD = new System.Windows.Forms.TextBox();
             this.butOk = new System.Windows.Forms.Button();
             this.butReset = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lMouseX = new System.Windows.Forms.Label();
+            this.lMouseY = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
             // lCircum
@@ -143,18 +143,18 @@ namespace EldeLix
             this.butReset.Text = "button1";
             this.butReset.Visible = false;
             this.butReset.TextChanged += new System.EventHandler(this.butReset_Click);
-            // label1
-            this.label1.Location = new System.Drawing.Point(368, 72);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 7;
-            this.label1.Text = "label1";
-            this.label1.Visible = false;
-            // label2
-            this.label2.Location = new System.Drawing.Point(368, 120);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 8;
-            this.label2.Text = "label2";
-            this.label2.Visible = false;
+            // lMouseX
+            this.lMouseX.Location = new System.Drawing.Point(368, 72);
+            this.lMouseX.Name = "lMouseX";
+            this.lMouseX.TabIndex = 7;
+            this.lMouseX.Text = "label1";
+            this.lMouseX.Visible = false;
+            // lMouseY
+            this.lMouseY.Location = new System.Drawing.Point(368, 120);
+            this.lMouseY.Name = "lMouseY";
+            this.lMouseY.TabIndex = 8;
+            this.lMouseY.Text = "label2";
+            this.lMouseY.Visible = false;
             // pictureBox1
             this.pictureBox1.Location = new System.Drawing.Point(449, 120);
             this.pictureBox1.Name = "pictureBox1";
@@ -162,8 +162,8 @@ namespace EldeLix
             this.pictureBox1.TabStop = false;
             // CirclePanel
             this.BackColor = System.Drawing.Color.Gray;
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lMouseY);
+            this.Controls.Add(this.lMouseX);
             this.Controls.Add(this.butReset);
             this.Controls.Add(this.butOk);
             this.Controls.Add(this.tbD);
@@ -239,8 +239,8 @@ namespace EldeLix
 
         private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
         {
-            label1.Text = e.X.ToString();
-            label2.Text = e.Y.ToString();
+            lMouseX.Text = e.X.ToString();
+            lMouseY.Text = e.Y.ToString();
 
             if (graphicElement[0].IsOverElement(e.X, e.Y))
             {

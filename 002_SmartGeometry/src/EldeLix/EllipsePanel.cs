@@ -26,8 +26,8 @@ namespace EldeLix
 		private string circum="Circumference";
 
 		private bool bOkFlag = true;
-        private Label label1;
-        private Label label2;
+        private Label lMouseX;
+        private Label lMouseY;
 		private System.Windows.Forms.Button butReset;
 		private Bitmap  MyImage;
 		private System.Windows.Forms.PictureBox picEllipse;
@@ -106,8 +106,8 @@ namespace EldeLix
             this.tbB = new System.Windows.Forms.TextBox();
             this.butOk = new System.Windows.Forms.Button();
             this.butReset = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lMouseX = new System.Windows.Forms.Label();
+            this.lMouseY = new System.Windows.Forms.Label();
             this.picEllipse = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
             // 
@@ -173,21 +173,21 @@ namespace EldeLix
             this.butReset.Visible = false;
             this.butReset.Click += new System.EventHandler(this.butReset_Click);
             // 
-            // label1
+            // lMouseX
             // 
-            this.label1.Location = new System.Drawing.Point(495, 123);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 8;
-            this.label1.Text = "label1";
-            this.label1.Visible = false;
+            this.lMouseX.Location = new System.Drawing.Point(495, 123);
+            this.lMouseX.Name = "lMouseX";
+            this.lMouseX.TabIndex = 8;
+            this.lMouseX.Text = "label1";
+            this.lMouseX.Visible = false;
             // 
-            // label2
+            // lMouseY
             // 
-            this.label2.Location = new System.Drawing.Point(497, 152);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 9;
-            this.label2.Text = "label2";
-            this.label2.Visible = false;
+            this.lMouseY.Location = new System.Drawing.Point(497, 152);
+            this.lMouseY.Name = "lMouseY";
+            this.lMouseY.TabIndex = 9;
+            this.lMouseY.Text = "label2";
+            this.lMouseY.Visible = false;
             // 
             // picEllipse
             // 
@@ -199,8 +199,8 @@ namespace EldeLix
             // EllipsePanel
             // 
             this.BackColor = System.Drawing.Color.Gray;
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lMouseY);
+            this.Controls.Add(this.lMouseX);
             this.Controls.Add(this.butReset);
             this.Controls.Add(this.butOk);
             this.Controls.Add(this.tbB);
@@ -260,8 +260,8 @@ namespace EldeLix
 		/// </summary>
 		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			label1.Text	= (e.X).ToString();
-			label2.Text	= (e.Y).ToString();
+			lMouseX.Text	= (e.X).ToString();
+			lMouseY.Text	= (e.Y).ToString();
 
 			if(graphicElement[0].IsOverElement(e.X,e.Y))
 			{

@@ -25,8 +25,8 @@ namespace EldeLix
 		private System.ComponentModel.Container components = null;
 		private System.Windows.Forms.Label lPerimeter;
 		private System.Windows.Forms.Label lSurface;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label lMouseX;
+		private System.Windows.Forms.Label lMouseY;
 		private System.Windows.Forms.TextBox tbD2;
 		private System.Windows.Forms.TextBox tbD1;
 		private System.Windows.Forms.TextBox tbHa;
@@ -117,8 +117,8 @@ namespace EldeLix
 			this.butReset = new System.Windows.Forms.Button();
 			this.lPerimeter = new System.Windows.Forms.Label();
 			this.lSurface = new System.Windows.Forms.Label();
-			this.label1 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
+			this.lMouseX = new System.Windows.Forms.Label();
+			this.lMouseY = new System.Windows.Forms.Label();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
@@ -274,21 +274,21 @@ namespace EldeLix
 			this.lSurface.TabIndex = 12;
 			this.lSurface.Visible = false;
 			// 
-			// label1
+			// lMouseX
 			// 
-			this.label1.Location = new System.Drawing.Point(172, 253);
-			this.label1.Name = "label1";
-			this.label1.TabIndex = 14;
-			this.label1.Text = "label1";
-			this.label1.Visible = false;
+			this.lMouseX.Location = new System.Drawing.Point(172, 253);
+			this.lMouseX.Name = "lMouseX";
+			this.lMouseX.TabIndex = 14;
+			this.lMouseX.Text = "label1";
+			this.lMouseX.Visible = false;
 			// 
-			// label2
+			// lMouseY
 			// 
-			this.label2.Location = new System.Drawing.Point(279, 56);
-			this.label2.Name = "label2";
-			this.label2.TabIndex = 15;
-			this.label2.Text = "label2";
-			this.label2.Visible = false;
+			this.lMouseY.Location = new System.Drawing.Point(279, 56);
+			this.lMouseY.Name = "lMouseY";
+			this.lMouseY.TabIndex = 15;
+			this.lMouseY.Text = "label2";
+			this.lMouseY.Visible = false;
 			// 
 			// pictureBox1
 			// 
@@ -300,8 +300,8 @@ namespace EldeLix
 			// ParallelogramPanel
 			// 
 			this.BackColor = System.Drawing.Color.Gray;
-			this.Controls.Add(this.label2);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lMouseY);
+			this.Controls.Add(this.lMouseX);
 			this.Controls.Add(this.lSurface);
 			this.Controls.Add(this.lPerimeter);
 			this.Controls.Add(this.butReset);
@@ -373,8 +373,8 @@ namespace EldeLix
 
 		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			this.label1.Text = e.X.ToString();
-			this.label2.Text = e.Y.ToString();
+			this.lMouseX.Text = e.X.ToString();
+			this.lMouseY.Text = e.Y.ToString();
 			if (graphicElement[0].IsOverElement(e.X, e.Y))
 			{
 				this.tbA.Focus();

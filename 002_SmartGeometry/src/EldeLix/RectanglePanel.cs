@@ -17,8 +17,8 @@ namespace EldeLix{
 		private Button 			butOk;
 		private System.Windows.Forms.Button butReset;
 		private Rectangle		myRectangle;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label lMouseX;
+		private System.Windows.Forms.Label lMouseY;
 		private string surf="Surface";
 		private string perim="Perimeter";
 		//ova varijabla nam sprecava event textBox_changed
@@ -120,8 +120,8 @@ namespace EldeLix{
 			this.tbB = new System.Windows.Forms.TextBox();
 			this.butOk = new System.Windows.Forms.Button();
 			this.butReset = new System.Windows.Forms.Button();
-			this.label1 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
+			this.lMouseX = new System.Windows.Forms.Label();
+			this.lMouseY = new System.Windows.Forms.Label();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
@@ -186,21 +186,21 @@ namespace EldeLix{
 			this.butReset.Visible = false;
 			this.butReset.Click += new System.EventHandler(this.butReset_Click);
 			// 
-			// label1
+			// lMouseX
 			// 
-			this.label1.Location = new System.Drawing.Point(240, 49);
-			this.label1.Name = "label1";
-			this.label1.TabIndex = 7;
-			this.label1.Text = "label1";
-			this.label1.Visible = false;
+			this.lMouseX.Location = new System.Drawing.Point(240, 49);
+			this.lMouseX.Name = "lMouseX";
+			this.lMouseX.TabIndex = 7;
+			this.lMouseX.Text = "label1";
+			this.lMouseX.Visible = false;
 			// 
-			// label2
+			// lMouseY
 			// 
-			this.label2.Location = new System.Drawing.Point(321, 49);
-			this.label2.Name = "label2";
-			this.label2.TabIndex = 8;
-			this.label2.Text = "label2";
-			this.label2.Visible = false;
+			this.lMouseY.Location = new System.Drawing.Point(321, 49);
+			this.lMouseY.Name = "lMouseY";
+			this.lMouseY.TabIndex = 8;
+			this.lMouseY.Text = "label2";
+			this.lMouseY.Visible = false;
 			// 
 			// pictureBox1
 			// 
@@ -213,8 +213,8 @@ namespace EldeLix{
 			// RectanglePanel
 			// 
 			this.BackColor = System.Drawing.Color.Gray;
-			this.Controls.Add(this.label2);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lMouseY);
+			this.Controls.Add(this.lMouseX);
 			this.Controls.Add(this.butReset);
 			this.Controls.Add(this.butOk);
 			this.Controls.Add(this.tbB);
@@ -267,8 +267,8 @@ namespace EldeLix{
 
 		#region pictureBox1_MouseMove()
 		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e){
-			this.label1.Text=e.X.ToString();
-			this.label2.Text=e.Y.ToString();
+			this.lMouseX.Text=e.X.ToString();
+			this.lMouseY.Text=e.Y.ToString();
 			if(graphicElement[1].IsOverElement(e.X,e.Y)){
 				this.tbB.Focus();
 				tbB.BackColor=Color.Thistle;

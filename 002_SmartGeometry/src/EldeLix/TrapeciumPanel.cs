@@ -50,8 +50,8 @@ namespace EldeLix
 
 		/*GRAPHIC LOOKUP TABLE PANELS*/
 		private Element[] graphicElement = new Element[13];
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label lMouseX;
+		private System.Windows.Forms.Label lMouseY;
 		private System.Windows.Forms.PictureBox pictureBox1;
 
 		/// <summary>
@@ -174,8 +174,8 @@ namespace EldeLix
 			this.tbH = new System.Windows.Forms.TextBox();
 			this.butOk = new System.Windows.Forms.Button();
 			this.butReset = new System.Windows.Forms.Button();
-			this.label1 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
+			this.lMouseX = new System.Windows.Forms.Label();
+			this.lMouseY = new System.Windows.Forms.Label();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
@@ -374,21 +374,21 @@ namespace EldeLix
 			this.butReset.Visible = false;
 			this.butReset.Click += new System.EventHandler(this.butReset_Click);
 			// 
-			// label1
+			// lMouseX
 			// 
-			this.label1.Location = new System.Drawing.Point(319, 312);
-			this.label1.Name = "label1";
-			this.label1.TabIndex = 18;
-			this.label1.Text = "label1";
-			this.label1.Visible = false;
+			this.lMouseX.Location = new System.Drawing.Point(319, 312);
+			this.lMouseX.Name = "lMouseX";
+			this.lMouseX.TabIndex = 18;
+			this.lMouseX.Text = "label1";
+			this.lMouseX.Visible = false;
 			// 
-			// label2
+			// lMouseY
 			// 
-			this.label2.Location = new System.Drawing.Point(400, 312);
-			this.label2.Name = "label2";
-			this.label2.TabIndex = 19;
-			this.label2.Text = "label2";
-			this.label2.Visible = false;
+			this.lMouseY.Location = new System.Drawing.Point(400, 312);
+			this.lMouseY.Name = "lMouseY";
+			this.lMouseY.TabIndex = 19;
+			this.lMouseY.Text = "label2";
+			this.lMouseY.Visible = false;
 			// 
 			// pictureBox1
 			// 
@@ -400,8 +400,8 @@ namespace EldeLix
 			// TrapeciumPanel
 			// 
 			this.BackColor = System.Drawing.Color.Gray;
-			this.Controls.Add(this.label2);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lMouseY);
+			this.Controls.Add(this.lMouseX);
 			this.Controls.Add(this.butReset);
 			this.Controls.Add(this.butOk);
 			this.Controls.Add(this.tbH);
@@ -536,8 +536,8 @@ namespace EldeLix
 
 		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			label1.Text = e.X.ToString();  
-			label2.Text = e.Y.ToString();  
+			lMouseX.Text = e.X.ToString();  
+			lMouseY.Text = e.Y.ToString();  
 
 			if(graphicElement[0].IsOverElement(e.X,e.Y)==true)
 			{

@@ -27,8 +27,8 @@ namespace EldeLix
 		private System.Windows.Forms.Label perimL;
 		private System.Windows.Forms.Button butClear;
 		bool bOkFlag=true;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label mouseXL;
+		private System.Windows.Forms.Label mouseYL;
 		private System.Drawing.Bitmap MyImage;
 		private System.Windows.Forms.PictureBox pictureBox1;
 		Element[] graphicElement=new Element[6];
@@ -119,8 +119,8 @@ namespace EldeLix
             this.butClear = new System.Windows.Forms.Button();
             this.perimL = new System.Windows.Forms.Label();
             this.surfL = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.mouseXL = new System.Windows.Forms.Label();
+            this.mouseYL = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
             // 
@@ -234,19 +234,19 @@ namespace EldeLix
             this.surfL.TabIndex = 18;
             this.surfL.Visible = false;
             // 
-            // label1
+            // mouseXL
             // 
-            this.label1.Location = new System.Drawing.Point(17, 206);
-            this.label1.Name = "label1";
-            this.label1.TabIndex = 0;
-            this.label1.Text = "label1";
+            this.mouseXL.Location = new System.Drawing.Point(17, 206);
+            this.mouseXL.Name = "mouseXL";
+            this.mouseXL.TabIndex = 0;
+            this.mouseXL.Text = "label1";
             // 
-            // label2
+            // mouseYL
             // 
-            this.label2.Location = new System.Drawing.Point(174, 169);
-            this.label2.Name = "label2";
-            this.label2.TabIndex = 0;
-            this.label2.Text = "label2";
+            this.mouseYL.Location = new System.Drawing.Point(174, 169);
+            this.mouseYL.Name = "mouseYL";
+            this.mouseYL.TabIndex = 0;
+            this.mouseYL.Text = "label2";
             // 
             // pictureBox1
             // 
@@ -321,8 +321,8 @@ namespace EldeLix
 
 		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			label1.Text=e.X.ToString();
-			label2.Text=e.Y.ToString();
+			mouseXL.Text=e.X.ToString();
+			mouseYL.Text=e.Y.ToString();
 			if(graphicElement[0].IsOverElement(e.X,e.Y))
 			{
 				this.alfaTB.Focus();
