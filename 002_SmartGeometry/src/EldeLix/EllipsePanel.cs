@@ -61,7 +61,7 @@ namespace EldeLix
 			picEllipse.Height	= 199;
 			this.Controls.Add(picEllipse); 
 			picEllipse.Image = MyImage;
-			picEllipse.MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
+			picEllipse.MouseMove += new MouseEventHandler(picEllipse_MouseMove);
 			picEllipse.BringToFront();
 			tbB.BringToFront();
 			tbA.BringToFront();
@@ -258,7 +258,7 @@ namespace EldeLix
 		/// The MouseMove event handler 
 		/// 1. This focuses and highlights the textbox whose picture element is under the mouse.
 		/// </summary>
-		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void picEllipse_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			lMouseX.Text	= (e.X).ToString();
 			lMouseY.Text	= (e.Y).ToString();

@@ -31,7 +31,7 @@ namespace EldeLix
 		private System.Windows.Forms.TextBox tbD1;
 		private System.Windows.Forms.TextBox tbHa;
 		private System.Windows.Forms.TextBox tbHb;
-		private System.Windows.Forms.PictureBox pictureBox1;
+		private System.Windows.Forms.PictureBox picParallelogram;
 		Bitmap MyImage;
 		public ParallelogramPanel(System.Windows.Forms.Button butOk, 
 									System.Windows.Forms.Label lSurf, 
@@ -57,13 +57,13 @@ namespace EldeLix
 			path =  path.Replace("file:\\","");
 			
 			SetImage (path + "\\GeomRes.dll","GeomRes", "Parallel.gif");
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.pictureBox1.Location = new System.Drawing.Point(0, 0);
-			this.pictureBox1.Width =  245;
-			this.pictureBox1.Height = 199;			
-			this.Controls.Add(this.pictureBox1);
-			pictureBox1.Image = MyImage;
-			pictureBox1.BringToFront();
+			this.picParallelogram = new System.Windows.Forms.PictureBox();
+			this.picParallelogram.Location = new System.Drawing.Point(0, 0);
+			this.picParallelogram.Width =  245;
+			this.picParallelogram.Height = 199;			
+			this.Controls.Add(this.picParallelogram);
+			picParallelogram.Image = MyImage;
+			picParallelogram.BringToFront();
 			
 			this.tbA.BringToFront();
 			this.tbAlfa.BringToFront();
@@ -119,7 +119,7 @@ namespace EldeLix
 			this.lSurface = new System.Windows.Forms.Label();
 			this.lMouseX = new System.Windows.Forms.Label();
 			this.lMouseY = new System.Windows.Forms.Label();
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.picParallelogram = new System.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
 			// tbA
@@ -290,12 +290,12 @@ namespace EldeLix
 			this.lMouseY.Text = "label2";
 			this.lMouseY.Visible = false;
 			// 
-			// pictureBox1
+			// picParallelogram
 			// 
-			this.pictureBox1.Location = new System.Drawing.Point(532, 56);
-			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.TabIndex = 0;
-			this.pictureBox1.TabStop = false;
+			this.picParallelogram.Location = new System.Drawing.Point(532, 56);
+			this.picParallelogram.Name = "picParallelogram";
+			this.picParallelogram.TabIndex = 0;
+			this.picParallelogram.TabStop = false;
 			// 
 			// ParallelogramPanel
 			// 
@@ -371,7 +371,7 @@ namespace EldeLix
 			ResetAll();
 		}
 
-		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void picParallelogram_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			this.lMouseX.Text = e.X.ToString();
 			this.lMouseY.Text = e.Y.ToString();

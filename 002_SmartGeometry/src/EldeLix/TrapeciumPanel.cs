@@ -52,7 +52,7 @@ namespace EldeLix
 		private Element[] graphicElement = new Element[13];
 		private System.Windows.Forms.Label lMouseX;
 		private System.Windows.Forms.Label lMouseY;
-		private System.Windows.Forms.PictureBox pictureBox1;
+		private System.Windows.Forms.PictureBox picTrapecium;
 
 		/// <summary>
 		/// Required designer variable.
@@ -91,14 +91,14 @@ namespace EldeLix
 			executePath = executePath.Replace("file:\\", "");
 
 			SetImage(executePath + "\\GeomRes.dll", "GeomRes", "Trapec.gif");
-			pictureBox1 = new PictureBox();
-			pictureBox1.Location=new System.Drawing.Point(0,0);
-			pictureBox1.Width=240;
-			pictureBox1.Height=199;
-			this.Controls.Add(pictureBox1);
-			pictureBox1.Image = MyImage;
-			pictureBox1.MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
-			pictureBox1.BringToFront();
+			picTrapecium = new PictureBox();
+			picTrapecium.Location=new System.Drawing.Point(0,0);
+			picTrapecium.Width=240;
+			picTrapecium.Height=199;
+			this.Controls.Add(picTrapecium);
+			picTrapecium.Image = MyImage;
+			picTrapecium.MouseMove += new MouseEventHandler(picTrapecium_MouseMove);
+			picTrapecium.BringToFront();
 
 			//set txtbox forground on top
 			tbA.BringToFront();
@@ -176,7 +176,7 @@ namespace EldeLix
 			this.butReset = new System.Windows.Forms.Button();
 			this.lMouseX = new System.Windows.Forms.Label();
 			this.lMouseY = new System.Windows.Forms.Label();
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.picTrapecium = new System.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
 			// lSurface
@@ -390,12 +390,12 @@ namespace EldeLix
 			this.lMouseY.Text = "label2";
 			this.lMouseY.Visible = false;
 			// 
-			// pictureBox1
+			// picTrapecium
 			// 
-			this.pictureBox1.Location = new System.Drawing.Point(247, 171);
-			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.TabIndex = 0;
-			this.pictureBox1.TabStop = false;
+			this.picTrapecium.Location = new System.Drawing.Point(247, 171);
+			this.picTrapecium.Name = "picTrapecium";
+			this.picTrapecium.TabIndex = 0;
+			this.picTrapecium.TabStop = false;
 			// 
 			// TrapeciumPanel
 			// 
@@ -534,7 +534,7 @@ namespace EldeLix
 
 		}
 
-		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void picTrapecium_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			lMouseX.Text = e.X.ToString();  
 			lMouseY.Text = e.Y.ToString();  

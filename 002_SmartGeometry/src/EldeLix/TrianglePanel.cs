@@ -30,7 +30,7 @@ namespace EldeLix
 		private System.Windows.Forms.Label mouseXL;
 		private System.Windows.Forms.Label mouseYL;
 		private System.Drawing.Bitmap MyImage;
-		private System.Windows.Forms.PictureBox pictureBox1;
+		private System.Windows.Forms.PictureBox picTriangle;
 		Element[] graphicElement=new Element[6];
 
 		/// <summary>
@@ -60,14 +60,14 @@ namespace EldeLix
 
 			SetImage(bufDir+@"\GeomRes.dll","GeomRes","Triangle.gif");
 					
-			pictureBox1= new PictureBox();
-			pictureBox1.Location=new Point(0, 0);
-			pictureBox1.Width=240;
-			pictureBox1.Height=199;
-			this.Controls.Add(pictureBox1);
-			pictureBox1.Image=MyImage;
-			pictureBox1.MouseMove+=new MouseEventHandler(pictureBox1_MouseMove);
-			pictureBox1.BringToFront();
+			picTriangle= new PictureBox();
+			picTriangle.Location=new Point(0, 0);
+			picTriangle.Width=240;
+			picTriangle.Height=199;
+			this.Controls.Add(picTriangle);
+			picTriangle.Image=MyImage;
+			picTriangle.MouseMove+=new MouseEventHandler(picTriangle_MouseMove);
+			picTriangle.BringToFront();
 			alfaTB.BringToFront();
 			betaTB.BringToFront();
 			gamaTB.BringToFront();
@@ -121,7 +121,7 @@ namespace EldeLix
             this.surfL = new System.Windows.Forms.Label();
             this.mouseXL = new System.Windows.Forms.Label();
             this.mouseYL = new System.Windows.Forms.Label();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.picTriangle = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
             // 
             // cTB
@@ -248,12 +248,12 @@ namespace EldeLix
             this.mouseYL.TabIndex = 0;
             this.mouseYL.Text = "label2";
             // 
-            // pictureBox1
+            // picTriangle
             // 
-            this.pictureBox1.Location = new System.Drawing.Point(255, 169);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.TabIndex = 0;
-            this.pictureBox1.TabStop = false;
+            this.picTriangle.Location = new System.Drawing.Point(255, 169);
+            this.picTriangle.Name = "picTriangle";
+            this.picTriangle.TabIndex = 0;
+            this.picTriangle.TabStop = false;
             // 
             // TrianglePanel
             // 
@@ -319,7 +319,7 @@ namespace EldeLix
 			this.ResetAll();
 		}
 
-		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void picTriangle_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			mouseXL.Text=e.X.ToString();
 			mouseYL.Text=e.Y.ToString();
