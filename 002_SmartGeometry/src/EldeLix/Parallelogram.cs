@@ -530,17 +530,17 @@ namespace EldeLix
 
         private void ChangeLanguage()
         {
-            string ss = @"GY-3-";
-            string myString = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            myString = System.IO.Path.GetDirectoryName(myString);
-            Languages lang = new Languages(myString + @"\Languages\");
+            string keyPrefix = @"GY-3-";
+            string appPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            appPath = System.IO.Path.GetDirectoryName(appPath);
+            Languages lang = new Languages(appPath + @"\Languages\");
 
-            mMessage = lang.GetFromStringTable(@"" + ss + "mMessage");
-            mBox1 = lang.GetFromStringTable(@"" + ss + "mBox1");
-            mBox2 = lang.GetFromStringTable(@"" + ss + "mBox2");
-            mBox3 = lang.GetFromStringTable(@"" + ss + "mBox3");
-            mBox4 = lang.GetFromStringTable(@"" + ss + "mBox4");
-            mBox5 = lang.GetFromStringTable(@"" + ss + "mBox5");
+            mMessage = lang.GetFromStringTable(@"" + keyPrefix + "mMessage");
+            mBox1 = lang.GetFromStringTable(@"" + keyPrefix + "mBox1");
+            mBox2 = lang.GetFromStringTable(@"" + keyPrefix + "mBox2");
+            mBox3 = lang.GetFromStringTable(@"" + keyPrefix + "mBox3");
+            mBox4 = lang.GetFromStringTable(@"" + keyPrefix + "mBox4");
+            mBox5 = lang.GetFromStringTable(@"" + keyPrefix + "mBox5");
         }
 
 

@@ -1349,23 +1349,23 @@ namespace EldeLix
         //---------------------------------------------------------------
         void ChangeLanguage()
         {
-            string currentLanguage = "GY-4-";
+            string keyPrefix = "GY-4-";
             string appPath = System.IO.Path.GetDirectoryName(System.Reflection.
                                 Assembly.GetExecutingAssembly().Location);
             appPath = System.IO.Path.GetDirectoryName(appPath);
 
             Languages getString = new Languages(appPath+"\\Languages\\");
-            mMessage = getString.GetFromStringTable(currentLanguage + "mMessage");
-            mBox1 = getString.GetFromStringTable(currentLanguage + "mBox1");
-            mBox2 = getString.GetFromStringTable(currentLanguage + "mBox2");
-            mBox3 = getString.GetFromStringTable(currentLanguage + "mBox3");
-            mBox4 = getString.GetFromStringTable(currentLanguage + "mBox4");
-            mBox5 = getString.GetFromStringTable(currentLanguage + "mBox5");
-            mBox6 = getString.GetFromStringTable(currentLanguage + "mBox6");
-            mBox6_1 = getString.GetFromStringTable(currentLanguage + "mBox6_1");
-            mBox7 = getString.GetFromStringTable(currentLanguage + "mBox7");
-            mBox7_1 = getString.GetFromStringTable(currentLanguage + "mBox7_1");
-            mBox8 = getString.GetFromStringTable(currentLanguage + "mBox8");
+            mMessage = getString.GetFromStringTable(keyPrefix + "mMessage");
+            mBox1 = getString.GetFromStringTable(keyPrefix + "mBox1");
+            mBox2 = getString.GetFromStringTable(keyPrefix + "mBox2");
+            mBox3 = getString.GetFromStringTable(keyPrefix + "mBox3");
+            mBox4 = getString.GetFromStringTable(keyPrefix + "mBox4");
+            mBox5 = getString.GetFromStringTable(keyPrefix + "mBox5");
+            mBox6 = getString.GetFromStringTable(keyPrefix + "mBox6");
+            mBox6_1 = getString.GetFromStringTable(keyPrefix + "mBox6_1");
+            mBox7 = getString.GetFromStringTable(keyPrefix + "mBox7");
+            mBox7_1 = getString.GetFromStringTable(keyPrefix + "mBox7_1");
+            mBox8 = getString.GetFromStringTable(keyPrefix + "mBox8");
         }
     }
 }

@@ -76,33 +76,33 @@ namespace EldeLix{
 			TextBox angle1, TextBox angle2, TextBox angle3, Label surf, Label perim, bool bOkFlag){
 
 		
-			bool bo = false;
+			bool bEnough = false;
 			InitElemnets(side1, side2, side3, angle1, angle2, angle3, surf, perim);
 			for (int i = 0; i < this.arrTB.Length; i++) this.arrTB[i] = null;
 			//SSS
 			if ((a != 0) && (b != 0) && (c != 0)){
 				sluchai = 1;
-				bo = true;
+				bEnough = true;
 				this.arrTB[0] = side1; this.arrTB[1] = side2; this.arrTB[2] = side3;
 				butAktiv = true;
 			}
 				//SAS
 			else if ((a != 0) && (b != 0) && (gama != 0)){
 				sluchai = 2;
-				bo = true;
+				bEnough = true;
 				this.arrTB[0] = side1; this.arrTB[1] = side2; this.arrTB[2] = angle3; 
 				butAktiv = true;
 			}
 				//two SAS
 			else if ((b != 0) && (c != 0) && (alfa != 0)){
 				sluchai = 3;
-				bo = true;
+				bEnough = true;
 				butAktiv = true;
 				this.arrTB[0] = side3; this.arrTB[1] = side2; this.arrTB[2] = angle1;
 			}
 			else if ((c != 0) && (a != 0) && (beta != 0)){  
 				sluchai = 4;
-				bo = true;
+				bEnough = true;
 				butAktiv = true;
 				this.arrTB[0] = side3; this.arrTB[1] = side1; this.arrTB[2] = angle2;
 			}
@@ -111,7 +111,7 @@ namespace EldeLix{
 				if (alfa != 0 && beta != 0 && (a != 0 || b != 0 || c != 0)){
 					gama = 180f - (alfa + beta);
 					if (a != 0 || b != 0 || c != 0){
-						bo = true; butAktiv = true;
+						bEnough = true; butAktiv = true;
 					//AAS
 						if (a != 0){
 							this.arrTB[0] = side1;
@@ -133,7 +133,7 @@ namespace EldeLix{
 				else if (beta != 0 && gama != 0 && (a != 0 || b != 0 || c != 0)){
 					alfa = 180f - (gama + beta);
 					if (a != 0 || b != 0 || c != 0){
-						bo = true; butAktiv = true;
+						bEnough = true; butAktiv = true;
 						//AAS
 						if (a != 0){
 							this.arrTB[0] = side1;
@@ -154,7 +154,7 @@ namespace EldeLix{
 				else if (gama != 0 && alfa != 0 && (a != 0 || b != 0 || c != 0)){
 					beta = 180f - (gama + alfa);
 					if (a != 0 || b != 0 || c != 0){
-						bo = true; butAktiv = true;
+						bEnough = true; butAktiv = true;
 					//AAS
 						if (a != 0){
 							this.arrTB[0] = side1;
@@ -173,10 +173,10 @@ namespace EldeLix{
 				}
 
 				else{
-					bo = false; butAktiv = false;
+					bEnough = false; butAktiv = false;
 				}
 			}
-			if(bOkFlag) Validate(bo);
+			if(bOkFlag) Validate(bEnough);
 		}
 		#endregion
 
@@ -222,8 +222,8 @@ namespace EldeLix{
 			return (float) (Math.Acos(cos) * 180 / Math.PI);
 		}
 		public static float SideCos(float b, float c, float alfa){
-			double cos = alfa * (Math.PI / 180);
-			double a2 = b*b + c*c - 2f * b * c * Math.Cos(cos);
+			double alfaInRad = alfa * (Math.PI / 180);
+			double a2 = b*b + c*c - 2f * b * c * Math.Cos(alfaInRad);
 			return (float) Math.Sqrt(a2);
 		}
 		public static float SideSurf(float S, float side, float angleS)
