@@ -737,9 +737,9 @@ namespace EldeLix
                                     lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide);
                                     arrElements[6].Text = lr.ToString();
 
-                                    float Cathetus2 = (float)Math.Round(Math.Sqrt((lr * lr) - (h * h)), AccuracySide);//Cathetus2
+                                    float Cathetus2 = (float)Math.Round(Math.Sqrt((lr * lr) - (h * h)), AccuracySide);
 
-                                    float Cathetus1 = (float)Math.Round(Math.Sqrt((rr * rr) - (h * h)), AccuracySide);//Cathetus1
+                                    float Cathetus1 = (float)Math.Round(Math.Sqrt((rr * rr) - (h * h)), AccuracySide);
                                     
                                     b = (float)Math.Round(a - (Cathetus2 + Cathetus1), AccuracySide);
                                     if (b < 0)
@@ -823,8 +823,8 @@ namespace EldeLix
                                     rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide); arrElements[7].Text = rr.ToString();
                                     lr = (float)Math.Round(h / Math.Sin(alfa * (Math.PI / 180)), AccuracySide); arrElements[6].Text = lr.ToString();
 
-                                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide); //Cathetus2
-                                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide); //Cathetus1
+                                    float Cathetus2 = (float)Math.Round(lr * Math.Cos(alfa * (Math.PI / 180)), AccuracySide);
+                                    float Cathetus1 = (float)Math.Round(rr * Math.Cos(beta * (Math.PI / 180)), AccuracySide);
 
                                     a = (float)Math.Round((b + Cathetus2 + Cathetus1), AccuracySide);
 
