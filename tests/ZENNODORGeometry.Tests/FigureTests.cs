@@ -231,9 +231,9 @@ namespace ZENNODORGeometry.Tests
 		public void MovingOverTheCircleOrEllipsePictureFocusesTheBoxUnderThePointer()
 		{
 			Choose(4);
-			Hover("circleP", "pictureBox1", 80, 60);
+			Hover("circleP", "picCircle", 80, 60);
 			Assert.Same(Box("circleP", "tbR"), g.keyB.txtBoxRef);
-			Hover("circleP", "pictureBox1", 58, 30);
+			Hover("circleP", "picCircle", 58, 30);
 			Assert.Same(Box("circleP", "tbD"), g.keyB.txtBoxRef);
 			Assert.Equal(Color.Black, Box("circleP", "tbR").BackColor);
 

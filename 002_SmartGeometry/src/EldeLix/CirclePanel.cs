@@ -22,7 +22,7 @@ namespace EldeLix
         private Bitmap MyImage;
         private System.Windows.Forms.Label lMouseX;
         private System.Windows.Forms.Label lMouseY;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picCircle;
         private bool selected = false;
 
         private Element[] graphicElement = new Element[2];
@@ -46,15 +46,15 @@ namespace EldeLix
             SkinPath = SkinPath.Replace(@"file:\", "");
 
             SetImage(SkinPath + @"\GeomRes.dll", "GeomRes", @"Circle.gif");
-            pictureBox1 = new PictureBox();
-            pictureBox1.Location = new System.Drawing.Point(0, 0);
-            pictureBox1.Width = 241;
-            pictureBox1.Height = 199;
-            this.Controls.Add(pictureBox1);
-            pictureBox1.Image = MyImage;
-            pictureBox1.MouseMove += new MouseEventHandler(pictureBox1_MouseMove);
+            picCircle = new PictureBox();
+            picCircle.Location = new System.Drawing.Point(0, 0);
+            picCircle.Width = 241;
+            picCircle.Height = 199;
+            this.Controls.Add(picCircle);
+            picCircle.Image = MyImage;
+            picCircle.MouseMove += new MouseEventHandler(picCircle_MouseMove);
 
-            pictureBox1.BringToFront();
+            picCircle.BringToFront();
             tbD.BringToFront();
             tbR.BringToFront();
         }
@@ -90,7 +90,7 @@ namespace EldeLix
             this.butReset = new System.Windows.Forms.Button();
             this.lMouseX = new System.Windows.Forms.Label();
             this.lMouseY = new System.Windows.Forms.Label();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.picCircle = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();
             // lCircum
             this.lCircum.BackColor = System.Drawing.Color.Gray;
@@ -155,11 +155,11 @@ namespace EldeLix
             this.lMouseY.TabIndex = 8;
             this.lMouseY.Text = "label2";
             this.lMouseY.Visible = false;
-            // pictureBox1
-            this.pictureBox1.Location = new System.Drawing.Point(449, 120);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.TabIndex = 0;
-            this.pictureBox1.TabStop = false;
+            // picCircle
+            this.picCircle.Location = new System.Drawing.Point(449, 120);
+            this.picCircle.Name = "picCircle";
+            this.picCircle.TabIndex = 0;
+            this.picCircle.TabStop = false;
             // CirclePanel
             this.BackColor = System.Drawing.Color.Gray;
             this.Controls.Add(this.lMouseY);
@@ -237,7 +237,7 @@ namespace EldeLix
         #endregion
         #endregion
 
-        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        private void picCircle_MouseMove(object sender, MouseEventArgs e)
         {
             lMouseX.Text = e.X.ToString();
             lMouseY.Text = e.Y.ToString();
