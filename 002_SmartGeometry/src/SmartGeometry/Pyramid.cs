@@ -231,18 +231,18 @@ namespace SmartGeometry
 		}
 		private void Calc_Alpha()
 		{
-			myArr[2].iValue = (float)(Math.Asin(myArr[1].iValue / myArr[4].iValue) * 57.29577951308232);
+			myArr[2].iValue = (float)(Math.Asin(myArr[1].iValue / myArr[4].iValue) * (180 / Math.PI));
 		}
 		private void Calc_Beta()
 		{
-			myArr[8].iValue = (float)(Math.Acos(1 - (myArr[0].iValue * myArr[0].iValue) / (2 * myArr[4].iValue * myArr[4].iValue)) * 57.29577951308232);
+			myArr[8].iValue = (float)(Math.Acos(1 - (myArr[0].iValue * myArr[0].iValue) / (2 * myArr[4].iValue * myArr[4].iValue)) * (180 / Math.PI));
 		}
 		private void Calc_Gama()
 		{
 			if(baseAngles == 4)
-				myArr[9].iValue = (float)(Math.Atan(myArr[1].iValue / (myArr[0].iValue / 2)) * 57.29577951308232);
+				myArr[9].iValue = (float)(Math.Atan(myArr[1].iValue / (myArr[0].iValue / 2)) * (180 / Math.PI));
 			else
-				myArr[9].iValue = (float)(Math.Atan(myArr[1].iValue / (myArr[3].iValue / 3)) * 57.29577951308232);
+				myArr[9].iValue = (float)(Math.Atan(myArr[1].iValue / (myArr[3].iValue / 3)) * (180 / Math.PI));
 		}
 		private void Calc_SBase()
 		{
@@ -288,9 +288,9 @@ namespace SmartGeometry
 					break;
 				case 3://Hight, Alpha
 					if(baseAngles == 4)
-						myArr[3].iValue = (float)(2 * (myArr[1].iValue / Math.Tan(myArr[2].iValue * 0.017453292519943295)));
+						myArr[3].iValue = (float)(2 * (myArr[1].iValue / Math.Tan(myArr[2].iValue * (Math.PI / 180))));
 					else
-						myArr[3].iValue = (float)(1.5 * (myArr[1].iValue / Math.Tan(myArr[2].iValue * 0.017453292519943295)));
+						myArr[3].iValue = (float)(1.5 * (myArr[1].iValue / Math.Tan(myArr[2].iValue * (Math.PI / 180))));
 
 					Calc_BSide();
 					Calc_Line();
@@ -303,16 +303,16 @@ namespace SmartGeometry
 					break;
 				case 4://Line, Alpha
 					if(baseAngles == 4)
-						myArr[3].iValue = (float)(2 * (Math.Cos(myArr[2].iValue * 0.017453292519943295) * myArr[4].iValue));
+						myArr[3].iValue = (float)(2 * (Math.Cos(myArr[2].iValue * (Math.PI / 180)) * myArr[4].iValue));
 					else
-						myArr[3].iValue = (float)(1.5 * (Math.Cos(myArr[2].iValue * 0.017453292519943295) * myArr[4].iValue));
+						myArr[3].iValue = (float)(1.5 * (Math.Cos(myArr[2].iValue * (Math.PI / 180)) * myArr[4].iValue));
 					
 					Calc_BSide();
 
 					if(baseAngles == 4)
-						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * 0.017453292519943295) * myArr[3].iValue / 2);
+						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * (Math.PI / 180)) * myArr[3].iValue / 2);
 					else
-						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * 0.017453292519943295) * myArr[3].iValue * 2 / 3);
+						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * (Math.PI / 180)) * myArr[3].iValue * 2 / 3);
 
 					Calc_Beta();
 					Calc_Gama();
@@ -325,9 +325,9 @@ namespace SmartGeometry
 					Calc_BSide();
 					
 					if(baseAngles == 4)
-						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * 0.017453292519943295) * myArr[3].iValue / 2);
+						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * (Math.PI / 180)) * myArr[3].iValue / 2);
 					else
-						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * 0.017453292519943295) * myArr[3].iValue * 2 / 3);
+						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * (Math.PI / 180)) * myArr[3].iValue * 2 / 3);
 
 					Calc_Line();
 					Calc_Beta();
@@ -341,9 +341,9 @@ namespace SmartGeometry
 					Calc_BDiag();
 
 					if(baseAngles == 4)
-						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * 0.017453292519943295) * myArr[3].iValue / 2);
+						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * (Math.PI / 180)) * myArr[3].iValue / 2);
 					else
-						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * 0.017453292519943295) * myArr[3].iValue * 2 / 3);
+						myArr[1].iValue = (float)(Math.Tan(myArr[2].iValue * (Math.PI / 180)) * myArr[3].iValue * 2 / 3);
 
 					Calc_Line();
 					Calc_Beta();
@@ -402,7 +402,7 @@ namespace SmartGeometry
 					break;
 				case 10://Beta, Line
 					myArr[0].iValue = (float)Math.Sqrt(2 * myArr[4].iValue * myArr[4].iValue - 
-						2 * myArr[4].iValue * myArr[4].iValue * Math.Cos(myArr[8].iValue * 0.017453292519943295));
+						2 * myArr[4].iValue * myArr[4].iValue * Math.Cos(myArr[8].iValue * (Math.PI / 180)));
 
 					Calc_BDiag();
 
@@ -419,8 +419,8 @@ namespace SmartGeometry
 					Calc_Volume();
 					break;
 				case 11://Beta, BSide
-					float tan1 = (float)(1 / (Math.Sin(0.017453292519943295 * myArr[8].iValue / 2) * 
-						Math.Sin(0.017453292519943295 * myArr[8].iValue / 2)) - 1);
+					float tan1 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
+						Math.Sin((Math.PI / 180) * myArr[8].iValue / 2)) - 1);
 
 					if(baseAngles == 4)
 						myArr[1].iValue = myArr[0].iValue * (float)Math.Sqrt(tan1 - 1) / 2;
@@ -437,8 +437,8 @@ namespace SmartGeometry
 					Calc_Volume();
 					break;
 				case 12://Beta, Apothem
-					myArr[4].iValue = (float)(myArr[10].iValue / Math.Cos(0.017453292519943295 * myArr[8].iValue / 2));
-					myArr[0].iValue = (float)(2 * myArr[4].iValue * Math.Sin(0.017453292519943295 * myArr[8].iValue / 2));
+					myArr[4].iValue = (float)(myArr[10].iValue / Math.Cos((Math.PI / 180) * myArr[8].iValue / 2));
+					myArr[0].iValue = (float)(2 * myArr[4].iValue * Math.Sin((Math.PI / 180) * myArr[8].iValue / 2));
 
 					Calc_BDiag();
 					if(baseAngles == 4)
@@ -456,8 +456,8 @@ namespace SmartGeometry
 				case 13://Beta, BDiag
 					Calc_BSide();
 
-					float tan2 = (float)(1 / (Math.Sin(0.017453292519943295 * myArr[8].iValue / 2) * 
-						Math.Sin(0.017453292519943295 * myArr[8].iValue / 2)) - 1);
+					float tan2 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
+						Math.Sin((Math.PI / 180) * myArr[8].iValue / 2)) - 1);
 
 					if(baseAngles == 4)
 						myArr[1].iValue = myArr[0].iValue * (float)Math.Sqrt(tan2 - 1) / 2;
@@ -473,8 +473,8 @@ namespace SmartGeometry
 					Calc_Volume();
 					break;
 				case 14://Beta, Hight
-					float tan3 = (float)(1 / (Math.Sin(0.017453292519943295 * myArr[8].iValue / 2) * 
-						Math.Sin(0.017453292519943295 * myArr[8].iValue / 2)) - 1);
+					float tan3 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
+						Math.Sin((Math.PI / 180) * myArr[8].iValue / 2)) - 1);
 
 					if(baseAngles == 4)
 						myArr[0].iValue = (float)(2 * myArr[1].iValue / Math.Sqrt(tan3 - 1));
@@ -494,9 +494,9 @@ namespace SmartGeometry
 					Calc_BDiag();
 					
 					if(baseAngles == 4)
-						myArr[1].iValue = (float)(myArr[0].iValue / 2 * Math.Tan(0.017453292519943295 * myArr[9].iValue));
+						myArr[1].iValue = (float)(myArr[0].iValue / 2 * Math.Tan((Math.PI / 180) * myArr[9].iValue));
 					else
-						myArr[1].iValue = (float)(myArr[0].iValue / (2 * Math.Sqrt(3)) * Math.Tan(0.017453292519943295 * myArr[9].iValue));
+						myArr[1].iValue = (float)(myArr[0].iValue / (2 * Math.Sqrt(3)) * Math.Tan((Math.PI / 180) * myArr[9].iValue));
 
 					Calc_Line();
 					Calc_Alpha();
@@ -508,9 +508,9 @@ namespace SmartGeometry
 					break;
 				case 16://Gama, Hight
 					if(baseAngles == 4)
-						myArr[0].iValue = (float)(2 * (myArr[1].iValue / Math.Tan(0.017453292519943295 * myArr[9].iValue)));
+						myArr[0].iValue = (float)(2 * (myArr[1].iValue / Math.Tan((Math.PI / 180) * myArr[9].iValue)));
 					else
-						myArr[0].iValue = (float)(2 * Math.Sqrt(3) * (myArr[1].iValue / Math.Tan(0.017453292519943295 * myArr[9].iValue)));
+						myArr[0].iValue = (float)(2 * Math.Sqrt(3) * (myArr[1].iValue / Math.Tan((Math.PI / 180) * myArr[9].iValue)));
 					
 					Calc_BDiag();
 					Calc_Line();
@@ -525,9 +525,9 @@ namespace SmartGeometry
 					Calc_BSide();
 					
 					if(baseAngles == 4)
-						myArr[1].iValue = (float)(myArr[0].iValue / 2 * Math.Tan(0.017453292519943295 * myArr[9].iValue));
+						myArr[1].iValue = (float)(myArr[0].iValue / 2 * Math.Tan((Math.PI / 180) * myArr[9].iValue));
 					else
-						myArr[1].iValue = (float)(myArr[3].iValue / 3 * Math.Tan(0.017453292519943295 * myArr[9].iValue));
+						myArr[1].iValue = (float)(myArr[3].iValue / 3 * Math.Tan((Math.PI / 180) * myArr[9].iValue));
 
 					Calc_Line();
 					Calc_Alpha();
@@ -538,11 +538,11 @@ namespace SmartGeometry
 					Calc_Volume();
 					break;
 				case 18://Gama, Apothem
-					myArr[1].iValue = (float)(myArr[10].iValue * Math.Sin(0.017453292519943295 * myArr[9].iValue));
+					myArr[1].iValue = (float)(myArr[10].iValue * Math.Sin((Math.PI / 180) * myArr[9].iValue));
 					if(baseAngles == 4)
-						myArr[0].iValue = (float)(2 * (myArr[1].iValue / Math.Tan(0.017453292519943295 * myArr[9].iValue)));
+						myArr[0].iValue = (float)(2 * (myArr[1].iValue / Math.Tan((Math.PI / 180) * myArr[9].iValue)));
 					else
-						myArr[0].iValue = (float)(2 * Math.Sqrt(3) * (myArr[1].iValue / Math.Tan(0.017453292519943295 * myArr[9].iValue)));
+						myArr[0].iValue = (float)(2 * Math.Sqrt(3) * (myArr[1].iValue / Math.Tan((Math.PI / 180) * myArr[9].iValue)));
 					
 					Calc_BDiag();
 					Calc_Line();
@@ -555,9 +555,9 @@ namespace SmartGeometry
 					break;
 				case 19://Gama, Line
 					if(baseAngles == 4)
-						myArr[0].iValue = (float)Math.Sqrt(4 * myArr[4].iValue * myArr[4].iValue / (2 + Math.Tan(0.017453292519943295 * myArr[9].iValue) * Math.Tan(0.017453292519943295 * myArr[9].iValue)));
+						myArr[0].iValue = (float)Math.Sqrt(4 * myArr[4].iValue * myArr[4].iValue / (2 + Math.Tan((Math.PI / 180) * myArr[9].iValue) * Math.Tan((Math.PI / 180) * myArr[9].iValue)));
 					else
-						myArr[0].iValue = (float)Math.Sqrt(12 * myArr[4].iValue * myArr[4].iValue / (4 + Math.Tan(0.017453292519943295 * myArr[9].iValue) * Math.Tan(0.017453292519943295 * myArr[9].iValue)));
+						myArr[0].iValue = (float)Math.Sqrt(12 * myArr[4].iValue * myArr[4].iValue / (4 + Math.Tan((Math.PI / 180) * myArr[9].iValue) * Math.Tan((Math.PI / 180) * myArr[9].iValue)));
 					
 					Calc_BDiag();
 
@@ -638,9 +638,9 @@ namespace SmartGeometry
 					break;
 				case 24://Apothem, Alpha
 					if(baseAngles == 4)
-						myArr[3].iValue = (float)Math.Sqrt(8 * myArr[10].iValue * myArr[10].iValue / (2 * Math.Tan(0.017453292519943295 * myArr[2].iValue) * Math.Tan(0.017453292519943295 * myArr[2].iValue) + 1)) ; 
+						myArr[3].iValue = (float)Math.Sqrt(8 * myArr[10].iValue * myArr[10].iValue / (2 * Math.Tan((Math.PI / 180) * myArr[2].iValue) * Math.Tan((Math.PI / 180) * myArr[2].iValue) + 1)) ; 
 					else
-						myArr[3].iValue = (float)Math.Sqrt(9 * myArr[10].iValue * myArr[10].iValue / (4 * Math.Tan(0.017453292519943295 * myArr[2].iValue) * Math.Tan(0.017453292519943295 * myArr[2].iValue) + 1)) ; 
+						myArr[3].iValue = (float)Math.Sqrt(9 * myArr[10].iValue * myArr[10].iValue / (4 * Math.Tan((Math.PI / 180) * myArr[2].iValue) * Math.Tan((Math.PI / 180) * myArr[2].iValue) + 1)) ; 
 
 					Calc_BSide();
 					

@@ -554,7 +554,7 @@ namespace SmartGeometry
         #region Kosinusova Teorija
         public static float sideCos(float b, float c, float alfa)
         {
-            double cosAlfa = Math.Cos(alfa * 0.017453292519943295);
+            double cosAlfa = Math.Cos(alfa * (Math.PI / 180));
             double a = Math.Sqrt((b * b) + (c * c) - (2 * b * c * cosAlfa));
             return (float)Math.Round(a, 2);
         }
@@ -564,14 +564,14 @@ namespace SmartGeometry
         {
             double cosAlfa = ((double)((b * b) + (c * c) - (a * a)) / (double)(2 * b * c));
             double alfa = Math.Acos(cosAlfa);
-            return (float)Math.Round(alfa * 57.29577951308232, 2); ;
+            return (float)Math.Round(alfa * (180 / Math.PI), 2); ;
         }
 
 
         public static float cosToGrad(float cosU)
         {
             double gradovi = Math.Acos(cosU);
-            return (float)Math.Round(gradovi * 57.29577951308232, 2);
+            return (float)Math.Round(gradovi * (180 / Math.PI), 2);
         }
         #endregion
 
