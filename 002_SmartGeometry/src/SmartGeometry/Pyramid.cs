@@ -60,7 +60,7 @@ namespace SmartGeometry
 
 		public float itemGetValue(int index, int round) 
 		{
-			return (float)Math.Round((double)myArr[index].iValue, round);
+			return (float)Math.Round(myArr[index].iValue, round);
 		}
 		
 		public virtual void itemSetValue(int index, string val)

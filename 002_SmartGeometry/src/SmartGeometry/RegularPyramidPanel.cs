@@ -546,7 +546,7 @@ namespace SmartGeometry
 				}
 			// verificari de ordin mai mare 
 
-			if ((MyPyramid.myArr[4].isValid)&&(MyPyramid.myArr[1].isValid) && (lTB.Text != string.Empty)&& (hTB.Text != string.Empty) && (((float)(MyPyramid.myArr[4].iValue))<=((float)(MyPyramid.myArr[1].iValue))))
+			if ((MyPyramid.myArr[4].isValid)&&(MyPyramid.myArr[1].isValid) && (lTB.Text != string.Empty)&& (hTB.Text != string.Empty) && ((MyPyramid.myArr[4].iValue)<=(MyPyramid.myArr[1].iValue)))
 			{
 				MessageBox.Show(this.MyPyramid.msg1);	// lateral<inaltime
 				MyPyramid.myArr[1].iValue = 0.0f;
@@ -562,7 +562,7 @@ namespace SmartGeometry
 				
 			}
 			else
-				if ((MyPyramid.myArr[0].isValid) && (MyPyramid.myArr[4].isValid) && (aTB.Text != string.Empty) && (lTB.Text != string.Empty) && (((float)(MyPyramid.myArr[4].iValue))<=((float)(MyPyramid.myArr[0].iValue/2))))
+				if ((MyPyramid.myArr[0].isValid) && (MyPyramid.myArr[4].isValid) && (aTB.Text != string.Empty) && (lTB.Text != string.Empty) && ((MyPyramid.myArr[4].iValue)<=(MyPyramid.myArr[0].iValue/2)))
 				{
 					MessageBox.Show(this.MyPyramid.msg2);	// lateral<apoteme
 					MyPyramid.myArr[0].iValue = 0.0f;
@@ -577,7 +577,7 @@ namespace SmartGeometry
 					butOkflag = false;
 				}
 				else
-					if ((MyPyramid.myArr[10].isValid) && (MyPyramid.myArr[4].isValid) && (pTB.Text != string.Empty) && (lTB.Text != string.Empty) && (((float)(MyPyramid.myArr[4].iValue))<=((float)(MyPyramid.myArr[10].iValue))))
+					if ((MyPyramid.myArr[10].isValid) && (MyPyramid.myArr[4].isValid) && (pTB.Text != string.Empty) && (lTB.Text != string.Empty) && ((MyPyramid.myArr[4].iValue)<=(MyPyramid.myArr[10].iValue)))
 					{
 						MessageBox.Show(this.MyPyramid.msg3);	// lateral<proeictie
 						MyPyramid.myArr[10].iValue = 0.0f;
@@ -596,7 +596,7 @@ namespace SmartGeometry
 						if ((MyPyramid.myArr[3].isValid) && (MyPyramid.myArr[4].isValid) && (dTB.Text != string.Empty) && (lTB.Text != string.Empty))
 							if(baseAngles==4) 
 							{
-								if (((float)(MyPyramid.myArr[4].iValue))<=((float)(MyPyramid.myArr[3].iValue/2)))
+								if ((MyPyramid.myArr[4].iValue)<=(MyPyramid.myArr[3].iValue/2))
 								{
 									MessageBox.Show(this.MyPyramid.msg4_4);	// lateral<diagonal
 									MyPyramid.myArr[3].iValue = 0.0f;
@@ -614,7 +614,7 @@ namespace SmartGeometry
 							}
 							else
 							{
-								if (((float)(MyPyramid.myArr[4].iValue))<=((float)(2*MyPyramid.myArr[3].iValue/3)))
+								if ((MyPyramid.myArr[4].iValue)<=(2*MyPyramid.myArr[3].iValue/3))
 								{
 									MessageBox.Show(this.MyPyramid.msg4_3);	// lateral<diagonal
 									MyPyramid.myArr[3].iValue = 0.0f;
@@ -635,7 +635,7 @@ namespace SmartGeometry
 						{
 						if(baseAngles==4)
 						{
-								if (((float)(MyPyramid.myArr[10].iValue))<=((float)(MyPyramid.myArr[0].iValue/2)))
+								if ((MyPyramid.myArr[10].iValue)<=(MyPyramid.myArr[0].iValue/2))
 								{
 									MessageBox.Show(this.MyPyramid.msg5_4);
 									MyPyramid.myArr[0].iValue = 0.0f;
@@ -671,7 +671,7 @@ namespace SmartGeometry
 						}
 							}
 
-						if ((MyPyramid.myArr[10].isValid) && (MyPyramid.myArr[1].isValid) && (hTB.Text != string.Empty) && (pTB.Text != string.Empty) && (((float)(MyPyramid.myArr[10].iValue))<=((float)(float.Parse(hTB.Text)))))
+						if ((MyPyramid.myArr[10].isValid) && (MyPyramid.myArr[1].isValid) && (hTB.Text != string.Empty) && (pTB.Text != string.Empty) && ((MyPyramid.myArr[10].iValue)<=(float.Parse(hTB.Text))))
 						{
 							MessageBox.Show(this.MyPyramid.msg6);	// proiectie<inaltime
 							MyPyramid.myArr[1].iValue = 0.0f;

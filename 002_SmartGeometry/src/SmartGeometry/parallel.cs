@@ -420,7 +420,7 @@ namespace SmartGeometry
                         else this.alfa = 180 - this.beta;
 
                         this.surf = this.ha * this.a;
-                        this.b = (float)(this.ha / gradToSin(this.alfa));
+                        this.b = this.ha / gradToSin(this.alfa);
                         this.perim = 2 * this.a + 2 * this.b;
                         this.hb = this.surf / this.b;
                         this.d2 = sideCos(this.b, this.a, this.alfa);
@@ -449,7 +449,7 @@ namespace SmartGeometry
                         else this.alfa = 180 - this.beta;
 
                         this.surf = this.hb * this.b;
-                        this.a = (float)(this.hb / gradToSin(this.alfa));
+                        this.a = this.hb / gradToSin(this.alfa);
                         this.perim = 2 * this.a + 2 * this.b;
                         this.ha = this.surf / this.a;
                         this.d2 = sideCos(this.b, this.a, this.alfa);
@@ -463,8 +463,8 @@ namespace SmartGeometry
 
                 //случај 6
                 case 6:
-                    if (this.b != 0) this.beta = 90 + (cosToGrad((float)this.ha / this.b));
-                    if (this.hb != 0) this.beta = (float)(90 + cosToGrad(this.hb / this.a));
+                    if (this.b != 0) this.beta = 90 + (cosToGrad(this.ha / this.b));
+                    if (this.hb != 0) this.beta = 90 + cosToGrad(this.hb / this.a);
                     this.alfa = 180 - this.beta;
                     this.surf = this.ha * this.a;
                     if (this.b != 0) this.hb = (float)Math.Round((this.surf / this.b), this.accuracySide);
@@ -478,8 +478,8 @@ namespace SmartGeometry
 
                 //случај 7
                 case 7:
-                    if (this.ha != 0) this.beta = 90 + (cosToGrad((float)(this.ha / this.b)));
-                    if (this.a != 0) this.beta = 90 + (cosToGrad((float)(this.hb / this.a)));
+                    if (this.ha != 0) this.beta = 90 + (cosToGrad(this.ha / this.b));
+                    if (this.a != 0) this.beta = 90 + (cosToGrad(this.hb / this.a));
                     this.alfa = 180 - this.beta;
                     this.surf = this.hb * this.b;
                     if (this.a == 0) this.a = this.surf / this.ha;
@@ -507,18 +507,18 @@ namespace SmartGeometry
         #region Textbox Results
         public void textBoxWrite(float a, float ha, float b, float hb, float alfa, float beta, float d1, float d2, float tita, float surf, float perim)
         {
-            arrElements[0].Text = Math.Round((double)a, this.accuracySide).ToString(Globals.NFI);
-            arrElements[1].Text = Math.Round((double)ha, this.accuracySide).ToString(Globals.NFI);
-            arrElements[2].Text = Math.Round((double)b, this.accuracySide).ToString(Globals.NFI);
-            arrElements[3].Text = Math.Round((double)hb, this.accuracySide).ToString(Globals.NFI);
-            arrElements[4].Text = Math.Round((double)alfa , this.accuracyGrad).ToString(Globals.NFI);
-            arrElements[5].Text = Math.Round((double)beta,this.accuracyGrad).ToString(Globals.NFI);
-            arrElements[6].Text = Math.Round((double)d1, this.accuracySide).ToString(Globals.NFI);
-            arrElements[7].Text = Math.Round((double)d2, this.accuracySide).ToString(Globals.NFI);
-            arrElements[8].Text = Math.Round((double)tita, this.accuracyGrad).ToString(Globals.NFI);
+            arrElements[0].Text = Math.Round(a, this.accuracySide).ToString(Globals.NFI);
+            arrElements[1].Text = Math.Round(ha, this.accuracySide).ToString(Globals.NFI);
+            arrElements[2].Text = Math.Round(b, this.accuracySide).ToString(Globals.NFI);
+            arrElements[3].Text = Math.Round(hb, this.accuracySide).ToString(Globals.NFI);
+            arrElements[4].Text = Math.Round(alfa , this.accuracyGrad).ToString(Globals.NFI);
+            arrElements[5].Text = Math.Round(beta,this.accuracyGrad).ToString(Globals.NFI);
+            arrElements[6].Text = Math.Round(d1, this.accuracySide).ToString(Globals.NFI);
+            arrElements[7].Text = Math.Round(d2, this.accuracySide).ToString(Globals.NFI);
+            arrElements[8].Text = Math.Round(tita, this.accuracyGrad).ToString(Globals.NFI);
 
-            surfaceL.Text = "S = " + Math.Round((double)surf, this.accuracySide).ToString(Globals.NFI);
-            perimeterL.Text = "P = " + Math.Round((double)perim, this.accuracySide).ToString(Globals.NFI);
+            surfaceL.Text = "S = " + Math.Round(surf, this.accuracySide).ToString(Globals.NFI);
+            perimeterL.Text = "P = " + Math.Round(perim, this.accuracySide).ToString(Globals.NFI);
 
         }
 
@@ -531,7 +531,7 @@ namespace SmartGeometry
             arrElements[8].Text = "";
             
 
-            surfaceL.Text = "S = " + Math.Round((double)surf, this.accuracySide).ToString(Globals.NFI);
+            surfaceL.Text = "S = " + Math.Round(surf, this.accuracySide).ToString(Globals.NFI);
             perimeterL.Text = "";
 
         }
