@@ -356,7 +356,7 @@ namespace ZENNODORGeometry.Tests
 			Calculate();
 			Install.Click(g, "butSolCancel_Click");
 			Assert.False(((Label)Install.Get(g, "frm1")).Visible);
-			MenuItem formulas = (MenuItem)Install.Get(g, "menuItem4");
+			MenuItem formulas = (MenuItem)Install.Get(g, "miFormulas");
 			Assert.True(formulas.Enabled);
 			formulas.PerformClick();
 			Assert.True(((Label)Install.Get(g, "frm1")).Visible);

@@ -40,8 +40,8 @@ namespace ZENNODORGeometry.Tests
 
 			((MenuItem)Install.Get(g, "German")).PerformClick();
 			Assert.Equal("Dreieck", ((ComboBox)Install.Get(g, "combo")).Items[0]);
-			Assert.Equal("Datei", ((MenuItem)Install.Get(g, "menuItem1")).Text);
-			Assert.Equal("Genauigkeit Winkel:", Install.Text(g, "label1"));
+			Assert.Equal("Datei", ((MenuItem)Install.Get(g, "miFile")).Text);
+			Assert.Equal("Genauigkeit Winkel:", Install.Text(g, "labAccuracyGrad"));
 			((MenuItem)Install.Get(g, "miTriangle")).PerformClick();
 			Box(g, "triangleP", "aTB").Text = "1";
 			Box(g, "triangleP", "bTB").Text = "2";
@@ -51,7 +51,7 @@ namespace ZENNODORGeometry.Tests
 
 			((MenuItem)Install.Get(g, "English")).PerformClick();
 			Assert.Equal("Triangle", ((ComboBox)Install.Get(g, "combo")).Items[0]);
-			Assert.Equal("File", ((MenuItem)Install.Get(g, "menuItem1")).Text);
+			Assert.Equal("File", ((MenuItem)Install.Get(g, "miFile")).Text);
 			g.Close();
 		}
 

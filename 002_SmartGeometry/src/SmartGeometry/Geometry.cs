@@ -31,12 +31,12 @@ namespace SmartGeometry
 		private System.Windows.Forms.Button butSetCansel;
 		private System.Windows.Forms.NumericUpDown sbAccuracyGrad;
 		private System.Windows.Forms.NumericUpDown sbAccuracySide;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label labAccuracyGrad;
+		private System.Windows.Forms.Label labAccuracySide;
 		private System.Windows.Forms.Button butSetOK;
 		private System.Windows.Forms.Panel panSettings;
 		private System.Windows.Forms.MainMenu mainMenu1;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem miFile;
 		private System.Windows.Forms.MenuItem menuItem3;
 		private System.Windows.Forms.MenuItem miExit;
 		private System.Windows.Forms.MenuItem miTriangle;
@@ -64,9 +64,9 @@ namespace SmartGeometry
 		private System.Windows.Forms.MenuItem miPyr3;
 		private System.Windows.Forms.MenuItem miPyr4;
 		private System.Windows.Forms.MenuItem miRing;
-		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label labC1;
+		private System.Windows.Forms.Label labC2;
+		private System.Windows.Forms.Label labTotal;
 		private System.Windows.Forms.Label lSolution;
 		private System.Windows.Forms.Label frm6;
 		private System.Windows.Forms.Label frm5;
@@ -74,7 +74,7 @@ namespace SmartGeometry
 		private System.Windows.Forms.Label frm3;
 		private System.Windows.Forms.Label frm2;
 		private System.Windows.Forms.Label frm1;
-		private System.Windows.Forms.MenuItem menuItem4;
+		private System.Windows.Forms.MenuItem miFormulas;
 		private System.Windows.Forms.MenuItem English;
 		private System.Windows.Forms.MenuItem German;
 		private System.Windows.Forms.MenuItem menuItem6;
@@ -223,13 +223,13 @@ namespace SmartGeometry
 			this.butClear = new System.Windows.Forms.Button();
 			this.panSettings = new System.Windows.Forms.Panel();
 			this.butSetOK = new System.Windows.Forms.Button();
-			this.label2 = new System.Windows.Forms.Label();
-			this.label1 = new System.Windows.Forms.Label();
+			this.labAccuracySide = new System.Windows.Forms.Label();
+			this.labAccuracyGrad = new System.Windows.Forms.Label();
 			this.sbAccuracySide = new System.Windows.Forms.NumericUpDown();
 			this.sbAccuracyGrad = new System.Windows.Forms.NumericUpDown();
 			this.butSetCansel = new System.Windows.Forms.Button();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.miFile = new System.Windows.Forms.MenuItem();
 			this.miExit = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
 			this.miTriangle = new System.Windows.Forms.MenuItem();
@@ -250,13 +250,13 @@ namespace SmartGeometry
 			this.miAbout = new System.Windows.Forms.MenuItem();
 			this.menuItem5 = new System.Windows.Forms.MenuItem();
 			this.mHelp = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.miFormulas = new System.Windows.Forms.MenuItem();
 			this.labPerim = new System.Windows.Forms.Label();
 			this.labSurf = new System.Windows.Forms.Label();
-			this.label4 = new System.Windows.Forms.Label();
-			this.label5 = new System.Windows.Forms.Label();
+			this.labC1 = new System.Windows.Forms.Label();
+			this.labC2 = new System.Windows.Forms.Label();
 			this.labVol = new System.Windows.Forms.Label();
-			this.label3 = new System.Windows.Forms.Label();
+			this.labTotal = new System.Windows.Forms.Label();
 			this.lSolution = new System.Windows.Forms.Label();
 			this.frm6 = new System.Windows.Forms.Label();
 			this.frm5 = new System.Windows.Forms.Label();
@@ -295,8 +295,8 @@ namespace SmartGeometry
 			// 
 			this.panSettings.BackColor = System.Drawing.Color.Gainsboro;
 			this.panSettings.Controls.Add(this.butSetOK);
-			this.panSettings.Controls.Add(this.label2);
-			this.panSettings.Controls.Add(this.label1);
+			this.panSettings.Controls.Add(this.labAccuracySide);
+			this.panSettings.Controls.Add(this.labAccuracyGrad);
 			this.panSettings.Controls.Add(this.sbAccuracySide);
 			this.panSettings.Controls.Add(this.sbAccuracyGrad);
 			this.panSettings.Controls.Add(this.butSetCansel);
@@ -312,17 +312,17 @@ namespace SmartGeometry
 			this.butSetOK.Text = "OK";
 			this.butSetOK.Click += new System.EventHandler(this.butSetOK_Click);
 			// 
-			// label2
+			// labAccuracySide
 			// 
-			this.label2.Location = new System.Drawing.Point(8, 56);
-			this.label2.Size = new System.Drawing.Size(88, 40);
-			this.label2.Text = "Accuracy Side:";
+			this.labAccuracySide.Location = new System.Drawing.Point(8, 56);
+			this.labAccuracySide.Size = new System.Drawing.Size(88, 40);
+			this.labAccuracySide.Text = "Accuracy Side:";
 			// 
-			// label1
+			// labAccuracyGrad
 			// 
-			this.label1.Location = new System.Drawing.Point(8, 16);
-			this.label1.Size = new System.Drawing.Size(88, 40);
-			this.label1.Text = "Accuracy Grad:";
+			this.labAccuracyGrad.Location = new System.Drawing.Point(8, 16);
+			this.labAccuracyGrad.Size = new System.Drawing.Size(88, 40);
+			this.labAccuracyGrad.Text = "Accuracy Grad:";
 			// 
 			// sbAccuracySide
 			// 
@@ -371,27 +371,27 @@ namespace SmartGeometry
 			// 
 			// mainMenu1
 			// 
-			this.mainMenu1.MenuItems.Add(this.menuItem1);
+			this.mainMenu1.MenuItems.Add(this.miFile);
 			this.mainMenu1.MenuItems.Add(this.miSettings);
 			this.mainMenu1.MenuItems.Add(this.miHelp);
-			this.mainMenu1.MenuItems.Add(this.menuItem4);
+			this.mainMenu1.MenuItems.Add(this.miFormulas);
 			// 
-			// menuItem1
+			// miFile
 			// 
-			this.menuItem1.MenuItems.Add(this.miExit);
-			this.menuItem1.MenuItems.Add(this.menuItem3);
-			this.menuItem1.MenuItems.Add(this.miTriangle);
-			this.menuItem1.MenuItems.Add(this.miRect);
-			this.menuItem1.MenuItems.Add(this.miParallel);
-			this.menuItem1.MenuItems.Add(this.miTrapec);
-			this.menuItem1.MenuItems.Add(this.miCircle);
-			this.menuItem1.MenuItems.Add(this.miEllipse);
-			this.menuItem1.MenuItems.Add(this.miRing);
-			this.menuItem1.MenuItems.Add(this.miPyr3);
-			this.menuItem1.MenuItems.Add(this.miPyr4);
-			this.menuItem1.MenuItems.Add(this.menuItem2);
-			this.menuItem1.MenuItems.Add(this.miLanguages);
-			this.menuItem1.Text = "File";
+			this.miFile.MenuItems.Add(this.miExit);
+			this.miFile.MenuItems.Add(this.menuItem3);
+			this.miFile.MenuItems.Add(this.miTriangle);
+			this.miFile.MenuItems.Add(this.miRect);
+			this.miFile.MenuItems.Add(this.miParallel);
+			this.miFile.MenuItems.Add(this.miTrapec);
+			this.miFile.MenuItems.Add(this.miCircle);
+			this.miFile.MenuItems.Add(this.miEllipse);
+			this.miFile.MenuItems.Add(this.miRing);
+			this.miFile.MenuItems.Add(this.miPyr3);
+			this.miFile.MenuItems.Add(this.miPyr4);
+			this.miFile.MenuItems.Add(this.menuItem2);
+			this.miFile.MenuItems.Add(this.miLanguages);
+			this.miFile.Text = "File";
 			// 
 			// miExit
 			// 
@@ -473,7 +473,7 @@ namespace SmartGeometry
 			// miSettings
 			// 
 			this.miSettings.Text = "Settings";
-			this.miSettings.Click += new System.EventHandler(this.butSettings_Click);
+			this.miSettings.Click += new System.EventHandler(this.miSettings_Click);
 			// 
 			// miHelp
 			// 
@@ -498,11 +498,11 @@ namespace SmartGeometry
 			this.mHelp.Text = "Help";
 			this.mHelp.Click += new System.EventHandler(this.mHelp_Click);
 			// 
-			// menuItem4
+			// miFormulas
 			// 
-			this.menuItem4.Enabled = false;
-			this.menuItem4.Text = "Formulas";
-			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+			this.miFormulas.Enabled = false;
+			this.miFormulas.Text = "Formulas";
+			this.miFormulas.Click += new System.EventHandler(this.miFormulas_Click);
 			// 
 			// labPerim
 			// 
@@ -522,23 +522,23 @@ namespace SmartGeometry
 			this.labSurf.Text = "Surface";
 			this.labSurf.Visible = false;
 			// 
-			// label4
+			// labC1
 			// 
-			this.label4.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
-			this.label4.ForeColor = System.Drawing.Color.White;
-			this.label4.Location = new System.Drawing.Point(8, 232);
-			this.label4.Size = new System.Drawing.Size(144, 16);
-			this.label4.Text = "Perimeter";
-			this.label4.Visible = false;
+			this.labC1.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
+			this.labC1.ForeColor = System.Drawing.Color.White;
+			this.labC1.Location = new System.Drawing.Point(8, 232);
+			this.labC1.Size = new System.Drawing.Size(144, 16);
+			this.labC1.Text = "Perimeter";
+			this.labC1.Visible = false;
 			// 
-			// label5
+			// labC2
 			// 
-			this.label5.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
-			this.label5.ForeColor = System.Drawing.Color.White;
-			this.label5.Location = new System.Drawing.Point(8, 251);
-			this.label5.Size = new System.Drawing.Size(144, 16);
-			this.label5.Text = "Perimeter";
-			this.label5.Visible = false;
+			this.labC2.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
+			this.labC2.ForeColor = System.Drawing.Color.White;
+			this.labC2.Location = new System.Drawing.Point(8, 251);
+			this.labC2.Size = new System.Drawing.Size(144, 16);
+			this.labC2.Text = "Perimeter";
+			this.labC2.Visible = false;
 			// 
 			// labVol
 			// 
@@ -549,13 +549,13 @@ namespace SmartGeometry
 			this.labVol.Text = "Perimeter";
 			this.labVol.Visible = false;
 			// 
-			// label3
+			// labTotal
 			// 
-			this.label3.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
-			this.label3.ForeColor = System.Drawing.Color.White;
-			this.label3.Location = new System.Drawing.Point(8, 75);
-			this.label3.Size = new System.Drawing.Size(144, 16);
-			this.label3.Text = "Perimeter";
+			this.labTotal.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
+			this.labTotal.ForeColor = System.Drawing.Color.White;
+			this.labTotal.Location = new System.Drawing.Point(8, 75);
+			this.labTotal.Size = new System.Drawing.Size(144, 16);
+			this.labTotal.Text = "Perimeter";
 			// 
 			// lSolution
 			// 
@@ -627,8 +627,8 @@ namespace SmartGeometry
 			this.Controls.Add(this.frm3);
 			this.Controls.Add(this.frm2);
 			this.Controls.Add(this.frm1);
-			this.Controls.Add(this.label5);
-			this.Controls.Add(this.label4);
+			this.Controls.Add(this.labC2);
+			this.Controls.Add(this.labC1);
 			this.Controls.Add(this.panSettings);
 			this.Controls.Add(this.butClear);
 			this.Controls.Add(this.butOK);
@@ -636,7 +636,7 @@ namespace SmartGeometry
 			this.Controls.Add(this.labSurf);
 			this.Controls.Add(this.labPerim);
 			this.Controls.Add(this.labVol);
-			this.Controls.Add(this.label3);
+			this.Controls.Add(this.labTotal);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
 			this.Menu = this.mainMenu1;
@@ -659,9 +659,9 @@ namespace SmartGeometry
 		private void combo_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			labVol.Visible = false;
-			label3.Visible = false;
-			label4.Visible = false;
-			label5.Visible = false;
+			labTotal.Visible = false;
+			labC1.Visible = false;
+			labC2.Visible = false;
 			whichObject = ((ComboBox)sender).SelectedIndex;
 			switch(whichObject)
 			{
@@ -710,9 +710,9 @@ namespace SmartGeometry
 				case 6:	//ring = 6;
 					labSurf.Visible = true;
 					labPerim.Visible = true;
-					label3.Visible = true;
-					label4.Visible = true;
-					label5.Visible = true;
+					labTotal.Visible = true;
+					labC1.Visible = true;
+					labC2.Visible = true;
 					this.ring();
 					function_visible();
 					ClearIsClicked = true;
@@ -721,7 +721,7 @@ namespace SmartGeometry
 					labSurf.Visible = true;
 					labPerim.Visible = true;
 					labVol.Visible = true;
-					label3.Visible = true;
+					labTotal.Visible = true;
 					this.pyramid(3);
 					this.pyramidP.BringToFront();
 					function_visible();
@@ -731,7 +731,7 @@ namespace SmartGeometry
 					labSurf.Visible = true;
 					labPerim.Visible = true;
 					labVol.Visible = true;
-					label3.Visible = true;
+					labTotal.Visible = true;
 					this.pyramid(4);
 					this.pyramidP.BringToFront();
 					function_visible();
@@ -792,7 +792,7 @@ namespace SmartGeometry
 		private void ring()
 		{
 			removeControl();
-			RingP = new RingPanel(butOK, labSurf, labPerim, label3, label4, label5, surf, perim, circum);
+			RingP = new RingPanel(butOK, labSurf, labPerim, labTotal, labC1, labC2, surf, perim, circum);
 			RingP.AccuracyGrad = accuracyGrad;
 			RingP.AccuracySide = accuracySide;
 			this.Controls.Add(RingP);
@@ -806,7 +806,7 @@ namespace SmartGeometry
 		private void pyramid(int angles)
 		{
 			removeControl();
-			pyramidP = new RegularPyramidPanel(angles, butOK, labSurf, labPerim, label3, labVol);
+			pyramidP = new RegularPyramidPanel(angles, butOK, labSurf, labPerim, labTotal, labVol);
 			pyramidP.AccuracyGrad = accuracyGrad;
 			pyramidP.AccuracySide = accuracySide;
 			this.Controls.Add(pyramidP);
@@ -945,7 +945,7 @@ namespace SmartGeometry
 					lSolution.Visible = true;
 					Close_pan.Visible = true;
 					panSol.Visible = true;
-					menuItem4.Enabled = false;
+					miFormulas.Enabled = false;
 				}
 				panSol.BringToFront();
 				Close_pan.BringToFront();
@@ -1001,9 +1001,9 @@ namespace SmartGeometry
 				labSurf.Text = AddDigitalGrouping(labSurf.Text);
 				labPerim.Text = AddDigitalGrouping(labPerim.Text);
 				labVol.Text = AddDigitalGrouping(labVol.Text);
-				label3.Text = AddDigitalGrouping(label3.Text);
-				label4.Text = AddDigitalGrouping(label4.Text);
-				label5.Text = AddDigitalGrouping(label5.Text);
+				labTotal.Text = AddDigitalGrouping(labTotal.Text);
+				labC1.Text = AddDigitalGrouping(labC1.Text);
+				labC2.Text = AddDigitalGrouping(labC2.Text);
 				butOK.Enabled = false;
 			}
 			else
@@ -1086,7 +1086,7 @@ namespace SmartGeometry
 			butOK.Enabled = false;
 			picButCalcDisabled.Visible = true;
 			if (frm1.Text != "...")
-				menuItem4.Enabled = true;
+				miFormulas.Enabled = true;
 
 			switch(whichObject)
 			{
@@ -1120,7 +1120,7 @@ namespace SmartGeometry
 			}
 		}
 
-		private void butSettings_Click(object sender, System.EventArgs e)
+		private void miSettings_Click(object sender, System.EventArgs e)
 		{
 			panSettings.Visible = true;
 			panSettings.BringToFront();
@@ -1274,9 +1274,9 @@ namespace SmartGeometry
 			labSurf.BringToFront();
 			labPerim.BringToFront();
 			labVol.BringToFront();
-			label3.BringToFront();
-			label4.BringToFront();
-			label5.BringToFront();
+			labTotal.BringToFront();
+			labC1.BringToFront();
+			labC2.BringToFront();
 		}
 
 		private void ChangeLanguage()
@@ -1308,7 +1308,7 @@ namespace SmartGeometry
 		}
 		private void butSolCancel_Click(object sender, System.EventArgs e)
 		{
-			menuItem4.Enabled = true;
+			miFormulas.Enabled = true;
 			panSol.Visible = false;
 			frm1.Visible = false;
 			frm2.Visible = false;
@@ -1325,7 +1325,7 @@ namespace SmartGeometry
 
 		}
 
-		private void menuItem4_Click(object sender, System.EventArgs e)
+		private void miFormulas_Click(object sender, System.EventArgs e)
 		{
 			panSol.Visible = true;
 			frm1.Visible = true;
@@ -1336,7 +1336,7 @@ namespace SmartGeometry
 			frm6.Visible = true;
 			lSolution.Visible = true;
 			Close_pan.Visible = true;
-			menuItem4.Enabled = false;
+			miFormulas.Enabled = false;
 		}
 
 		public void function_visible()
@@ -1350,7 +1350,7 @@ namespace SmartGeometry
 			frm6.Visible = false;
 			lSolution.Visible = false;
 			Close_pan.Visible = false;
-			menuItem4.Enabled = false;
+			miFormulas.Enabled = false;
 		}
 
 		private void miHelp_Click(object sender, System.EventArgs e)
@@ -1393,10 +1393,10 @@ namespace SmartGeometry
 
 			butOK.Text  = Config.GetExternalValue("butOK", "System", Config.currentLanguage);
 			butClear.Text  = Config.GetExternalValue("butClear", "System", Config.currentLanguage);
-			label2.Text  = Config.GetExternalValue("AccuracySide", "System", Config.currentLanguage);
-			label1.Text  = Config.GetExternalValue("AccuracyGrad", "System", Config.currentLanguage);
+			labAccuracySide.Text  = Config.GetExternalValue("AccuracySide", "System", Config.currentLanguage);
+			labAccuracyGrad.Text  = Config.GetExternalValue("AccuracyGrad", "System", Config.currentLanguage);
 			butSetCansel.Text  = Config.GetExternalValue("butSetCancel", "System", Config.currentLanguage);
-			menuItem1.Text  = Config.GetExternalValue("menuItem1", "System", Config.currentLanguage);
+			miFile.Text  = Config.GetExternalValue("menuItem1", "System", Config.currentLanguage);
 			miExit.Text  = Config.GetExternalValue("Exit", "System", Config.currentLanguage);
 			miPyr3.Text  = Config.GetExternalValue("RegPyramid3", "System", Config.currentLanguage);
 			miPyr4.Text  = Config.GetExternalValue("RegPyramid4", "System", Config.currentLanguage);
@@ -1420,10 +1420,10 @@ namespace SmartGeometry
 				labPerim.Text = Config.GetExternalValue("labPerim", "System", Config.currentLanguage);
 			}
 			labVol.Text = Config.GetExternalValue("labVol", "System", Config.currentLanguage);
-			label3.Text = Config.GetExternalValue("TotalA", "System", Config.currentLanguage);
+			labTotal.Text = Config.GetExternalValue("TotalA", "System", Config.currentLanguage);
 			miAbout.Text = Config.GetExternalValue("miAbout", "System", Config.currentLanguage);
 			mHelp.Text  = Config.GetExternalValue("miHelp", "System", Config.currentLanguage);
-			menuItem4.Text  = Config.GetExternalValue("formulas", "System", Config.currentLanguage);
+			miFormulas.Text  = Config.GetExternalValue("formulas", "System", Config.currentLanguage);
 			ErrorMsgBox5 = Config.GetExternalValue("mBox5", "System", Config.currentLanguage);
 		}
 
