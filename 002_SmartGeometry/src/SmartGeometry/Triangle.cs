@@ -587,28 +587,28 @@ namespace SmartGeometry
 		//----------------------------------------------------------------------------------
 		public static float SurfR(float angle1,float angle2,float R)
 		{
-			float angle3=gradToSin(angle1);
-			float angle4=gradToSin(angle2);
-			float angle5=gradToSin(180-(angle1+angle2));
-			return (2*R*R*angle3*angle4*angle5);
+			float sin1=gradToSin(angle1);
+			float sin2=gradToSin(angle2);
+			float sin3=gradToSin(180-(angle1+angle2));
+			return (2*R*R*sin1*sin2*sin3);
 		}
 		//----------------------------------------------------------------------------------
 		public static float Surfr(float angle1,float angle2,float r)
 		{
 			float angle3=180-(angle1+angle2);
-			float angle4=gradToCos(angle1/2)/gradToSin(angle1/2);
-			float angle5=gradToCos(angle2/2)/gradToSin(angle2/2);
-			float angle6=gradToCos(angle3/2)/gradToSin(angle3/2);
-			return (r*r*angle4*angle5*angle6);
+			float cot1=gradToCos(angle1/2)/gradToSin(angle1/2);
+			float cot2=gradToCos(angle2/2)/gradToSin(angle2/2);
+			float cot3=gradToCos(angle3/2)/gradToSin(angle3/2);
+			return (r*r*cot1*cot2*cot3);
 		}
 		//----------------------------------------------------------------------------------
 		public static float PerimSurf(float angle1,float angle2,float P)
 		{
 			float angle3=180-(angle1+angle2);
-			float angle4=gradToSin(angle1/2)/gradToCos(angle1/2);
-			float angle5=gradToSin(angle2/2)/gradToCos(angle2/2);
-			float angle6=gradToSin(angle3/2)/gradToCos(angle3/2);
-			return (P*P*angle4*angle5*angle6/4);
+			float tan1=gradToSin(angle1/2)/gradToCos(angle1/2);
+			float tan2=gradToSin(angle2/2)/gradToCos(angle2/2);
+			float tan3=gradToSin(angle3/2)/gradToCos(angle3/2);
+			return (P*P*tan1*tan2*tan3/4);
 		}
 		//----------------------------------------------------------------------------------
 		public static float gradToSin(float alfa)
@@ -646,14 +646,14 @@ namespace SmartGeometry
 		//----------------------------------------------------------------------------------
 		public static float sideSurf(float S,float side,float angleS)
 		{
-			float angle=gradToSin(angleS);
-			return 2*S/(side*angle);
+			float sin=gradToSin(angleS);
+			return 2*S/(side*sin);
 		}
 		//----------------------------------------------------------------------------------
 		public static float sideS(float angle,float R)
 		{
-			float angle1=gradToSin(angle);
-			return 2*R*angle1;
+			float sin=gradToSin(angle);
+			return 2*R*sin;
 		}
 		//----------------------------------------------------------------------------------
 		public static float calcR(float Sur,float a1,float a2)
