@@ -138,9 +138,7 @@ namespace SmartGeometry
 
 		public bool butAktivate()
 		{
-			if (butAktiv)
-				return true;
-			else return false;
+			return butAktiv;
 		}
 		
 		

@@ -714,8 +714,7 @@ namespace SmartGeometry
 		//----------------------------------------------------------------------------------
 		public bool butAktivate()
 		{
-			if(butAktiv) return true;
-			else return false;
+			return butAktiv;
 		}
 		//----------------------------------------------------------------------------------
 		public void triangleCalc()

@@ -541,8 +541,7 @@ namespace SmartGeometry
         #region Sinus
         public static float gradToSin(float alfa)
         {
-            double PI = Math.PI;
-            double radian = (PI * alfa / 180.0);
+            double radian = (Math.PI * alfa / 180.0);
 
             return (float)Math.Sin(radian); ;
 
@@ -580,8 +579,7 @@ namespace SmartGeometry
 
         public bool butAktivate()
         {
-            if (this.butAktiv) return true;
-            else return false;
+            return this.butAktiv;
         }
         #endregion
 

@@ -1076,10 +1076,7 @@ namespace SmartGeometry
 		// Если кол. значений больше чем нужно
 		public bool butAktivate()
 		{
-			if(butAktiv)
-				return true;
-			else
-				return false;
+			return butAktiv;
 		}
 
 		// Вычисление диагоналей и угла между ними
