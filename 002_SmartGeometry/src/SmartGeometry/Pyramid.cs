@@ -419,13 +419,13 @@ namespace SmartGeometry
 					Calc_Volume();
 					break;
 				case 11://Beta, BSide
-					float tan1 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
+					float cotSq1 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
 						Math.Sin((Math.PI / 180) * myArr[8].iValue / 2)) - 1);
 
 					if(baseAngles == 4)
-						myArr[1].iValue = myArr[0].iValue * (float)Math.Sqrt(tan1 - 1) / 2;
+						myArr[1].iValue = myArr[0].iValue * (float)Math.Sqrt(cotSq1 - 1) / 2;
 					else
-						myArr[1].iValue = myArr[0].iValue * (float)(Math.Sqrt(3 * tan1 - 1) / Math.Sqrt(12));
+						myArr[1].iValue = myArr[0].iValue * (float)(Math.Sqrt(3 * cotSq1 - 1) / Math.Sqrt(12));
 
 					Calc_BDiag();
 					Calc_Line();
@@ -456,13 +456,13 @@ namespace SmartGeometry
 				case 13://Beta, BDiag
 					Calc_BSide();
 
-					float tan2 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
+					float cotSq2 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
 						Math.Sin((Math.PI / 180) * myArr[8].iValue / 2)) - 1);
 
 					if(baseAngles == 4)
-						myArr[1].iValue = myArr[0].iValue * (float)Math.Sqrt(tan2 - 1) / 2;
+						myArr[1].iValue = myArr[0].iValue * (float)Math.Sqrt(cotSq2 - 1) / 2;
 					else
-						myArr[1].iValue = myArr[0].iValue * (float)(Math.Sqrt(3 * tan2 - 1) / Math.Sqrt(12));
+						myArr[1].iValue = myArr[0].iValue * (float)(Math.Sqrt(3 * cotSq2 - 1) / Math.Sqrt(12));
 
 					Calc_Line();
 					Calc_Alpha();
@@ -473,13 +473,13 @@ namespace SmartGeometry
 					Calc_Volume();
 					break;
 				case 14://Beta, Hight
-					float tan3 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
+					float cotSq3 = (float)(1 / (Math.Sin((Math.PI / 180) * myArr[8].iValue / 2) * 
 						Math.Sin((Math.PI / 180) * myArr[8].iValue / 2)) - 1);
 
 					if(baseAngles == 4)
-						myArr[0].iValue = (float)(2 * myArr[1].iValue / Math.Sqrt(tan3 - 1));
+						myArr[0].iValue = (float)(2 * myArr[1].iValue / Math.Sqrt(cotSq3 - 1));
 					else
-						myArr[0].iValue = (float)(Math.Sqrt(12) * myArr[1].iValue / Math.Sqrt(3 * tan3 - 1));
+						myArr[0].iValue = (float)(Math.Sqrt(12) * myArr[1].iValue / Math.Sqrt(3 * cotSq3 - 1));
 
 					Calc_BDiag();
 					Calc_Line();
