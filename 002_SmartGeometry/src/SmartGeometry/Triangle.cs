@@ -554,7 +554,7 @@ namespace SmartGeometry
 					else tb.BackColor=Color.Black;
 					for(int i=0; i<arrTB.Length;i++)
 					{
-						if(tb as object == arrTB[i] as object)
+						if(tb == arrTB[i])
 						{
 							tb.BackColor=ready;
 							break;
