@@ -58,8 +58,7 @@ namespace Calc
 				{
 					if (!Convert.IsDBNull(dbcedatareader.GetValue(0)))
 					{
-						string temp = dbcedatareader.GetValue(0).ToString().Replace(",", ".");
-						return temp;
+						return dbcedatareader.GetValue(0).ToString().Replace(",", ".");
 					}
 					else return string.Empty;
 				}

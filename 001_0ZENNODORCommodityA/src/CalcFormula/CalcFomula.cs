@@ -574,8 +574,7 @@ namespace CalcFormula
 				{
 					string ret = (this.Calculate(this.formDegCorObject.correction(this.strRealFormulaText, this.arrDetails))).Replace(",",".");
 				
-					double temp_ret = System.Math.Round(double.Parse(ret, Globals.NFI), 5);
-					this.labResult.Text = this.AddDigitalGrouping(temp_ret.ToString(Globals.NFI));
+					this.labResult.Text = this.AddDigitalGrouping(System.Math.Round(double.Parse(ret, Globals.NFI), 5).ToString(Globals.NFI));
 					this.tbResult.Text = this.labResult.Text;
 				}
 				else
@@ -650,9 +649,7 @@ namespace CalcFormula
 					strRealFormulaText = strRealFormulaText.Replace("#"+this.arrDetails[i].sName, a);
 				}
 			}
-			string ret = this.DBCE.Calculate(strRealFormulaText);
-
-			return ret;
+			return this.DBCE.Calculate(strRealFormulaText);
 		}
 
 

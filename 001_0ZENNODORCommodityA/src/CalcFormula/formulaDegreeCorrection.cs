@@ -163,8 +163,7 @@ namespace CalcFormula
 	        	{
 	        		if(scdrReader.GetValue(0) != System.DBNull.Value)
 	        		{
-	          			string dwResult = scdrReader.GetValue(0).ToString().Replace(",",".").ToString();
-	          			return dwResult;
+	          			return scdrReader.GetValue(0).ToString().Replace(",",".").ToString();
 	        		}
 	        		return string.Empty;
 	        	}

@@ -82,8 +82,7 @@ namespace CalcMeasures
                 {
 					Assembly ourAssembly = Assembly.Load("myasm");
 
-					Bitmap image = new Bitmap(ourAssembly.GetManifestResourceStream("myasm." + Value));
-					Image = image;
+					Image = new Bitmap(ourAssembly.GetManifestResourceStream("myasm." + Value));
                 }
 				catch (Exception Ex)
                 {

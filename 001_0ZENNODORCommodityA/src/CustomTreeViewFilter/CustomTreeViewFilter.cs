@@ -124,8 +124,7 @@ namespace CustomTreeViewFilter
 
 		private void InitializeFilterButtons()
 		{
-            ImageButton.ImageButton btnTemp = new ImageButton.ImageButton();
-            btnFilter = btnTemp;
+            btnFilter = new ImageButton.ImageButton();
 			btnFilter.Location = new Point(103, 0);
 			btnFilter.Size = new Size(20, 20);
 
