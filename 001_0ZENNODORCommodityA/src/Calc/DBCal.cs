@@ -652,7 +652,6 @@ namespace Calc
 
 		public bool formulaExists(string StrCname)
 		{
-			bool found;
 			dbcecommand.Connection = dbceconn;
 			dbcecommand.CommandText = "SELECT  id  FROM formula WHERE cname = @cname";
 			dbcecommand.Parameters.Clear();
@@ -666,10 +665,7 @@ namespace Calc
 				{
 					count++;
 				}
-				if(count == 0)
-					found = false;
-				else found = true;
-				return found;
+				return count != 0;
 
 			}
 			catch(SqlCeException exc)

@@ -177,10 +177,7 @@ namespace CalcFormula
 			DBCE.FillTopicsComboBox(cbCategory, "SELECT '' AS ctopic FROM formula UNION SELECT DISTINCT " + 
 				"ctopic FROM formula", "ctopic", "ctopic");
 			
-			if (iid == 0)
-				bShowEditVariables = false;
-			else
-				bShowEditVariables = true;
+			bShowEditVariables = iid != 0;
 
 		}
 
@@ -527,10 +524,7 @@ namespace CalcFormula
 			{
 				for (int i=0;i<values.Length;i++)
 					testFormula  = testFormula.Replace("#"+values[i].ToString(),"1");
-				if (DBCE.Calculate(testFormula) != string.Empty)
-					return true;
-				else
-					return false;
+				return DBCE.Calculate(testFormula) != string.Empty;
 			}
 		}
 
@@ -664,9 +658,7 @@ namespace CalcFormula
 			#endregion
 			if (len == 0)
 				return true;
-			if (DBCE.SaveFormulaValuesToDB(iid, values, update) !=0)
-				return false;
-			else return true;
+			return DBCE.SaveFormulaValuesToDB(iid, values, update) == 0;
 		}
 
 		/// <summary>
@@ -764,9 +756,7 @@ namespace CalcFormula
 				"cformula_text = '" + txtFormula.Text.Replace("'", "''") + "'," +
 				"cformula_text_real='" + txtFormula.Text.Replace("'", "''") + "' " + 
 				"WHERE id = " + iid.ToString();
-			if (!DBCE.ExecuteSQLCEQuery(strSql))
-				return false;
-			return true;
+			return DBCE.ExecuteSQLCEQuery(strSql);
 		}
 
 
@@ -939,9 +929,7 @@ namespace CalcFormula
 		private bool IsFindInArray(Array sarr, string symbol)
 		{
 			Array.Sort(sarr);
-			int index = Array.BinarySearch(sarr,symbol);
-			if (index < 0) return false;
-			else return true;
+			return Array.BinarySearch(sarr,symbol) >= 0;
 		}
 
 		private void miParamDesc_Click(object sender, System.EventArgs e)

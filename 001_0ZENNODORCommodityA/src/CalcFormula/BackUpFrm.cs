@@ -205,9 +205,7 @@ namespace CalcFormula
 			{
 				SqlCeCommand cmd = new SqlCeCommand("SELECT MAX(" + colStr + ") FROM " + tableStr, conn);
 				conn.Open();
-				string val = cmd.ExecuteScalar().ToString();
-				if (val == string.Empty) return false;
-				else return true;
+				return cmd.ExecuteScalar().ToString() != string.Empty;
 			}
 			catch (Exception)
 			{

@@ -789,10 +789,7 @@ namespace CalcFormula
 			{
 				this.miDel.Enabled = false;
 				this.miEdit.Enabled = false;
-				if(this.CTVF.CTV.SelectedNode != null)
-					this.miCategory.Enabled = true;
-				else
-					this.miCategory.Enabled = false;
+				this.miCategory.Enabled = this.CTVF.CTV.SelectedNode != null;
 			}
 		}
 
