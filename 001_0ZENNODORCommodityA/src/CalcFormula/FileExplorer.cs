@@ -318,7 +318,7 @@ namespace CalcFormula
                 DirectoryInfo dirs = new DirectoryInfo(str);
                 node.Nodes.Clear();
                 foreach (DirectoryInfo dir in dirs.GetDirectories())
-                    node.Nodes.Add((string)dir.Name);
+                    node.Nodes.Add(dir.Name);
             }
             catch (Exception e)
             {
