@@ -19,7 +19,7 @@ namespace CalcFormula
 		private stringCorrection strCorrectObject;
 		private CustomTreeViewFilter.CustomTreeViewFilter  CTVF;
 		private string        stConnection;
-		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Panel pnlFormula;
 		private System.Windows.Forms.Label labFormula;
 		private string mBoxText1 = "Are you sure you want to delete formula: ";
 		private string mBoxText1_1 = "";
@@ -60,7 +60,7 @@ namespace CalcFormula
 		private InputPanel inputPanel1;
 		private System.Windows.Forms.Label labFormulaRen;
 		private System.Windows.Forms.MenuItem miAbout;
-		private System.Windows.Forms.MenuItem menuItem3;
+		private System.Windows.Forms.MenuItem miSeparator;
 		private System.Windows.Forms.MenuItem miHelp;
 		private BelsaDex.ImageButton btnCalculate;
 		private System.Windows.Forms.Label labResult;
@@ -81,7 +81,7 @@ namespace CalcFormula
 		private System.Windows.Forms.PictureBox pbRad;
 		private OpenNETCF.Windows.Forms.ButtonEx butDeg;
 		private OpenNETCF.Windows.Forms.ButtonEx butRad;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem miBackup;
 		private bool bLoadFinished = false;
 
 		public CalcFomula()
@@ -124,7 +124,7 @@ namespace CalcFormula
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(CalcFormula.CalcFomula));
-			this.panel1 = new System.Windows.Forms.Panel();
+			this.pnlFormula = new System.Windows.Forms.Panel();
 			this.tbResult = new System.Windows.Forms.TextBox();
 			this.tbFormula = new System.Windows.Forms.TextBox();
 			this.labFormula = new System.Windows.Forms.Label();
@@ -139,7 +139,7 @@ namespace CalcFormula
 			this.miFile = new System.Windows.Forms.MenuItem();
 			this.miExit = new System.Windows.Forms.MenuItem();
 			this.miLanguages = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.miBackup = new System.Windows.Forms.MenuItem();
 			this.miFormula = new System.Windows.Forms.MenuItem();
 			this.miAdd = new System.Windows.Forms.MenuItem();
 			this.miDel = new System.Windows.Forms.MenuItem();
@@ -149,7 +149,7 @@ namespace CalcFormula
 			this.miDelete = new System.Windows.Forms.MenuItem();
 			this.niHelp = new System.Windows.Forms.MenuItem();
 			this.miAbout = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.miSeparator = new System.Windows.Forms.MenuItem();
 			this.miHelp = new System.Windows.Forms.MenuItem();
 			this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel();
 			this.butClear = new BelsaDex.ImageButton();
@@ -158,16 +158,16 @@ namespace CalcFormula
 			this.butDeg = new OpenNETCF.Windows.Forms.ButtonEx();
 			this.butRad = new OpenNETCF.Windows.Forms.ButtonEx();
 			// 
-			// panel1
+			// pnlFormula
 			// 
-			this.panel1.BackColor = System.Drawing.Color.Gray;
-			this.panel1.Controls.Add(this.tbResult);
-			this.panel1.Controls.Add(this.tbFormula);
-			this.panel1.Controls.Add(this.labFormula);
-			this.panel1.Controls.Add(this.pnlRename);
-			this.panel1.Controls.Add(this.labResult);
-			this.panel1.Location = new System.Drawing.Point(0, 119);
-			this.panel1.Size = new System.Drawing.Size(240, 206);
+			this.pnlFormula.BackColor = System.Drawing.Color.Gray;
+			this.pnlFormula.Controls.Add(this.tbResult);
+			this.pnlFormula.Controls.Add(this.tbFormula);
+			this.pnlFormula.Controls.Add(this.labFormula);
+			this.pnlFormula.Controls.Add(this.pnlRename);
+			this.pnlFormula.Controls.Add(this.labResult);
+			this.pnlFormula.Location = new System.Drawing.Point(0, 119);
+			this.pnlFormula.Size = new System.Drawing.Size(240, 206);
 			// 
 			// tbResult
 			// 
@@ -232,7 +232,7 @@ namespace CalcFormula
 			this.txtRename.Location = new System.Drawing.Point(78, 4);
 			this.txtRename.Size = new System.Drawing.Size(80, 22);
 			this.txtRename.Text = "";
-			this.txtRename.GotFocus += new System.EventHandler(this.CalcFomula_GotFocus);
+			this.txtRename.GotFocus += new System.EventHandler(this.txtRename_GotFocus);
 			// 
 			// labResult
 			// 
@@ -257,7 +257,7 @@ namespace CalcFormula
 			// 
 			this.miFile.MenuItems.Add(this.miExit);
 			this.miFile.MenuItems.Add(this.miLanguages);
-			this.miFile.MenuItems.Add(this.menuItem1);
+			this.miFile.MenuItems.Add(this.miBackup);
 			this.miFile.Text = "File";
 			this.miFile.Click += new System.EventHandler(this.miFile_Click);
 			// 
@@ -271,10 +271,10 @@ namespace CalcFormula
 			this.miLanguages.Text = "Languages";
 			this.miLanguages.Click += new System.EventHandler(this.miLanguages_Click);
 			// 
-			// menuItem1
+			// miBackup
 			// 
-			this.menuItem1.Text = " Backup Database";
-			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			this.miBackup.Text = " Backup Database";
+			this.miBackup.Click += new System.EventHandler(this.miBackup_Click);
 			// 
 			// miFormula
 			// 
@@ -283,7 +283,7 @@ namespace CalcFormula
 			this.miFormula.MenuItems.Add(this.miEdit);
 			this.miFormula.MenuItems.Add(this.miCategory);
 			this.miFormula.Text = "Formula";
-			this.miFormula.Popup += new System.EventHandler(this.miFormula_Click);
+			this.miFormula.Popup += new System.EventHandler(this.miFormula_Popup);
 			// 
 			// miAdd
 			// 
@@ -319,7 +319,7 @@ namespace CalcFormula
 			// niHelp
 			// 
 			this.niHelp.MenuItems.Add(this.miAbout);
-			this.niHelp.MenuItems.Add(this.menuItem3);
+			this.niHelp.MenuItems.Add(this.miSeparator);
 			this.niHelp.MenuItems.Add(this.miHelp);
 			this.niHelp.Text = "Help";
 			// 
@@ -328,9 +328,9 @@ namespace CalcFormula
 			this.miAbout.Text = "About";
 			this.miAbout.Click += new System.EventHandler(this.miAbout_Click);
 			// 
-			// menuItem3
+			// miSeparator
 			// 
-			this.menuItem3.Text = "-";
+			this.miSeparator.Text = "-";
 			// 
 			// miHelp
 			// 
@@ -406,7 +406,7 @@ namespace CalcFormula
 			this.Controls.Add(this.btnCalculate);
 			this.Controls.Add(this.butClear);
 			this.Controls.Add(this.pnlkbd);
-			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.pnlFormula);
 			this.MaximizeBox = false;
 			this.Menu = this.mainMenu1;
 			this.MinimizeBox = false;
@@ -520,7 +520,7 @@ namespace CalcFormula
 				if(this.arrDetails != null)
 				{
 					for(int i = 0; i < this.arrDetails.Length; i++)
-						this.panel1.Controls.Remove(this.arrDetails[i]);
+						this.pnlFormula.Controls.Remove(this.arrDetails[i]);
 
 					this.arrDetails = null;
 				}
@@ -553,8 +553,8 @@ namespace CalcFormula
 					this.arrDetails[i].txtBox.GotFocus += new EventHandler(arrDetails_GotFocus);
 					this.arrDetails[i].txtBox.LostFocus += new EventHandler(arrDetails_LostFocus);
 
-					this.arrDetails[i].BackColor = this.panel1.BackColor;
-					this.panel1.Controls.Add(this.arrDetails[i]);
+					this.arrDetails[i].BackColor = this.pnlFormula.BackColor;
+					this.pnlFormula.Controls.Add(this.arrDetails[i]);
 				}
 			}
 		}
@@ -645,8 +645,8 @@ namespace CalcFormula
 			{
 				for(int i = 0; i < this.arrDetails.Length; i++)
 				{
-					string a = this.strCorrectObject.strCorrect(this.arrDetails[i].sTxtValue);
-					strRealFormulaText = strRealFormulaText.Replace("#"+this.arrDetails[i].sName, a);
+					string value = this.strCorrectObject.strCorrect(this.arrDetails[i].sTxtValue);
+					strRealFormulaText = strRealFormulaText.Replace("#"+this.arrDetails[i].sName, value);
 				}
 			}
 			return this.DBCE.Calculate(strRealFormulaText);
@@ -749,7 +749,7 @@ namespace CalcFormula
 			if(this.arrDetails != null)
 			{
 				for(int i = 0; i < this.arrDetails.Length; i++)
-					this.panel1.Controls.Remove(this.arrDetails[i]);
+					this.pnlFormula.Controls.Remove(this.arrDetails[i]);
 
 				this.arrDetails = null;
 			}
@@ -777,7 +777,7 @@ namespace CalcFormula
 
 
 		//Formula menu
-		private void miFormula_Click(object sender, System.EventArgs e)
+		private void miFormula_Popup(object sender, System.EventArgs e)
 		{
 			if(this.CTVF.CTV.iID != 0)
 			{
@@ -844,7 +844,7 @@ namespace CalcFormula
 		#endregion //Category
 
 
-		private void CalcFomula_GotFocus(object sender, System.EventArgs e)
+		private void txtRename_GotFocus(object sender, System.EventArgs e)
 		{
 			if(this.bLoadFinished)
 				this.inputPanel1.Enabled = true;
@@ -1136,7 +1136,7 @@ namespace CalcFormula
 			}
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void miBackup_Click(object sender, System.EventArgs e)
 		{
 			BackUpFrm frmBackUp = new BackUpFrm("PelviVan", "formula.sdf", "id", "formula");	
 			frmBackUp.ShowDialog();
