@@ -86,9 +86,9 @@ namespace CalcFormula
 
 		public CalcFomula()
 		{
-			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-    		LocationLangDLL = System.IO.Path.GetDirectoryName(ss)+ "\\Languages\\";
-			stConnection = @"Data Source=" + ss + @"\formula.sdf";
+			string exeDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+    		LocationLangDLL = System.IO.Path.GetDirectoryName(exeDir)+ "\\Languages\\";
+			stConnection = @"Data Source=" + exeDir + @"\formula.sdf";
 			InitializeComponent();
 			CTVF = new CustomTreeViewFilter.CustomTreeViewFilter(Enums.FilterType.String, Enums.ActiveForm.Formula);//Creation of the new customtable control
 
@@ -453,9 +453,9 @@ namespace CalcFormula
 		{
 			try
 			{
-				string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().
+				string exeDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().
 					Location);
-				String stConnection = @"Data Source=" + ss + @"\formula.sdf";
+				String stConnection = @"Data Source=" + exeDir + @"\formula.sdf";
 				this.DBCE = new Calc.DBCal(stConnection);
 
 
@@ -874,10 +874,10 @@ namespace CalcFormula
 		#region CheckXML
 		private void CheckXML()
 		{
-			string xsd = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
+			string baseDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
 				GetExecutingAssembly().Location);
-			xsd = System.IO.Path.GetDirectoryName(xsd);
-			string filename = xsd + "\\status.xml";
+			baseDir = System.IO.Path.GetDirectoryName(baseDir);
+			string filename = baseDir + "\\status.xml";
 			try
 			{
 				DataSet dataSet = new DataSet();
@@ -904,10 +904,10 @@ namespace CalcFormula
 		private void SetXMLFile(string Status, string Result)
 		{
 			
-			string xsd = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
+			string baseDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
 				GetExecutingAssembly().Location);
-			xsd = System.IO.Path.GetDirectoryName(xsd);
-			string filename = xsd + "\\status.xml";
+			baseDir = System.IO.Path.GetDirectoryName(baseDir);
+			string filename = baseDir + "\\status.xml";
 
 			DataSet dataSetProvider = new DataSet();
 			String datasetName = "XML";
@@ -956,21 +956,21 @@ namespace CalcFormula
 		#region Help
 		private void miHelp_Click(object sender, System.EventArgs e)
 		{
-			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
+			string exeDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
 				GetExecutingAssembly().Location);
-			string locale = System.IO.Path.GetDirectoryName(ss);
+			string baseDir = System.IO.Path.GetDirectoryName(exeDir);
 
-			Languages l = new Languages(locale + "\\Languages\\");
-			string languageStr = l.GetLanguageName();	
+			Languages lang = new Languages(baseDir + "\\Languages\\");
+			string languageStr = lang.GetLanguageName();	
 			if(languageStr != string.Empty)
 			{
-				languageStr = l.GetLanguageName();	
+				languageStr = lang.GetLanguageName();	
 				languageStr = languageStr.Substring(3);	
 			}
 			else
 				languageStr = "English";
 
-			string helpName = "" + ss + "\\Help_" + languageStr + "\\FM" + languageStr + "_How_to.htm";
+			string helpName = "" + exeDir + "\\Help_" + languageStr + "\\FM" + languageStr + "_How_to.htm";
 
 			System.IO.FileInfo helpfi = new System.IO.FileInfo(helpName);
 			if(helpfi.Exists)
@@ -978,8 +978,8 @@ namespace CalcFormula
 			else
 			{
 				MessageBox.Show("There is no " + languageStr + " help installed.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-				System.IO.FileInfo fi = new System.IO.FileInfo(ss + "\\Help_English\\FMEnglish_How_to.htm");
-				if(fi.Exists) OpenNETCF.Diagnostics.Process.Start(ss + "\\Help_English\\FMEnglish_How_to.htm");
+				System.IO.FileInfo fi = new System.IO.FileInfo(exeDir + "\\Help_English\\FMEnglish_How_to.htm");
+				if(fi.Exists) OpenNETCF.Diagnostics.Process.Start(exeDir + "\\Help_English\\FMEnglish_How_to.htm");
 			}
 		}
 		#endregion
@@ -988,21 +988,21 @@ namespace CalcFormula
 		#region About zennoDorCalc
 		private void miAbout_Click(object sender, System.EventArgs e)
 		{
-			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
+			string exeDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
 				GetExecutingAssembly().Location);
-			string locale = System.IO.Path.GetDirectoryName(ss);
+			string baseDir = System.IO.Path.GetDirectoryName(exeDir);
 
-			Languages l = new Languages(locale + "\\Languages\\");
-			string languageStr = l.GetLanguageName();	
+			Languages lang = new Languages(baseDir + "\\Languages\\");
+			string languageStr = lang.GetLanguageName();	
 			if(languageStr != string.Empty)
 			{
-				languageStr = l.GetLanguageName();	
+				languageStr = lang.GetLanguageName();	
 				languageStr = languageStr.Substring(3);	
 			}
 			else
 				languageStr = "English";
 
-			string helpName = "" + ss + "\\Help_" + languageStr + "\\FM" + languageStr + "_About_PelviVan.htm";
+			string helpName = "" + exeDir + "\\Help_" + languageStr + "\\FM" + languageStr + "_About_PelviVan.htm";
 
 			System.IO.FileInfo helpfi = new System.IO.FileInfo(helpName);
 			if(helpfi.Exists)
@@ -1010,8 +1010,8 @@ namespace CalcFormula
 			else
 			{
 				MessageBox.Show("There is no " + languageStr + " help installed.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-				System.IO.FileInfo fi = new System.IO.FileInfo(ss + "\\Help_English\\FMEnglish_About_PelviVan.htm");
-				if(fi.Exists) OpenNETCF.Diagnostics.Process.Start(ss + "\\Help_English\\FMEnglish_About_PelviVan.htm");
+				System.IO.FileInfo fi = new System.IO.FileInfo(exeDir + "\\Help_English\\FMEnglish_About_PelviVan.htm");
+				if(fi.Exists) OpenNETCF.Diagnostics.Process.Start(exeDir + "\\Help_English\\FMEnglish_About_PelviVan.htm");
 			}
 		}
 		#endregion
@@ -1028,32 +1028,32 @@ namespace CalcFormula
 		#region Change Language
 		private void ChangeLanguage()
 		{
-			string ss = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
+			string exeDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.
 				GetExecutingAssembly().Location);
-			string locale = System.IO.Path.GetDirectoryName(ss);
-			string preurl = "F-1-";
+			string baseDir = System.IO.Path.GetDirectoryName(exeDir);
+			string keyPrefix = "F-1-";
 
-			Languages l = new Languages(locale + "\\Languages\\");
-			btnRenCancel.Text = l.GetFromStringTable(preurl + "btnRenCancel");
-			btnRename.Text = l.GetFromStringTable(preurl + "btnRename");
-			btnCalculate.Text = l.GetFromStringTable(preurl + "btnCalculate");
-			miFile.Text = l.GetFromStringTable(preurl + "miFile");
-			miExit.Text = l.GetFromStringTable(preurl + "miExit");
-			miFormula.Text = l.GetFromStringTable(preurl + "miFormula");
-			miAdd.Text = l.GetFromStringTable(preurl + "miAdd");
-			miDel.Text = l.GetFromStringTable(preurl + "miDel");
-			miEdit.Text = l.GetFromStringTable(preurl + "miEdit");
-			miCategory.Text = l.GetFromStringTable(preurl + "miCategory");
-			miRename.Text = l.GetFromStringTable(preurl + "miRename");
-			miDelete.Text = l.GetFromStringTable(preurl + "miDelete");
-			niHelp.Text = l.GetFromStringTable(preurl + "niHelp");
-			miHelp.Text = l.GetFromStringTable(preurl + "miHelp");
-			miAbout.Text = l.GetFromStringTable(preurl + "miAbout");
-			miLanguages.Text = l.GetFromStringTable(preurl + "miLanguages");
-			this.mBoxText1 = l.GetFromStringTable(preurl + "mBoxText1");
-			this.mBoxText1_1 = l.GetFromStringTable(preurl + "mBoxText1_1");
-			this.mBoxQuestion = l.GetFromStringTable(preurl + "mBoxQuestion");
-			this.mBoxText2 = l.GetFromStringTable(preurl + "mBoxText2");
+			Languages lang = new Languages(baseDir + "\\Languages\\");
+			btnRenCancel.Text = lang.GetFromStringTable(keyPrefix + "btnRenCancel");
+			btnRename.Text = lang.GetFromStringTable(keyPrefix + "btnRename");
+			btnCalculate.Text = lang.GetFromStringTable(keyPrefix + "btnCalculate");
+			miFile.Text = lang.GetFromStringTable(keyPrefix + "miFile");
+			miExit.Text = lang.GetFromStringTable(keyPrefix + "miExit");
+			miFormula.Text = lang.GetFromStringTable(keyPrefix + "miFormula");
+			miAdd.Text = lang.GetFromStringTable(keyPrefix + "miAdd");
+			miDel.Text = lang.GetFromStringTable(keyPrefix + "miDel");
+			miEdit.Text = lang.GetFromStringTable(keyPrefix + "miEdit");
+			miCategory.Text = lang.GetFromStringTable(keyPrefix + "miCategory");
+			miRename.Text = lang.GetFromStringTable(keyPrefix + "miRename");
+			miDelete.Text = lang.GetFromStringTable(keyPrefix + "miDelete");
+			niHelp.Text = lang.GetFromStringTable(keyPrefix + "niHelp");
+			miHelp.Text = lang.GetFromStringTable(keyPrefix + "miHelp");
+			miAbout.Text = lang.GetFromStringTable(keyPrefix + "miAbout");
+			miLanguages.Text = lang.GetFromStringTable(keyPrefix + "miLanguages");
+			this.mBoxText1 = lang.GetFromStringTable(keyPrefix + "mBoxText1");
+			this.mBoxText1_1 = lang.GetFromStringTable(keyPrefix + "mBoxText1_1");
+			this.mBoxQuestion = lang.GetFromStringTable(keyPrefix + "mBoxQuestion");
+			this.mBoxText2 = lang.GetFromStringTable(keyPrefix + "mBoxText2");
 
 			this.DBCE.ChangeLanguage();
 
