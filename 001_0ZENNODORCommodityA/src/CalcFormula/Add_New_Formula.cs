@@ -84,7 +84,7 @@ namespace CalcFormula
 		private System.Windows.Forms.RadioButton rbNotExCateg;
 		private System.Windows.Forms.RadioButton rbExCateg;
 		private System.Windows.Forms.Label labNewCat;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button butSave;
 		#endregion
 
 
@@ -101,7 +101,7 @@ namespace CalcFormula
 		{
 			this.iid = iid;
 			InitializeComponent();
-			button1.Visible = false;
+			butSave.Visible = false;
 			Init();
 			GetDataForRormulaEdit(iid);
 		}
@@ -111,7 +111,7 @@ namespace CalcFormula
 			this.toBeEdited = toBeEdited;
 			this.iid = iid;
 			InitializeComponent();
-			button1.Visible = true;
+			butSave.Visible = true;
 			Init();
 			this.cbCategory.Visible = true;
 			GetDataForRormulaEdit(iid);
@@ -224,7 +224,7 @@ namespace CalcFormula
 			this.rbNotExCateg = new System.Windows.Forms.RadioButton();
 			this.rbExCateg = new System.Windows.Forms.RadioButton();
 			this.labNewCat = new System.Windows.Forms.Label();
-			this.button1 = new System.Windows.Forms.Button();
+			this.butSave = new System.Windows.Forms.Button();
 			// 
 			// cbCategory
 			// 
@@ -376,7 +376,7 @@ namespace CalcFormula
 			// 
 			// inputPanel1
 			// 
-			this.inputPanel1.EnabledChanged += new System.EventHandler(this.inputPanel1_EnabledChanged_1);
+			this.inputPanel1.EnabledChanged += new System.EventHandler(this.inputPanel1_EnabledChanged);
 			// 
 			// rbNotExCateg
 			// 
@@ -401,19 +401,19 @@ namespace CalcFormula
 			this.labNewCat.Text = "New Category:";
 			this.labNewCat.Visible = false;
 			// 
-			// button1
+			// butSave
 			// 
-			this.button1.Location = new System.Drawing.Point(158, 4);
-			this.button1.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-			this.button1.Size = new System.Drawing.Size(74, 20);
-			this.button1.Text = "Save";
-			this.button1.Visible = false;
-			this.button1.Click += new System.EventHandler(this.miSave_Click);
+			this.butSave.Location = new System.Drawing.Point(158, 4);
+			this.butSave.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
+			this.butSave.Size = new System.Drawing.Size(74, 20);
+			this.butSave.Text = "Save";
+			this.butSave.Visible = false;
+			this.butSave.Click += new System.EventHandler(this.miSave_Click);
 			// 
 			// Add_New_Formula
 			// 
 			this.ClientSize = new System.Drawing.Size(234, 272);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.butSave);
 			this.Controls.Add(this.labNewCat);
 			this.Controls.Add(this.rbExCateg);
 			this.Controls.Add(this.rbNotExCateg);
@@ -475,7 +475,7 @@ namespace CalcFormula
 			((TextBox)sender).BackColor = this.BackColorInactive;
 		}
 
-		private void inputPanel1_EnabledChanged_1(object sender, System.EventArgs e)
+		private void inputPanel1_EnabledChanged(object sender, System.EventArgs e)
 		{
 			// changes lbFunctions height
 			try
@@ -1003,7 +1003,7 @@ namespace CalcFormula
 			{
 				cbCategory.Visible = true;
 				txtCategory.Visible = false;
-				button1.Visible = true;
+				butSave.Visible = true;
 			}
 			rbNotExCateg.Visible = false;
 			rbExCateg.Visible = false;
@@ -1016,7 +1016,7 @@ namespace CalcFormula
 		{
 			if(rbNotExCateg.Checked)
 			{
-				button1.Visible = true;
+				butSave.Visible = true;
 				labNewCat.Visible = true;
 				labCategory.Visible = false;
 				cbCategory.Visible = false;
@@ -1092,7 +1092,7 @@ namespace CalcFormula
 			miParamDesc.Text = LangObj.GetFromStringTable(frmFormulaName + "miParamDesc");
 			miCheckSyntax.Text = LangObj.GetFromStringTable(frmFormulaName + "miCheckSyntax");
 			miSave.Text = LangObj.GetFromStringTable(frmFormulaName + "miSave");
-			button1.Text = LangObj.GetFromStringTable(frmFormulaName + "miSave");
+			butSave.Text = LangObj.GetFromStringTable(frmFormulaName + "miSave");
 			miHelp.Text = LangObj.GetFromStringTable(frmFormulaName + "miHelp");
 			labHelp.Text = LangObj.GetFromStringTable(frmFormulaName + "labHelp");
 
