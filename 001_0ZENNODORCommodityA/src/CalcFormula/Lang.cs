@@ -21,7 +21,7 @@ namespace CalcFormula
 		private System.Windows.Forms.MenuItem menuExit;
 		private System.Windows.Forms.MenuItem menuHelp;
 		private System.Windows.Forms.MenuItem menuAbout;
-		private System.Windows.Forms.MenuItem menuItem5;
+		private System.Windows.Forms.MenuItem menuSeparator;
 		private System.Windows.Forms.MenuItem menuLoad;
 		private System.Windows.Forms.MenuItem menuHowTo;
 		private System.Windows.Forms.Button butLoad;
@@ -62,7 +62,7 @@ namespace CalcFormula
 			this.menuLoad = new System.Windows.Forms.MenuItem();
 			this.menuHelp = new System.Windows.Forms.MenuItem();
 			this.menuAbout = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuSeparator = new System.Windows.Forms.MenuItem();
 			this.menuHowTo = new System.Windows.Forms.MenuItem();
 			// 
 			// txtSelectedLng
@@ -83,7 +83,7 @@ namespace CalcFormula
 			// 
 			this.lbLang.Location = new System.Drawing.Point(12, 72);
 			this.lbLang.Size = new System.Drawing.Size(212, 142);
-			this.lbLang.SelectedIndexChanged += new System.EventHandler(this.lbSkins_SelectedIndexChanged);
+			this.lbLang.SelectedIndexChanged += new System.EventHandler(this.lbLang_SelectedIndexChanged);
 			// 
 			// mainMenu1
 			// 
@@ -109,7 +109,7 @@ namespace CalcFormula
 			// menuHelp
 			// 
 			this.menuHelp.MenuItems.Add(this.menuAbout);
-			this.menuHelp.MenuItems.Add(this.menuItem5);
+			this.menuHelp.MenuItems.Add(this.menuSeparator);
 			this.menuHelp.MenuItems.Add(this.menuHowTo);
 			this.menuHelp.Text = "Help";
 			// 
@@ -118,9 +118,9 @@ namespace CalcFormula
 			this.menuAbout.Text = "About";
 			this.menuAbout.Click += new System.EventHandler(this.menuAbout_Click);
 			// 
-			// menuItem5
+			// menuSeparator
 			// 
-			this.menuItem5.Text = "-";
+			this.menuSeparator.Text = "-";
 			// 
 			// menuHowTo
 			// 
@@ -178,14 +178,14 @@ namespace CalcFormula
 			object[] objItem=new object[1];
 			ds.Tables.Add(tblName);
 			ds.Tables[tblName].Columns.Add("Lang",System.Type.GetType("System.String"));
-			DataRow newCustomerRow= ds.Tables[tblName].NewRow();
+			DataRow newLangRow= ds.Tables[tblName].NewRow();
 			if (txtSelectedLng.Text == string.Empty)
 				return;
 			try
 			{
 			objItem[0]="lng"+ txtSelectedLng.Text.ToString();
-			newCustomerRow.ItemArray=objItem;
-			ds.Tables[tblName].Rows.Add(newCustomerRow);
+			newLangRow.ItemArray=objItem;
+			ds.Tables[tblName].Rows.Add(newLangRow);
 			
 			//write xml file
 			ds.WriteXml(LocationLangDLL+"language.xml");
@@ -194,8 +194,8 @@ namespace CalcFormula
 			catch
 			{
 				objItem[0]="lngEnglish";
-				newCustomerRow.ItemArray=objItem;
-				ds.Tables[tblName].Rows.Add(newCustomerRow);
+				newLangRow.ItemArray=objItem;
+				ds.Tables[tblName].Rows.Add(newLangRow);
 				
 				//write xml file
 				ds.WriteXml(LocationLangDLL+"language.xml");
@@ -203,7 +203,7 @@ namespace CalcFormula
 
 			}
 			}
-		private void lbSkins_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void lbLang_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			txtSelectedLng.Text=lbLang.SelectedItem.ToString();
 			string text;
