@@ -14,7 +14,7 @@ namespace CalcFormula
 		private System.Windows.Forms.Label labDestPath;
 		private System.Windows.Forms.RadioButton rbToStCard;
 		private System.Windows.Forms.RadioButton rbFromStCard;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label labDataBase;
 		private System.Windows.Forms.TextBox txtDestDbMM;
 		private System.Windows.Forms.Panel panTxt;
 		private System.Windows.Forms.Label labCurDB;
@@ -78,7 +78,7 @@ namespace CalcFormula
 			this.labDestPath = new System.Windows.Forms.Label();
 			this.rbToStCard = new System.Windows.Forms.RadioButton();
 			this.rbFromStCard = new System.Windows.Forms.RadioButton();
-			this.label1 = new System.Windows.Forms.Label();
+			this.labDataBase = new System.Windows.Forms.Label();
 			this.txtDestDbMM = new System.Windows.Forms.TextBox();
 			this.panTxt = new System.Windows.Forms.Panel();
 			this.butExplorer = new System.Windows.Forms.Button();
@@ -122,11 +122,11 @@ namespace CalcFormula
 			this.rbFromStCard.Text = "Copy from Storage Card:";
 			this.rbFromStCard.CheckedChanged += new System.EventHandler(this.rbFromStCard_CheckedChanged);
 			//
-			// label1
+			// labDataBase
 			//
-			this.label1.Location = new System.Drawing.Point(5, 8);
-			this.label1.Size = new System.Drawing.Size(72, 20);
-			this.label1.Text = "Data Base:";
+			this.labDataBase.Location = new System.Drawing.Point(5, 8);
+			this.labDataBase.Size = new System.Drawing.Size(72, 20);
+			this.labDataBase.Text = "Data Base:";
 			//
 			// txtDestDbMM
 			//
@@ -174,7 +174,7 @@ namespace CalcFormula
 			//
 			this.ClientSize = new System.Drawing.Size(234, 295);
 			this.Controls.Add(this.panTxt);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.labDataBase);
 			this.Controls.Add(this.rbFromStCard);
 			this.Controls.Add(this.rbToStCard);
 			this.Text = "Database Backup";
@@ -337,7 +337,7 @@ namespace CalcFormula
 
 		void ChangeLanguage()
 		{
-			this.label1.Text = languge.GetFromStringTable(key + "DataBaseBack");
+			this.labDataBase.Text = languge.GetFromStringTable(key + "DataBaseBack");
 			this.rbToStCard.Text = languge.GetFromStringTable(key + "ToStorageCard");
 			this.rbFromStCard.Text = languge.GetFromStringTable(key + "FromStorageCard");
 			Msg1 = languge.GetFromStringTable(key + "Msg1");
