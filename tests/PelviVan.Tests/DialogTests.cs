@@ -369,7 +369,7 @@ namespace PelviVan.Tests
 			{
 				FileExplorer explorer = new FileExplorer("formula", ".sdf", false);
 				explorer.Show();
-				TreeView tree = (TreeView)Install.Get(explorer, "treeView1");
+				TreeView tree = (TreeView)Install.Get(explorer, "tvFolders");
 				TreeNode node = tree.Nodes[0];
 				foreach (string part in root.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
 				{

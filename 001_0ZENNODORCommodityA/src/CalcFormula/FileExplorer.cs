@@ -25,7 +25,7 @@ namespace CalcFormula
         private System.Windows.Forms.Button butFileName;
         private System.Windows.Forms.Label labFileName;
         private System.Windows.Forms.ListBox lbFiles;
-        private System.Windows.Forms.TreeView treeView1;
+        private System.Windows.Forms.TreeView tvFolders;
         private System.Windows.Forms.MainMenu mainMenu1;
         private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
         private System.Windows.Forms.Panel panControls;
@@ -35,7 +35,7 @@ namespace CalcFormula
         private System.Windows.Forms.Label labDirName;
         private System.Windows.Forms.Button butDirCancel;
         private System.Windows.Forms.ComboBox comboFilter;
-        private System.Windows.Forms.ImageList imageList1;
+        private System.Windows.Forms.ImageList imlFolders;
         private bool bFileOpen = false;
         private bool bAllFiles = false;
         private bool bLoaded = false;
@@ -91,8 +91,8 @@ namespace CalcFormula
             this.butFileName = new System.Windows.Forms.Button();
             this.labFileName = new System.Windows.Forms.Label();
             this.lbFiles = new System.Windows.Forms.ListBox();
-            this.treeView1 = new System.Windows.Forms.TreeView();
-            this.imageList1 = new System.Windows.Forms.ImageList();
+            this.tvFolders = new System.Windows.Forms.TreeView();
+            this.imlFolders = new System.Windows.Forms.ImageList();
             this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel();
             this.panControls = new System.Windows.Forms.Panel();
             this.comboFilter = new System.Windows.Forms.ComboBox();
@@ -151,21 +151,21 @@ namespace CalcFormula
             this.lbFiles.Size = new System.Drawing.Size(240, 58);
             this.lbFiles.SelectedIndexChanged += new System.EventHandler(this.lbFiles_SelectedIndexChanged);
             // 
-            // treeView1
+            // tvFolders
             // 
-            this.treeView1.ImageList = this.imageList1;
-            this.treeView1.Location = new System.Drawing.Point(0, 35);
+            this.tvFolders.ImageList = this.imlFolders;
+            this.tvFolders.Location = new System.Drawing.Point(0, 35);
             treeNode1.Text = "\\";
-            this.treeView1.Nodes.Add(treeNode1);
-            this.treeView1.SelectedImageIndex = 1;
-            this.treeView1.Size = new System.Drawing.Size(240, 118);
-            this.treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.tvFolders.Nodes.Add(treeNode1);
+            this.tvFolders.SelectedImageIndex = 1;
+            this.tvFolders.Size = new System.Drawing.Size(240, 118);
+            this.tvFolders.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvFolders_AfterSelect);
             // 
-            // imageList1
+            // imlFolders
             // 
-            this.imageList1.Images.Add(((System.Drawing.Image)(resources.GetObject("resource"))));
-            this.imageList1.Images.Add(((System.Drawing.Image)(resources.GetObject("resource1"))));
-            this.imageList1.ImageSize = new System.Drawing.Size(16, 16);
+            this.imlFolders.Images.Add(((System.Drawing.Image)(resources.GetObject("resource"))));
+            this.imlFolders.Images.Add(((System.Drawing.Image)(resources.GetObject("resource1"))));
+            this.imlFolders.ImageSize = new System.Drawing.Size(16, 16);
             // 
             // inputPanel1
             // 
@@ -233,28 +233,28 @@ namespace CalcFormula
             this.Controls.Add(this.panNewFolder);
             this.Controls.Add(this.txtCurPath);
             this.Controls.Add(this.panControls);
-            this.Controls.Add(this.treeView1);
+            this.Controls.Add(this.tvFolders);
             this.Controls.Add(this.lbFiles);
             this.MaximizeBox = false;
             this.Menu = this.mainMenu1;
             this.MinimizeBox = false;
             this.Text = "File Explorer";
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.FileExplorer_Closing);
+            this.Load += new System.EventHandler(this.FileExplorer_Load);
             this.Closed += new System.EventHandler(this.FileExplorer_Closed);
 
         }
 		#endregion
 
         #region Load and Closing
-        private void Form1_Load(object sender, System.EventArgs e)
+        private void FileExplorer_Load(object sender, System.EventArgs e)
         {
             try
             {
                 comboFilter.SelectedIndex = 0;
-                addNode(treeView1.Nodes[0], @"\");
-                treeView1.SelectedNode = treeView1.Nodes[0];
-                addNode(treeView1.SelectedNode, treeView1.SelectedNode.FullPath);
+                addNode(tvFolders.Nodes[0], @"\");
+                tvFolders.SelectedNode = tvFolders.Nodes[0];
+                addNode(tvFolders.SelectedNode, tvFolders.SelectedNode.FullPath);
                 BackUpFrm.DirPath = @"\";
                 bLoaded = true;
              }
@@ -264,7 +264,7 @@ namespace CalcFormula
             }
         }
 
-        private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void FileExplorer_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             try
             {
@@ -356,16 +356,16 @@ namespace CalcFormula
             }
         }
 
-        private void treeView1_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+        private void tvFolders_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
         {
             try
             {
-                string str = treeView1.SelectedNode.FullPath;
-                addNode(treeView1.SelectedNode);
-                addFiles(treeView1.SelectedNode);
+                string str = tvFolders.SelectedNode.FullPath;
+                addNode(tvFolders.SelectedNode);
+                addFiles(tvFolders.SelectedNode);
                 txtCurPath.Text = str;
                 BackUpFrm.DirPath = str;
-                BackUpFrm.DirPath = treeView1.SelectedNode.FullPath.Remove(0, 1);
+                BackUpFrm.DirPath = tvFolders.SelectedNode.FullPath.Remove(0, 1);
             }
             catch (Exception ex)
             {
@@ -384,7 +384,7 @@ namespace CalcFormula
             txtDir.Focus();
             panControls.Enabled = false;
             lbFiles.Enabled = false;
-            treeView1.Enabled = false;
+            tvFolders.Enabled = false;
         }
 
         private void butCreateDir_Click(object sender, System.EventArgs e)
@@ -401,10 +401,10 @@ namespace CalcFormula
                     txtDir.Text = txtDir.Text.Substring(i - 1, txtDir.Text.Length + 1 - i);
                     break;
                 }
-                if (treeView1.SelectedNode.FullPath.Length <= 1)
-                    str = treeView1.SelectedNode.FullPath;
+                if (tvFolders.SelectedNode.FullPath.Length <= 1)
+                    str = tvFolders.SelectedNode.FullPath;
                 else
-                    str = treeView1.SelectedNode.FullPath.Remove(0, 1) + @"\";
+                    str = tvFolders.SelectedNode.FullPath.Remove(0, 1) + @"\";
                 if (Directory.Exists(str + txtDir.Text))
                 {
                     MessageBox.Show(Msg1, "Info", MessageBoxButtons.OK,
@@ -415,12 +415,12 @@ namespace CalcFormula
                 txtDir.Text = "";
                 txtDir.Enabled = false;
                 butCreateDir.Enabled = false;
-                addNode(treeView1.SelectedNode);
-                treeView1.SelectedNode.Expand();
+                addNode(tvFolders.SelectedNode);
+                tvFolders.SelectedNode.Expand();
                 panNewFolder.Visible = false;
                 panControls.Enabled = true;
                 lbFiles.Enabled = true;
-                treeView1.Enabled = true;
+                tvFolders.Enabled = true;
             }
             catch (Exception ex)
             {
@@ -434,7 +434,7 @@ namespace CalcFormula
             panNewFolder.Visible = false;
             panControls.Enabled = true;
             lbFiles.Enabled = true;
-            treeView1.Enabled = true;
+            tvFolders.Enabled = true;
         }
         #endregion
 
@@ -459,7 +459,7 @@ namespace CalcFormula
                         txtFile.Text += Filter;
 
                     
-                    string path = treeView1.SelectedNode.FullPath + "\\" + txtFile.Text;
+                    string path = tvFolders.SelectedNode.FullPath + "\\" + txtFile.Text;
                     path = path.Replace("\\\\", "\\");
                 
                     if (!File.Exists(path))
@@ -499,13 +499,13 @@ namespace CalcFormula
                     break;
                 }
                 string str2 = "";
-                if (treeView1.SelectedNode.Index >= 0 && treeView1.SelectedNode.FullPath.Length <= 1)
+                if (tvFolders.SelectedNode.Index >= 0 && tvFolders.SelectedNode.FullPath.Length <= 1)
                 {
-                    str2 = treeView1.SelectedNode.FullPath;
+                    str2 = tvFolders.SelectedNode.FullPath;
                 }
                 else
                 {
-                    str2 = treeView1.SelectedNode.FullPath.Remove(0, 1) + @"\";
+                    str2 = tvFolders.SelectedNode.FullPath.Remove(0, 1) + @"\";
                 }
                 if (File.Exists(str2 + txtFile.Text + Filter))
                     if (DialogResult.No == MessageBox.Show(Msg2, "Info", MessageBoxButtons.YesNo,
@@ -571,14 +571,14 @@ namespace CalcFormula
             {
                 if (inputPanel1.Enabled)
                 {
-                    treeView1.Size = new Size(240, 60);
+                    tvFolders.Size = new Size(240, 60);
                     lbFiles.Size = new Size(240, 44);
                     lbFiles.Location = new Point(0, 98);
                     panControls.Location = new Point(0, 142);
                 }
                 else
                 {
-                    treeView1.Size = new Size(240, 118);
+                    tvFolders.Size = new Size(240, 118);
                     lbFiles.Size = new Size(240, 58);
                     lbFiles.Location = new Point(0, 154);
                     panControls.Location = new Point(0, 212);
@@ -623,10 +623,10 @@ namespace CalcFormula
             try
             {
                 string str = "";
-                if (treeView1.SelectedNode.FullPath.Length <= 1)
-                    str = treeView1.SelectedNode.FullPath;
+                if (tvFolders.SelectedNode.FullPath.Length <= 1)
+                    str = tvFolders.SelectedNode.FullPath;
                 else
-                    str = treeView1.SelectedNode.FullPath.Remove(0, 1);
+                    str = tvFolders.SelectedNode.FullPath.Remove(0, 1);
                 DirectoryInfo dirs = new DirectoryInfo(str);
                 lbFiles.Items.Clear();
 
