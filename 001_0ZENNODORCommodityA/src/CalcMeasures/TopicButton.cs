@@ -110,10 +110,10 @@ namespace CalcMeasures
 			str=Path.GetDirectoryName(str);
 
 			string LocationLangDLL=str+"\\Languages\\";
-			string TopicNumber="custTreeV-";
-			mBoxText1_1=Languages.GetFromStringTable(LocationLangDLL,TopicNumber+"mBoxText1_1");
-			mBoxText1_2=Languages.GetFromStringTable(LocationLangDLL,TopicNumber+"mBoxText1_2");
-			mBSysErr=Languages.GetFromStringTable(LocationLangDLL,TopicNumber+"mBSysErr");
+			string formKey="custTreeV-";
+			mBoxText1_1=Languages.GetFromStringTable(LocationLangDLL,formKey+"mBoxText1_1");
+			mBoxText1_2=Languages.GetFromStringTable(LocationLangDLL,formKey+"mBoxText1_2");
+			mBSysErr=Languages.GetFromStringTable(LocationLangDLL,formKey+"mBSysErr");
 		}
 
 	}

@@ -79,9 +79,9 @@ namespace CustomTreeView
             {
                 try
                 {
-                    string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                    string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                     // Loading the image on runtime
-                    b = new Bitmap(File.OpenRead(x + "\\PPCORGPics\\nodestatus_" + c + ".gif"));
+                    b = new Bitmap(File.OpenRead(dir + "\\PPCORGPics\\nodestatus_" + c + ".gif"));
                 }
                 catch (Exception)
                 {
@@ -530,15 +530,15 @@ namespace CustomTreeView
 
         private void ChangeLanguage()
         {
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            x = Path.GetDirectoryName(x);
+            string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            dir = Path.GetDirectoryName(dir);
 
-            string filename = x + "\\Languages\\";
+            string langDir = dir + "\\Languages\\";
             string KeyPrefix = "custTreeV-";
 
-            mBoxText1_1 = Languages.GetFromStringTable(filename, KeyPrefix + "mBoxText1_1");
-            mBoxText1_2 = Languages.GetFromStringTable(filename, KeyPrefix + "mBoxText1_2");
-            mBSysErr = Languages.GetFromStringTable(filename, KeyPrefix + "mBSysErr");
+            mBoxText1_1 = Languages.GetFromStringTable(langDir, KeyPrefix + "mBoxText1_1");
+            mBoxText1_2 = Languages.GetFromStringTable(langDir, KeyPrefix + "mBoxText1_2");
+            mBSysErr = Languages.GetFromStringTable(langDir, KeyPrefix + "mBSysErr");
         }
     }
 }

@@ -128,9 +128,9 @@ namespace CustomTreeViewFilter
 			btnFilter.Location = new Point(103, 0);
 			btnFilter.Size = new Size(20, 20);
 
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            string exeDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            btnFilter.ImagePath = x + "\\PPCORGPics\\filter.bmp";
+            btnFilter.ImagePath = exeDir + "\\PPCORGPics\\filter.bmp";
 			btnFilter.Click += new EventHandler(btnFilter_Click);
 			this.Controls.Add(btnFilter);
 
@@ -138,7 +138,7 @@ namespace CustomTreeViewFilter
             btnSortOrder = new ImageButton.ImageButton();
             btnSortOrder.Location = new Point(123, 0);
             btnSortOrder.Size = new Size(20, 20);
-            btnSortOrder.ImagePath = x + "\\PPCORGPics\\down.bmp";
+            btnSortOrder.ImagePath = exeDir + "\\PPCORGPics\\down.bmp";
             btnSortOrder.Click += new EventHandler(btnSortOrder_Click);            
 			this.Controls.Add(btnSortOrder);
 		}
@@ -150,11 +150,11 @@ namespace CustomTreeViewFilter
 			btnFirst = new ImageButton.ImageButton();
 			btnLast	= new ImageButton.ImageButton();
 
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            btnNext.ImagePath = x + "\\PPCORGPics\\next.bmp";
-            btnPrev.ImagePath = x + "\\PPCORGPics\\prev.bmp";
-            btnFirst.ImagePath = x + "\\PPCORGPics\\first.bmp";
-            btnLast.ImagePath = x + "\\PPCORGPics\\last.bmp";
+            string exeDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            btnNext.ImagePath = exeDir + "\\PPCORGPics\\next.bmp";
+            btnPrev.ImagePath = exeDir + "\\PPCORGPics\\prev.bmp";
+            btnFirst.ImagePath = exeDir + "\\PPCORGPics\\first.bmp";
+            btnLast.ImagePath = exeDir + "\\PPCORGPics\\last.bmp";
 
 			btnNext.Size = new Size(20, 20);
 			btnPrev.Size = new Size(20, 20);
@@ -174,17 +174,17 @@ namespace CustomTreeViewFilter
 
 		private void btnSortOrder_Click(object sender, EventArgs e)
 		{
-            string x = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            string exeDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string stOrder = CTV.stCurrSortOrder;
 
             if (stOrder == " ASC ")
             {
-                this.btnSortOrder.ImagePath = x + "\\PPCORGPics\\down.bmp";
+                this.btnSortOrder.ImagePath = exeDir + "\\PPCORGPics\\down.bmp";
                 CTV.stCurrSortOrder = " DESC ";
             }
             else
             {
-                this.btnSortOrder.ImagePath = x + "\\PPCORGPics\\up.bmp";
+                this.btnSortOrder.ImagePath = exeDir + "\\PPCORGPics\\up.bmp";
                 CTV.stCurrSortOrder = " ASC ";
             }
 
