@@ -685,7 +685,7 @@ namespace Calc
 			}
 		}
 
-		public void cbPopulate(ListBox lbFunctions)
+		public void lbFunctionsPopulate(ListBox lbFunctions)
 		{
 			string filePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			dbceconn = new SqlCeConnection("Data Source=" + filePath + @"\formula.sdf");

@@ -950,7 +950,7 @@ namespace CalcFormula
 		{
 			if (inputPanel1.Enabled) inputPanel1.Enabled = false;
 			
-			DBCE.cbPopulate(lbFunctions);
+			DBCE.lbFunctionsPopulate(lbFunctions);
 			bLoadFinished = true;
 			ChangeLanguage();
 		}
