@@ -21,32 +21,32 @@ namespace CalcFormula
 			string _str=textStr;
 			_str=_str.Replace(",",".");
 			_str=_str.Replace("^",",");
-			bool _stop=false;
-			bool _stop2=false;
+			bool _sawPoint=false;
+			bool _sawDigit=false;
 			string _tmp=string.Empty;
 			int i=0;
 			for (;i<_str.Length;i++)
 			{
 				if (_str.Substring(i,1)==".")
 				{
-					_stop=true;
+					_sawPoint=true;
 				}
 				else if ( Char.IsNumber(_str,i) )
 				{
-					_stop2=true;
+					_sawDigit=true;
 
 				}
-				else if (_stop==false&&_stop2!=false)
+				else if (_sawPoint==false&&_sawDigit!=false)
 				{
 					_str=_str.Insert(i,".0");
-					_stop2=false;
-					_stop=false;
+					_sawDigit=false;
+					_sawPoint=false;
 					i=i+2;
 				}
-				else if (_stop)
+				else if (_sawPoint)
 				{
-					_stop2=false;
-					_stop=false;
+					_sawDigit=false;
+					_sawPoint=false;
 					if (i>=1&&_str.Substring(i-1,1)!="0")
 					{
 						_str=_str.Insert(i,"0");
@@ -56,11 +56,11 @@ namespace CalcFormula
 					
 				}
 			}
-			if (_stop==false&&_stop2!=false)
+			if (_sawPoint==false&&_sawDigit!=false)
 			{
 				_str=_str.Insert(i,".0");
 			}
-			else if (_stop&&i>=1&&_str.Substring(i-1,1)!="0")
+			else if (_sawPoint&&i>=1&&_str.Substring(i-1,1)!="0")
 				_str=_str.Insert(i,"0");
 			
 			return _str;
