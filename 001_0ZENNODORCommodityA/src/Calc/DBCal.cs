@@ -319,8 +319,6 @@ namespace Calc
         {
 			int i = 0;
 
-			decimal temp = 0;
-
 			dbcecommand.Connection = dbceconn;
 			dbcecommand.CommandText = "SELECT inr, cmeasure_from, cmeasure_to, ffactor FROM measures_conv a left join measures_details b on b.cmeasure_code = a.cmeasure_to WHERE (cmeasure_from = @code) AND iview = 1 ORDER BY inr";
 			dbcecommand.Parameters.Clear();
@@ -332,10 +330,7 @@ namespace Calc
 
 				while(dbcedatareader.Read())
 				{
-                    temp = decimal.Round(dcBaseValue * dbcedatareader.GetDecimal(3), nDecimals);
-					
-
-                    arrDetails[i].sTxtValue = temp.ToString(Globals.NFI);
+                    arrDetails[i].sTxtValue = decimal.Round(dcBaseValue * dbcedatareader.GetDecimal(3), nDecimals).ToString(Globals.NFI);
 					i++;
 				}
 			}

@@ -579,8 +579,7 @@ namespace CalcFormula
 				}
 				else
 				{
-					string ret = (this.Calculate(this.strRealFormulaText));
-					this.labResult.Text = this.AddDigitalGrouping(ret);
+					this.labResult.Text = this.AddDigitalGrouping(this.Calculate(this.strRealFormulaText));
 					this.tbResult.Text = this.labResult.Text;
 				}
 			}

@@ -478,8 +478,7 @@ namespace CalcFormula
             currPath = System.IO.Path.GetDirectoryName(currPath);
             string strFilePath = currPath + "\\Languages\\";
 
-            string strKey = "F-2-miClose";
-            closeStr = Languages.GetFromStringTable(strFilePath, strKey);
+            closeStr = Languages.GetFromStringTable(strFilePath, "F-2-miClose");
         }
 
 
