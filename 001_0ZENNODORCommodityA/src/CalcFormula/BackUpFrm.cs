@@ -25,7 +25,7 @@ namespace CalcFormula
 
 		private string progName = string.Empty;
 		private string dbName = string.Empty;
-		string Location = string.Empty;
+		string baseDir = string.Empty;
 		private System.Windows.Forms.Button butExplorer;
 		private System.Windows.Forms.Button butDefaultDir;
 		// info
@@ -183,11 +183,11 @@ namespace CalcFormula
 
 		private void BackUpFrm_Load(object sender, System.EventArgs e)
 		{
-			Location = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-			Location = Path.GetDirectoryName(Location);
+			baseDir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+			baseDir = Path.GetDirectoryName(baseDir);
 
 			this.txtDestPat.Text = @"\Storage Card\ZENNODOR" + @"\Backup\" + progName + @"\" + dbName;
-			this.txtDestDbMM.Text = Location + @"\" + progName + @"\" + dbName;
+			this.txtDestDbMM.Text = baseDir + @"\" + progName + @"\" + dbName;
 			this.txtDestDbMM.Text = this.txtDestDbMM.Text.Replace("\\\\", "\\");
 
 
@@ -239,7 +239,7 @@ namespace CalcFormula
 						if (userResponse == System.Windows.Forms.DialogResult.No)
 							return;
 
-						File.Copy(destPath, Location + @"\" + progName + @"\" + dbName, true);
+						File.Copy(destPath, baseDir + @"\" + progName + @"\" + dbName, true);
 						MessageBox.Show(Msg6, "Info", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 						this.Close();
 					}					
@@ -254,7 +254,7 @@ namespace CalcFormula
 									return;
 							}
 
-							File.Copy(Location + @"\" + progName + @"\" + dbName, destPath, true);
+							File.Copy(baseDir + @"\" + progName + @"\" + dbName, destPath, true);
 
 							MessageBox.Show(Msg6, "Info", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 							this.Close();
@@ -265,7 +265,7 @@ namespace CalcFormula
 							{
 								MessageBox.Show(Msg5, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1); return;
 							}
-							if (File.Exists(Location + @"\" + progName + @"\" + dbName) == false)
+							if (File.Exists(baseDir + @"\" + progName + @"\" + dbName) == false)
 							{
 								MessageBox.Show(Msg1 + dbName + ".", Msg4, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1); return;
 							}
@@ -279,7 +279,7 @@ namespace CalcFormula
 								if (userResponse == System.Windows.Forms.DialogResult.No)
 									return;
 							}
-							File.Copy(Location + @"\" + progName + @"\" + dbName, @"\Storage Card\ZENNODOR" + @"\Backup\" + progName + @"\" + dbName, true);
+							File.Copy(baseDir + @"\" + progName + @"\" + dbName, @"\Storage Card\ZENNODOR" + @"\Backup\" + progName + @"\" + dbName, true);
 							MessageBox.Show(Msg6, "Info", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 							this.Close();
 						}
