@@ -156,7 +156,7 @@ namespace CalcFormula
 
 		}
 
-		private string SetDS(string sFormulaText)
+		private string MarkVariables(string sFormulaText)
 		{
 			for (int pos = 0; pos < sFormulaText.Length; pos++)
 				if (IsAlone(sFormulaText,pos))
@@ -499,7 +499,7 @@ namespace CalcFormula
 
 		private bool CheckFormulaSyntax(string sFormulaText)
 		{
-			sFormulaText = SetDS(sFormulaText);
+			sFormulaText = MarkVariables(sFormulaText);
 			sFormulaText = sFormulaText.Replace("^",",");
 			//------
 			int len = 0;
@@ -582,7 +582,7 @@ namespace CalcFormula
 
 			if (!CheckTextFields(out sCATEGORY, out sDESC))
 				return;
-			sFORMULA = SetDS(txtFormula.Text);
+			sFORMULA = MarkVariables(txtFormula.Text);
 
 			// check if we provide a formula
 
@@ -643,7 +643,7 @@ namespace CalcFormula
 		/// </summary>
 		private bool SaveFormulaValues(int iid, string sFORMULA, bool update)
 		{
-			sFORMULA = SetDS(sFORMULA);
+			sFORMULA = MarkVariables(sFORMULA);
 			int len = 0;
 			Array values = Array.CreateInstance(typeof(string), 100);
 			
@@ -710,7 +710,7 @@ namespace CalcFormula
 			if (!CheckTextFields(out sCATEGORY, out sDESC))
 				return;
 			string sFORMULAtmp = this.txtFormula.Text;
-			sFORMULA = SetDS(txtFormula.Text);
+			sFORMULA = MarkVariables(txtFormula.Text);
 			if (sFORMULA == string.Empty)
 			{
 				MessageBox.Show(mBoxText10, mBoxMessage);
@@ -730,7 +730,7 @@ namespace CalcFormula
 				MessageBox.Show(mBoxText12, mBoxMessage);
 				return;	
 			}
-			txtFormula.Text = SetDS(txtFormula.Text);
+			txtFormula.Text = MarkVariables(txtFormula.Text);
 			if (UpdateFormula(iid))
 			{
 					UpdateFormulaValues(iid, sFORMULA);
