@@ -163,7 +163,7 @@ namespace CalcFormula
 	        	{
 	        		if(scdrReader.GetValue(0) != System.DBNull.Value)
 	        		{
-	          			return scdrReader.GetValue(0).ToString().Replace(",",".").ToString();
+	          			return scdrReader.GetValue(0).ToString().Replace(",",".");
 	        		}
 	        		return string.Empty;
 	        	}
