@@ -81,15 +81,22 @@ namespace PelviVan.Tests
 			Install.NewDatabase();
 			Install.AddFormula(1, "Geometry", "Rectangle area", "#a*#b", "a", "b");
 			Install.AddFormula(2, "Trigonometry", "Sine", "sin(#x)", "x");
+			Install.AddFormula(3, "Geometry", "Square", "power(#s^2)", "s");
 			CalcFomula main = Install.Start();
 			Install.Select(main, "Rectangle area");
 			Assert.Equal("1'250'000", Calculate(main, "1000", "1250"));
 			Assert.Equal("-2.5", Calculate(main, "-5", ".5"));
+			Install.Select(main, "Square");
+			Assert.Equal("16", Calculate(main, "4"));
+			Assert.Equal("9", Calculate(main, "3"));
 
 			Install.Select(main, "Sine");
 			Assert.Equal("0.5", Calculate(main, "30"));
 			Install.Call(main, "butRad_Click", main, EventArgs.Empty);
 			Assert.StartsWith("-0.98803", Calculate(main, "30"));
+			Install.Select(main, "Square");
+			Assert.Equal("16", Calculate(main, "4"));
+			Assert.Equal("9", Calculate(main, "3"));
 			main.Close();
 		}
 

@@ -569,17 +569,17 @@ namespace CalcFormula
 				if(this.arrDetails != null && this.arrDetails.Length != 0 && !this.ValidateFields(this.arrDetails))
 					return;
 
-				this.strRealFormulaText = this.strCorrectObject.strCorrect(this.strRealFormulaText);
+				string formulaText = this.strCorrectObject.strCorrect(this.strRealFormulaText);
 				if(degree)
 				{
-					string ret = (this.Calculate(this.formDegCorObject.correction(this.strRealFormulaText, this.arrDetails))).Replace(",",".");
+					string ret = (this.Calculate(this.formDegCorObject.correction(formulaText, this.arrDetails))).Replace(",",".");
 				
 					this.labResult.Text = this.AddDigitalGrouping(System.Math.Round(double.Parse(ret, Globals.NFI), 5).ToString(Globals.NFI));
 					this.tbResult.Text = this.labResult.Text;
 				}
 				else
 				{
-					this.labResult.Text = this.AddDigitalGrouping(this.Calculate(this.strRealFormulaText));
+					this.labResult.Text = this.AddDigitalGrouping(this.Calculate(formulaText));
 					this.tbResult.Text = this.labResult.Text;
 				}
 			}
