@@ -171,7 +171,7 @@ namespace Calc
 
 			{
 				dbcecommand.CommandText = "DELETE FROM distinctValueTmp_Tbl";
-				dbcecommand.ExecuteNonQuery();
+				if(dbceconn.State == ConnectionState.Open) dbcecommand.ExecuteNonQuery();
 
 				InitExceptionParams();
 
@@ -183,7 +183,7 @@ namespace Calc
 			catch(Exception exc)
 			{
 				dbcecommand.CommandText = "DELETE FROM distinctValueTmp_Tbl";
-				dbcecommand.ExecuteNonQuery();
+				if(dbceconn.State == ConnectionState.Open) dbcecommand.ExecuteNonQuery();
 				MessageBox.Show(exc.Message);
 				return 0;
 			}
@@ -692,7 +692,7 @@ namespace Calc
 				dbceconn.Open();
 				SqlCeDataReader dbcedatareader = dbcecommand.ExecuteReader();
 				while(dbcedatareader.Read())
-					if(!Convert.IsDBNull(dbcedatareader.GetString(0)))
+					if(!dbcedatareader.IsDBNull(0))
 						lbFunctions.Items.Add(dbcedatareader.GetString(0).Replace("#",""));
 										
 			}
@@ -725,7 +725,7 @@ namespace Calc
 				SqlCeDataReader dbcedatareader = dbcecommand.ExecuteReader();
 				while(dbcedatareader.Read())				
 				{
-					if(!Convert.IsDBNull(dbcedatareader.GetString(0)))
+					if(!dbcedatareader.IsDBNull(0))
 					{
 						if(j == i)
 						{

@@ -520,7 +520,10 @@ namespace CalcFormula
 				if(this.arrDetails != null)
 				{
 					for(int i = 0; i < this.arrDetails.Length; i++)
+					{
 						this.pnlFormula.Controls.Remove(this.arrDetails[i]);
+						this.arrDetails[i].Dispose();
+					}
 
 					this.arrDetails = null;
 				}
@@ -583,8 +586,12 @@ namespace CalcFormula
 					this.tbResult.Text = this.labResult.Text;
 				}
 			}
-			catch
-			{}
+			catch(Exception e1)
+			{
+				this.labResult.Text = string.Empty;
+				this.tbResult.Text = this.labResult.Text;
+				MessageBox.Show(e1.Message);
+			}
 		}
 
 		private string AddDigitalGrouping(string val1)
@@ -671,7 +678,10 @@ namespace CalcFormula
 						return bRet;
 					}
 					if(arrDetails[i].sTxtValue == "pi()")
-						return true;
+					{
+						bRet = true;
+						continue;
+					}
 
 					try
 					{

@@ -28,8 +28,8 @@ namespace CalcFormula
 			// Required for Windows Form Designer support
 			InitializeComponent();
 			
-			Init();
 			ChangeLanguage();
+			Init();
 		}
 		/// <summary>
 		/// Clean up any resources being used.

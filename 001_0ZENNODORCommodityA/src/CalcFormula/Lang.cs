@@ -195,7 +195,8 @@ namespace CalcFormula
 			{
 				objItem[0]="lngEnglish";
 				newLangRow.ItemArray=objItem;
-				ds.Tables[tblName].Rows.Add(newLangRow);
+				if(newLangRow.RowState==DataRowState.Detached)
+					ds.Tables[tblName].Rows.Add(newLangRow);
 				
 				//write xml file
 				ds.WriteXml(LocationLangDLL+"language.xml");

@@ -81,7 +81,9 @@ namespace CustomTreeView
                 {
                     string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                     // Loading the image on runtime
-                    b = new Bitmap(File.OpenRead(dir + "\\PPCORGPics\\nodestatus_" + c + ".gif"));
+                    using (Stream stream = File.OpenRead(dir + "\\PPCORGPics\\nodestatus_" + c + ".gif"))
+                    using (Bitmap image = new Bitmap(stream))
+                        b = new Bitmap(image);
                 }
                 catch (Exception)
                 {
