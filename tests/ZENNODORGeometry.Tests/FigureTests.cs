@@ -119,8 +119,8 @@ namespace ZENNODORGeometry.Tests
 			Box("rectangleP", "tbA").Text = "3";
 			Box("rectangleP", "tbB").Text = "4";
 			Calculate();
-			Assert.Equal("S =12", Install.Text(g, "labSurf"));
-			Assert.Equal("P =14", Install.Text(g, "labPerim"));
+			Assert.Equal("S = 12", Install.Text(g, "labSurf"));
+			Assert.Equal("P = 14", Install.Text(g, "labPerim"));
 		}
 
 		[Fact]
@@ -131,8 +131,8 @@ namespace ZENNODORGeometry.Tests
 			Box("parallelogramP", "tbB").Text = "3";
 			Box("parallelogramP", "tbAlfa").Text = "30";
 			Calculate();
-			Assert.Equal("S =6", Install.Text(g, "labSurf"));
-			Assert.Equal("P =14", Install.Text(g, "labPerim"));
+			Assert.Equal("S = 6", Install.Text(g, "labSurf"));
+			Assert.Equal("P = 14", Install.Text(g, "labPerim"));
 		}
 
 		[Fact]
@@ -143,7 +143,7 @@ namespace ZENNODORGeometry.Tests
 			Box("parallelogramP", "tbB").Text = "10";
 			Box("parallelogramP", "tbAlfa").Text = "45";
 			Calculate();
-			Assert.Equal("S =70.7107", Install.Text(g, "labSurf"));
+			Assert.Equal("S = 70.7107", Install.Text(g, "labSurf"));
 		}
 
 		[Fact]
@@ -212,8 +212,8 @@ namespace ZENNODORGeometry.Tests
 			Box("circleP", "tbR").Text = "2";
 			Calculate();
 			Assert.Equal("4", Box("circleP", "tbD").Text);
-			Assert.Equal("S =12.5664", Install.Text(g, "labSurf"));
-			Assert.Equal("C =12.5664", Install.Text(g, "labPerim"));
+			Assert.Equal("S = 12.5664", Install.Text(g, "labSurf"));
+			Assert.Equal("C = 12.5664", Install.Text(g, "labPerim"));
 		}
 
 		[Fact]
@@ -223,8 +223,8 @@ namespace ZENNODORGeometry.Tests
 			Box("ellipseP", "tbA").Text = "3";
 			Box("ellipseP", "tbB").Text = "2";
 			Calculate();
-			Assert.Equal("S =18.8496", Install.Text(g, "labSurf"));
-			Assert.Equal("C =15.8654", Install.Text(g, "labPerim"));
+			Assert.Equal("S = 18.8496", Install.Text(g, "labSurf"));
+			Assert.Equal("C = 15.8654", Install.Text(g, "labPerim"));
 		}
 
 		[Fact]
@@ -254,8 +254,8 @@ namespace ZENNODORGeometry.Tests
 			Box("RingP", "tbR1").Text = "3";
 			Assert.True(CalculateEnabled());
 			Calculate();
-			Assert.Equal("S =15.70796", Install.Text(g, "labSurf"));
-			Assert.Equal("S1 =28.2743", Install.Text(g, "labPerim"));
+			Assert.Equal("S = 15.70796", Install.Text(g, "labSurf"));
+			Assert.Equal("S1 = 28.2743", Install.Text(g, "labPerim"));
 		}
 
 		[Fact]
@@ -265,15 +265,15 @@ namespace ZENNODORGeometry.Tests
 			Box("pyramidP", "aTB").Text = "6";
 			Box("pyramidP", "hTB").Text = "4";
 			Calculate();
-			Assert.Equal("V =48", Install.Text(g, "labVol"));
-			Assert.Equal("Sb =36", Install.Text(g, "labSurf"));
-			Assert.Equal("Sp =60", Install.Text(g, "labPerim"));
+			Assert.Equal("V = 48", Install.Text(g, "labVol"));
+			Assert.Equal("Sb = 36", Install.Text(g, "labSurf"));
+			Assert.Equal("Sp = 60", Install.Text(g, "labPerim"));
 
 			Choose(7);
 			Box("pyramidP", "aTB").Text = "6";
 			Box("pyramidP", "hTB").Text = "4";
 			Calculate();
-			Assert.Equal("V =" + Math.Round(4 * 9 * Math.Sqrt(3) / 3, 4), Install.Text(g, "labVol"));
+			Assert.Equal("V = " + Math.Round(4 * 9 * Math.Sqrt(3) / 3, 4), Install.Text(g, "labVol"));
 		}
 
 		[Fact]
@@ -321,7 +321,7 @@ namespace ZENNODORGeometry.Tests
 			Type(Box("pyramidP", "aTB"), "6");
 			Type(Box("pyramidP", "hTB"), "4");
 			Assert.Empty(ClickAtCalculate());
-			Assert.Equal("V =48", Install.Text(g, "labVol"));
+			Assert.Equal("V = 48", Install.Text(g, "labVol"));
 			Assert.True(g.Visible);
 		}
 

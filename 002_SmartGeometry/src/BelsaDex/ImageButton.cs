@@ -100,7 +100,7 @@ namespace BelsaDex
         {
               if(AssemblyName != "") AssemblyName = asm;
               if(ImagePath != "") ImagePath = path;
-              if(NamespaceName != "")  ImagePath = path;
+              if(NamespaceName != "")  NamespaceName = namespc;
 
               this.MouseDown += new MouseEventHandler(ImageButton_MouseDown);
               this.MouseUp += new MouseEventHandler(ImageButton_MouseUp);
@@ -124,7 +124,9 @@ namespace BelsaDex
                     assembly = System.Reflection.Assembly.LoadFrom(namespc + "\\" + asm);
                     System.IO.Stream stream = assembly.GetManifestResourceStream("GeomRes" + "." + path);
                     bmp = new Bitmap(stream);
+                    Image old = this.Image;
                     this.Image = bmp;
+                    if (old != null) old.Dispose();
                 }
                 catch (Exception)
                 {

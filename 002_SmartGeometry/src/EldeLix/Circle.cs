@@ -73,6 +73,8 @@ namespace EldeLix
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
+                this.r = 0;
+                this.d = 0;
             }
         }
 

@@ -72,6 +72,7 @@ namespace EldeLix
                 }
             }
             base.Dispose(disposing);
+            if (disposing && MyImage != null) MyImage.Dispose();
         }
 
         #region Component Designer generated code

@@ -90,6 +90,8 @@ namespace EldeLix
 			catch(Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				this.a = 0.0f;
+				this.b = 0.0f;
 			}
 
 		}

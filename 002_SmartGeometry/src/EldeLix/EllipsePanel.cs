@@ -80,6 +80,7 @@ namespace EldeLix
 					components.Dispose();
 			}
 			base.Dispose( disposing );
+			if (disposing && MyImage != null) MyImage.Dispose();
 		}
 		#region propertys
 		public int AccuracyGrad

@@ -63,6 +63,7 @@ namespace EldeLix
 			this.picParallelogram.Height = 199;			
 			this.Controls.Add(this.picParallelogram);
 			picParallelogram.Image = MyImage;
+			picParallelogram.MouseMove += new System.Windows.Forms.MouseEventHandler(picParallelogram_MouseMove);
 			picParallelogram.BringToFront();
 			
 			this.tbA.BringToFront();
@@ -380,61 +381,61 @@ namespace EldeLix
 				this.tbA.Focus();
 				this.tbA.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbA.BackColor  = System.Drawing.Color.White;
+			else this.tbA.BackColor  = System.Drawing.Color.Black;
 			
 			if (graphicElement[1].IsOverElement(e.X, e.Y))
 			{
 				this.tbB.Focus();
 				this.tbB.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbB.BackColor  = System.Drawing.Color.White;
+			else this.tbB.BackColor  = System.Drawing.Color.Black;
 
 			if (graphicElement[2].IsOverElement(e.X, e.Y))
 			{
 				this.tbAlfa.Focus();
 				this.tbAlfa.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbAlfa.BackColor  = System.Drawing.Color.White;
+			else this.tbAlfa.BackColor  = System.Drawing.Color.Black;
 
 			if (graphicElement[3].IsOverElement(e.X, e.Y))
 			{
 				this.tbBeta.Focus();
 				this.tbBeta.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbBeta.BackColor  = System.Drawing.Color.White;
+			else this.tbBeta.BackColor  = System.Drawing.Color.Black;
 
 			if (graphicElement[4].IsOverElement(e.X, e.Y))
 			{
 				this.tbTita.Focus();
 				this.tbTita.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbTita.BackColor  = System.Drawing.Color.White;
+			else this.tbTita.BackColor  = System.Drawing.Color.Black;
 
 			if (graphicElement[5].IsOverElement(e.X, e.Y))
 			{
 				this.tbD1.Focus();
 				this.tbD1.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbD1.BackColor  = System.Drawing.Color.White;
+			else this.tbD1.BackColor  = System.Drawing.Color.Black;
 
 			if (graphicElement[6].IsOverElement(e.X, e.Y))
 			{
 				this.tbD2.Focus();
 				this.tbD2.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbD2.BackColor  = System.Drawing.Color.White;
+			else this.tbD2.BackColor  = System.Drawing.Color.Black;
 			if (graphicElement[7].IsOverElement(e.X, e.Y))
 			{
 				this.tbHa.Focus();
 				this.tbHa.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbHa.BackColor  = System.Drawing.Color.White;
+			else this.tbHa.BackColor  = System.Drawing.Color.Black;
 			if (graphicElement[8].IsOverElement(e.X, e.Y))
 			{
 				this.tbHb.Focus();
 				this.tbHb.BackColor  = System.Drawing.Color.Thistle;
 			}
-			else this.tbHb.BackColor  = System.Drawing.Color.White;
+			else this.tbHb.BackColor  = System.Drawing.Color.Black;
 		
 		}
 		private void GotFocus(object sender, System.EventArgs e)

@@ -58,6 +58,7 @@ namespace EldeLix{
 			pictureBox1.Height=199;
 			this.Controls.Add(pictureBox1);
 			pictureBox1.Image=MyImage;
+			pictureBox1.MouseMove+=new MouseEventHandler(pictureBox1_MouseMove);
 			pictureBox1.BringToFront();
 			tbA.BringToFront();
 			tbB.BringToFront();
@@ -274,13 +275,13 @@ namespace EldeLix{
 				tbB.BackColor=Color.Thistle;
 			}
 			else
-				tbB.BackColor=Color.White;
+				tbB.BackColor=Color.Black;
 			if(graphicElement[0].IsOverElement(e.X,e.Y)){
 				this.tbA.Focus();
 				this.tbA.BackColor=Color.Thistle;
 			}
 			else
-				this.tbA.BackColor=Color.White;
+				this.tbA.BackColor=Color.Black;
 			
 		}
 		#endregion

@@ -1288,7 +1288,11 @@ namespace EldeLix
                     float s2 = (Surface2 * 2) / a;
                     
                     h = s2 - s1;
-                    if (h <= 0) MessageBox.Show(mBox8, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                    if (h <= 0)
+                    {
+                        MessageBox.Show(mBox8, mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                        return;
+                    }
                     arrElements[2].Text = h.ToString();
                     
                     rr = (float)Math.Round(h / Math.Sin(beta * (Math.PI / 180)), AccuracySide); arrElements[7].Text = rr.ToString();//rr

@@ -296,7 +296,7 @@ namespace EldeLix{
 						}
 					break;
 				case 5:
-					if ((float) Math.Round(alfa+beta, 2) > 180){
+					if ((float) Math.Round(alfa+beta, 2) >= 180){
 						this.arrElements[4].BackColor = Color.Red;
 						this.arrElements[3].BackColor = Color.Red;
 						MessageBox.Show(this.mBox5 + ((double)(alfa+beta)).ToString() , this.mMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -310,7 +310,7 @@ namespace EldeLix{
 						}
 					break;
 				case 6:
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 ||  alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 ||  alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;
@@ -325,7 +325,7 @@ namespace EldeLix{
 					}
 					break;
 				case 7:
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;
@@ -340,7 +340,7 @@ namespace EldeLix{
 						}
 					break;
 				case 8:
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;
@@ -355,7 +355,7 @@ namespace EldeLix{
 						}
 					break;
 				case 9:
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;
@@ -370,7 +370,7 @@ namespace EldeLix{
 						}
 					break;
 				case 10:
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;
@@ -385,7 +385,7 @@ namespace EldeLix{
 						}
 					break;
 				case 11:
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;
@@ -400,7 +400,7 @@ namespace EldeLix{
 						}
 					break;
 				case 12:
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;
@@ -415,7 +415,7 @@ namespace EldeLix{
 						}
 					break;
 				case 13 :
-					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa < 0 || beta < 0 || gama < 0){
+					if ((float) Math.Round(alfa+beta+gama, 2) > 180 || alfa <= 0 || beta <= 0 || gama <= 0){
 						if (arrElements[3].Text != string.Empty) arrElements[3].BackColor = Color.Red;
 						if (arrElements[4].Text != string.Empty) arrElements[4].BackColor = Color.Red;
 						if (arrElements[5].Text != string.Empty) arrElements[5].BackColor = Color.Red;

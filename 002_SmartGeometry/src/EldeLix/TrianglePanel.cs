@@ -44,9 +44,9 @@ namespace EldeLix
 		
 			GraphicElementInit();
 
-			this.okBut.Enabled=false;
-
 			this.okBut=ok;
+
+			this.okBut.Enabled=false;
 			this.surfL=lSurf;
 			this.perimL=lPerim;
 			

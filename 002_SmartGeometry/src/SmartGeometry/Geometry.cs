@@ -754,6 +754,14 @@ namespace SmartGeometry
 			this.Controls.Remove(ellipseP);
 			this.Controls.Remove(RingP);
 			this.Controls.Remove(pyramidP);
+			if (triangleP != null) triangleP.Dispose();
+			if (rectangleP != null) rectangleP.Dispose();
+			if (parallelogramP != null) parallelogramP.Dispose();
+			if (trapeciumP != null) trapeciumP.Dispose();
+			if (circleP != null) circleP.Dispose();
+			if (ellipseP != null) ellipseP.Dispose();
+			if (RingP != null) RingP.Dispose();
+			if (pyramidP != null) pyramidP.Dispose();
 
 			labPerim.Text = "P =";
 			labSurf.Text = "S =";
@@ -1028,11 +1036,11 @@ namespace SmartGeometry
 				{
 					if (!Char.IsNumber(tt,i) && tt.Substring(i,1)!=".")
 					{
-						FirstPart = tt.Substring(0,i);
-						a=i;
+						FirstPart = tt.Substring(0,i+1);
+						a=i+1;
 					}
 				}
-				tt = tt.Substring(a+1);
+				tt = tt.Substring(a);
 
 				//Now spilt up the rest of the value to add "'" every 3 numbers
 				indexPoint = tt.IndexOf(".");

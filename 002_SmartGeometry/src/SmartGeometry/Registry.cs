@@ -20,7 +20,7 @@ namespace SmartGeometry
             string result = "";
             try
             {
-                result = (string)myReg.OpenSubKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\ZENNODOR\\BelreRia").GetValue("Language");
+                result = (string)myReg.OpenSubKey("HKEY_LOCAL_MACHINE\\SOFTWARE\\ZENNODOR\\BelreRia").GetValue("Language") ?? "English";
             }
             catch
             {

@@ -114,6 +114,7 @@ namespace SmartGeometry
 		protected override void Dispose(bool disposing)
 		{
 			base.Dispose(disposing);
+			if (disposing && MyImage != null) MyImage.Dispose();
 		}
 
 			#region PanelAndUIInitialize

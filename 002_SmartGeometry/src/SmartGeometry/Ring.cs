@@ -44,7 +44,7 @@ namespace SmartGeometry
                     R2 = 0;
             }
             catch (Exception ex)
-            { MessageBox.Show(ex.Message); }
+            { MessageBox.Show(ex.Message); R1 = 0; R2 = 0; }
         }
 
         private void initElements(CustomTextBox r1, CustomTextBox r2, Label s, Label iS1, Label iS2, Label p1, Label p2)

@@ -465,6 +465,7 @@ namespace SmartGeometry
 			}
 			else if(Surface!=0&&a!=0&&c!=0)
 			{
+				arrTB[0]=sideS;
 				sluchai=41;
 				butAktiv=true;
 				enough=true;
@@ -473,6 +474,7 @@ namespace SmartGeometry
 			}
 			else if(Surface!=0&&c!=0&&b!=0)
 			{
+				arrTB[0]=sideS;
 				sluchai=42;
 				butAktiv=true;
 				enough=true;
@@ -668,7 +670,7 @@ namespace SmartGeometry
 		public float calcSide(float side1,float side2,float angle)
 		{
 			float d=side1*gradToSin(angle)/side2;
-			if((side1>side2)&&(d>1)){return 0;}
+			if((side1>side2)&&(d>1||angle>=90)){return 0;}
 			else if(angle<90)
 			{
 				if(side1>side2)
@@ -1174,7 +1176,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 6:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1200,7 +1202,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 7:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1226,7 +1228,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 8:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1252,7 +1254,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 9:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1278,7 +1280,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 10:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1304,7 +1306,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 11:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1330,7 +1332,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 12:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1356,7 +1358,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 13:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1382,7 +1384,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 14:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1407,7 +1409,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 15:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1432,7 +1434,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 16:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1685,7 +1687,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 23:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1710,7 +1712,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 24:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();
@@ -1735,7 +1737,7 @@ namespace SmartGeometry
 					}
 					break;
 				case 25:
-					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<0 || beta<0 || gama<0)
+					if (((float)Math.Round(alfa+beta+gama,2)) > 180 || alfa<=0 || beta<=0 || gama<=0)
 					{
 						Solved=false;
 						clearPan();

@@ -88,6 +88,7 @@ namespace SmartGeometry
 		protected override void Dispose( bool disposing )
 		{
 			base.Dispose( disposing );
+			if (disposing && MyImage != null) MyImage.Dispose();
 		}
 
 		

@@ -70,6 +70,7 @@ namespace SmartGeometry
 		protected override void Dispose( bool disposing )
 		{
 			base.Dispose( disposing );
+			if (disposing && MyImage != null) MyImage.Dispose();
 		}
 
 		#region Component Designer generated code

@@ -690,7 +690,10 @@ namespace SmartGeometry
 				case 29:
 					a=(float)System.Math.Round((2*S/h-b), this.accuracySide);
 					if(h >= lr)
+					{
+						MessageBox.Show(mBox8, mMessage ,MessageBoxButtons.OK,MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 						break;
+					}
 					alfa=(float)System.Math.Round(sinToGrad(h/lr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
@@ -706,7 +709,10 @@ namespace SmartGeometry
 				case 30:
 					a=(float)System.Math.Round((2*S/h-b), this.accuracySide);
 					if(h >= rr)
+					{
+						MessageBox.Show(mBox8, mMessage ,MessageBoxButtons.OK,MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 						break;
+					}
 					beta=(float)System.Math.Round(sinToGrad(h/rr), this.accuracyGrad);
 					S=(float)System.Math.Round(((a+b)/2*h), this.accuracySide);
 					m=(float)System.Math.Round(((a+b)/2), this.accuracySide);
@@ -1150,12 +1156,12 @@ namespace SmartGeometry
 			arrElements[0].Text = System.Math.Round(a, accuracySide).ToString(Globals.NFI);
 			arrElements[1].Text = System.Math.Round(b, accuracySide).ToString(Globals.NFI);
 			arrElements[2].Text = System.Math.Round(h, accuracySide).ToString(Globals.NFI);
-			arrElements[3].Text = System.Math.Round(m, accuracyGrad).ToString(Globals.NFI);
+			arrElements[3].Text = System.Math.Round(m, accuracySide).ToString(Globals.NFI);
 			arrElements[4].Text = System.Math.Round(alfa, accuracyGrad).ToString(Globals.NFI);
 			arrElements[5].Text = System.Math.Round(beta, accuracyGrad).ToString(Globals.NFI);
 			arrElements[6].Text = System.Math.Round(Lr, accuracySide).ToString(Globals.NFI);
 			arrElements[7].Text = System.Math.Round(Rr, accuracySide).ToString(Globals.NFI);
-			arrElements[8].Text = System.Math.Round(Tita, accuracySide).ToString(Globals.NFI);
+			arrElements[8].Text = System.Math.Round(Tita, accuracyGrad).ToString(Globals.NFI);
 			arrElements[9].Text = System.Math.Round(S, accuracySide).ToString(Globals.NFI);
 			arrElements[10].Text = System.Math.Round(P, accuracySide).ToString(Globals.NFI);
 			arrElements[11].Text = System.Math.Round(D1, accuracySide).ToString(Globals.NFI);

@@ -85,6 +85,7 @@ namespace SmartGeometry {
 		}
 		protected override void Dispose( bool disposing ) {
 			base.Dispose( disposing );
+			if (disposing && MyImage != null) MyImage.Dispose();
 		}
 		private void InitializeComponent() {
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(trapeciumPanel));

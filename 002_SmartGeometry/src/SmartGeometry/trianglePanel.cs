@@ -96,6 +96,7 @@ namespace SmartGeometry {
 
     protected override void Dispose(bool disposing) {
       base.Dispose(disposing);
+      if (disposing && MyImage != null) MyImage.Dispose();
     }
 
     private void InItSideTB() {
